@@ -1,0 +1,80 @@
+namespace Cymevio.AboutAdmin.Admin
+{
+	using System;
+	using System.Data;
+	using System.Web;
+	using System.Web.SessionState;
+	using System.Web.UI;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using System.Web.Security;
+	using ZenreNia;
+
+	/// <summary>
+	/// admin_admin 的摘要说明。
+	/// </summary>
+	public class admin_admin : System.Web.UI.Page
+	{
+	
+		public AboutAdminD recordlist=new AboutAdminD(); 
+		protected System.Web.UI.WebControls.DataGrid DataGridAdmin;
+		protected System.Web.UI.WebControls.HyperLink HyperLink1;
+	
+		
+		public string GetPower(string power)
+		{
+		  if(power=="0")
+           {
+             return "普通管理员";
+           }
+           else
+           {
+             return "高级管理员";
+            }
+		}
+
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+         if(Session["adminj"]!=null)
+         {
+          AboutCheck ac=new AboutCheck("XYZASP",Session["admincheck"].ToString(),Session["adminj"].ToString(),Session["adminchannel"].ToString(),Session["adminpower"].ToString(),Session.SessionID.ToString());
+         }
+		else
+         {
+                Response.Redirect("../logine.aspx");
+          }
+		 DataSet recsetalladmin;
+		 recsetalladmin=recordlist.AdminList("Admin_Infor");
+		  DataGridAdmin.DataSource=recsetalladmin.Tables["Admin_Infor"];
+		  DataGridAdmin.DataBind();
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器 
+		/// 修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.DataGridAdmin.SelectedIndexChanged += new System.EventHandler(this.DataGridAdmin_SelectedIndexChanged);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		private void DataGridAdmin_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+
+		}
+	}
+}

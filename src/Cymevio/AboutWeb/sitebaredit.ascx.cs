@@ -1,0 +1,64 @@
+namespace Cymevio.AboutWeb
+{
+	using System;
+	using System.Data;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using ZenreNia;
+
+	/// <summary>
+	///		sitebaredit 的摘要说明。
+	/// </summary>
+	public class sitebaredit : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.Label Label1;
+		protected System.Web.UI.WebControls.Label MainBoardText;
+		protected System.Web.UI.WebControls.Label MainBoardTitle;
+		protected System.Web.UI.WebControls.Label Label2;
+		public string MainBoardDetLink;
+		public string MainBoardTitleLink;
+
+		protected int id;
+		protected int aid;
+		
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			DataSet myst=new DataSet();
+			MainTable mymt=new MainTable();
+			id=Convert.ToInt32(Request.QueryString["id"]);
+
+			myst=mymt.MainBoardDet("Main_Type",id);
+			MainBoardDetLink=myst.Tables["Main_Type"].Rows[0][0].ToString();
+			MainBoardText.Text=myst.Tables["Main_Type"].Rows[0][1].ToString();
+
+			MainTable mmytt=new MainTable();
+			DataSet mybtm=new DataSet();
+			aid=Convert.ToInt32(Request.QueryString["aid"]);
+			mybtm=mmytt.ArticleDet("Article_List",aid);
+			MainBoardTitle.Text=mybtm.Tables["Article_List"].Rows[0][0].ToString();
+			MainBoardTitleLink=mybtm.Tables["Article_List"].Rows[0][7].ToString();
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}

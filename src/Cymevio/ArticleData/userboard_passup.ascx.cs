@@ -1,0 +1,89 @@
+namespace Cymevio.ArticleData
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	// Web==物理路径
+	using ZenreNia;
+
+	/// <summary>
+	///		userboard_passup 的摘要说明。
+	/// </summary>
+	public class userboard_passup : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.HyperLink HyperLink1;
+		protected System.Web.UI.HtmlControls.HtmlTable TABLE1;
+		protected System.Web.UI.HtmlControls.HtmlTable TABLE2;
+		protected System.Web.UI.WebControls.Label Label1;
+		protected System.Web.UI.WebControls.Label Label2;
+		protected System.Web.UI.WebControls.Button ButtonPass;
+		protected System.Web.UI.WebControls.TextBox oldpass;
+		protected System.Web.UI.WebControls.TextBox newpass;
+		protected System.Web.UI.WebControls.TextBox newpass1;
+		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator2;
+		protected System.Web.UI.WebControls.CompareValidator CompareValidator1;
+		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator3;
+		protected System.Web.UI.WebControls.Label Label3;
+
+		AboutUser1 userjudge = new AboutUser1();
+
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if (Request.Cookies["jusername"] == null)
+			{		
+				Response.Redirect("login.aspx");			
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.ButtonPass.Click += new System.EventHandler(this.ButtonPass_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		private void ButtonPass_Click(object sender, System.EventArgs e)
+		{
+			// 旧帐户的验证
+
+			String hashpass = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(oldpass.Text.Trim(),"MD5"); 
+			string passwordHashedpass= hashpass.Substring(8,hashpass.Length-16);
+
+
+			int n = userjudge.PassJudge(Request.Cookies["jusername"].Value.ToString(),passwordHashedpass);
+			if (n==0)
+			{
+				Response.Write("<script>alert('旧密码输入错误,请重新输入！');history.back();</script>");
+				Response.End();
+			}
+			else
+			{
+				String hashString = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(newpass.Text.Trim(),"MD5"); 
+				string passwordHashed = hashString.Substring(8,hashString.Length-16);
+
+				int m = userjudge.UserPassUpdate(Request.Cookies["jusername"].Value.ToString(),passwordHashed);
+				TABLE1.Visible=false;
+				TABLE2.Visible=true;
+			}
+		}
+	}
+}

@@ -84,6 +84,11 @@ namespace jalrilin
 			databind();
 		}
 
+		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
+		}
+
 		private void DataGrid1_DeleteCommand(object source, DataGridCommandEventArgs e)
 		{
 			//连接数据库

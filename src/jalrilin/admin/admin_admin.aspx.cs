@@ -195,6 +195,11 @@ namespace jalrilin.admin
 			databind();
 		}
 
+		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
+		}
+
 		private void CustomValidator2_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
 		{
 			string name=args.Value;

@@ -240,6 +240,11 @@ namespace jalrilin.admin
 			databind();
 		}
 
+		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
+		}
+
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			OleDbConnection excon= GreatConn();
@@ -488,6 +493,11 @@ namespace jalrilin.admin
 		{
 			jclbdatagrid.CurrentPageIndex=e.NewPageIndex;
 			databind();
+		}
+
+		private void jclbdatagrid_ItemDataBound_1(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
 		}
 
 		private void jclbdatagrid_UpdateCommand_1(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)

@@ -100,6 +100,11 @@ namespace jalrilin.admin
 			databind();
 		}
 
+		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
+		}
+
 		private void DataGrid1_CancelCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			DataGrid1.EditItemIndex=-1;

@@ -152,6 +152,11 @@ namespace jalrilin.admin
 			this.databind();
 		}
 
+		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
+		}
+
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{	
 			OleDbConnection Conn = this.GreatConn();

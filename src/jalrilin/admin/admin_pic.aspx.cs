@@ -187,6 +187,29 @@ namespace jalrilin.admin
 			databind();
 		}
 
+		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			//编辑行:填充图片类别,选中该图片原来的类别
+			if(e.Item.ItemType==ListItemType.EditItem)
+			{
+				DropDownList ddl=(DropDownList)e.Item.FindControl("DropDownList1");
+				OleDbConnection conn=GreatConn();
+				conn.Open();
+				OleDbCommand cmd=new OleDbCommand("select * from piclb",conn);
+				OleDbDataReader dr=cmd.ExecuteReader();
+				ddl.DataTextField="piclb_name";
+				ddl.DataValueField="piclb_id";
+				ddl.DataSource=dr;
+				ddl.DataBind();
+				dr.Close();
+				cmd.Dispose();
+				conn.Close();
+				ListItem li=ddl.Items.FindByText(Convert.ToString(DataBinder.Eval(e.Item.DataItem,"pic_lb")));
+				if(li!=null)
+					li.Selected=true;
+			}
+		}
+
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			OleDbConnection conn=GreatConn();
@@ -519,6 +542,11 @@ namespace jalrilin.admin
 			piclbdatagrid.CurrentPageIndex=e.NewPageIndex;
 			//刷新表格数据
 			databind();
+		}
+
+		private void piclbdatagrid_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
 		}
 
 		private void piclbdatagrid_UpdateCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)

@@ -230,10 +230,20 @@ namespace jalrilin.admin
 
 		}
 
+		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
+		}
+
 		private void DataGrid2_PageIndexChanged(object source, DataGridPageChangedEventArgs e)
 		{
 			DataGrid2.CurrentPageIndex=e.NewPageIndex;
 			databind();
+		}
+
+		private void DataGrid2_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
 		}
 
 		private void Button3_Click(object sender, System.EventArgs e)

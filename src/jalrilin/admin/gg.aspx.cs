@@ -97,6 +97,11 @@ namespace jalrilin.admin
 
 		}
 
+		private void DataGrid1_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
+		{
+			
+		}
+
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			OleDbConnection conn=GreatConn();

@@ -105,7 +105,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 						mainagerlist=mainagerlist.Substring(0,b-1);
 						
 						int f=recordlist.EditBBSManagerMain(mainagerlist,System.Convert.ToInt32(eid.Text.Trim()));
-						int e=recordlist.EditBBSManageUser(name.Text.Trim());
+						int g=recordlist.EditBBSManageUser(name.Text.Trim());
 
 						TABLE1.Visible=false;
 						TABLE2.Visible=true;

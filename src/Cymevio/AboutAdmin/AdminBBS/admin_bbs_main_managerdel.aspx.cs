@@ -45,8 +45,8 @@ namespace Cymevio.AboutAdmin.AdminBBS
 					mainagerlist="";
 				}
 				int d=recordlist.EditBBSManagerMain(mainagerlist,System.Convert.ToInt32(Request.QueryString["type"]));
-				int e=recordlist.EditBBSManageUserBackC(Request.QueryString["name"].ToString());
-				if(e==0)
+				int g=recordlist.EditBBSManageUserBackC(Request.QueryString["name"].ToString());
+				if(g==0)
 				{
 					int f=recordlist.EditBBSManageUserBack(Request.QueryString["name"].ToString());
 				}

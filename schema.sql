@@ -98,6 +98,9 @@ INSERT INTO Admin_Channel (ChannelId, ChannelTitle, ChannelOrder, ChannelCode, C
   (4, '访问统计', 3, 'C10', 'AdminCounter/admin_counter1.aspx', 1);
 -- The grand total: sitecounter only updates count_id=1.
 INSERT INTO count_count (count_id, count_count) VALUES (1, 0);
+-- The day before the site opened (no visits): the count overview shows the two newest count_day rows,
+-- today's and the day before, and sitecounter makes only the rows of days with visits.
+INSERT INTO count_day (day_date, day_visited) VALUES (0, 0);
 -- The visitor log is a ring: sitecounter overwrites the row with the oldest CountLogtime (NULL first)
 -- and never inserts; 200 rows, the number the visitor page (top 200) shows.
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 200)

@@ -110,7 +110,7 @@ public sealed class Browser
 			}
 			else if (m.Groups[1].Value.ToLower() == "textarea") values.Add((name, WebUtility.HtmlDecode(m.Groups[3].Value.TrimStart('\n'))));
 			else if (type is "submit" or "image" or "button" or "reset" or "file") { if (name == button || name.EndsWith("$" + button)) values.Add((name, Attr(m.Groups[2].Value, "value") ?? "")); }
-			else if (type is not ("checkbox" or "radio") || m.Groups[2].Value.Contains("checked")) values.Add((name, WebUtility.HtmlDecode(Attr(m.Groups[2].Value, "value") ?? "on")));
+			else if (type is not ("checkbox" or "radio") || m.Groups[2].Value.Contains("checked")) values.Add((name, WebUtility.HtmlDecode(Attr(m.Groups[2].Value, "value") ?? (type is "checkbox" or "radio" ? "on" : ""))));
 		}
 		if (button != null && !values.Any(v => v.name == button || v.name.EndsWith("$" + button)))
 		{

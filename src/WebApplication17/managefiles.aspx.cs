@@ -28,7 +28,7 @@ namespace WebApplication17
 			string con=MapPath(".")+"\\"+s+"\\";
 			if(!System.IO.Directory.Exists(con))
 				System.IO.Directory.CreateDirectory(con);
-			string top_dir = MapPath(".")+"\\";
+			string top_dir = MapPath(".")+Path.DirectorySeparatorChar;
 			Expand_Dir="";
 			switch ( cmd.Value ) {
 				//default
@@ -41,7 +41,7 @@ namespace WebApplication17
 						if ( IsUnder(dir_name, con) && Directory.Exists(top_dir+dir_name) ) {
 							AddDirState(dir_name);
 						} else if ( IsUnder(dir_name, con) && File.Exists(top_dir+dir_name) ) {
-										Response.Redirect("http://"+Request.UrlReferrer.Host+ResolveUrl(dir_name));
+										Response.Redirect(ResolveUrl(dir_name));
 									}
 					break;
 				//newdir
@@ -68,7 +68,7 @@ namespace WebApplication17
 					string zip_dir = zip_names[zip_names.Length-1];
 					if ( CheckName(zip_dir) ) {
 						string zip_name=zip_dir.Replace(".zip","");
-						NameExisted(1, top_dir+"\\"+zip_name+".zip", out zip_name);
+						NameExisted(1, con+zip_name+".zip", out zip_name);
 						StreamWriter streamWriter=File.CreateText(top_dir+"list.dat");
 						streamWriter.Write("");
 						streamWriter.Close();
@@ -93,8 +93,8 @@ namespace WebApplication17
 					int tms=0;
 					foreach (string unzip_name in unzip_names)
 						if ( unzip_name!="" && unzip_name.IndexOf('"')<0 && IsUnder(unzip_name, con) ) {
-							string dt=DateTime.Now.ToShortDateString()+"-"+DateTime.Now.Hour.ToString()+"-"+DateTime.Now.Minute.ToString()+"-"+(DateTime.Now.Second+tms).ToString();
-							string unzip_dir=top_dir+"\\Unzip-"+dt;
+							string dt=DateTime.Now.ToShortDateString().Replace("/","-")+"-"+DateTime.Now.Hour.ToString()+"-"+DateTime.Now.Minute.ToString()+"-"+(DateTime.Now.Second+tms).ToString();
+							string unzip_dir=con+"Unzip-"+dt;
 							Directory.CreateDirectory(unzip_dir);
 							StreamWriter index=File.AppendText(top_dir+"DirState.dat");
 							index.Write("\\Unzip-"+dt+"*");
@@ -134,7 +134,7 @@ namespace WebApplication17
 				
 					if ( n==1 && !Directory.Exists(top_dir+down_names[0])) {
 						if ( File.Exists(top_dir+down_names[0]))
-							Response.Redirect("http://"+Request.UrlReferrer.Host+ResolveUrl(down_names[0]), false);
+							Response.Redirect(ResolveUrl(down_names[0]), false);
 					} else if (n!=0) {						
 							StreamWriter tmpsw=File.CreateText(top_dir + "list.dat");
 							tmpsw.Write("");
@@ -147,14 +147,14 @@ namespace WebApplication17
 								}
 							if ( File.Exists(top_dir+"\\DownLoad.zip") )
 								File.Delete(top_dir+"\\DownLoad.zip");
-							string download_file="\\DownLoad.zip";
+							string download_file="DownLoad.zip";
 							Process p=new Process();
 							p.StartInfo.FileName=top_dir+"Winrar.exe";
 							p.StartInfo.Arguments=" a  -ep1 -inul -y "+top_dir+download_file+" @"+top_dir+"list.dat";
 							p.Start();
 							do {
 							}while(p.HasExited==false);
-							Response.Redirect("http://"+Request.UrlReferrer.Host+ResolveUrl(download_file));
+							Response.Redirect(ResolveUrl(download_file));
 						}
 					break;
 						//rename
@@ -302,7 +302,7 @@ namespace WebApplication17
 					//paste
 				case "paste":
 					string[] paste_name=name1.Value.Split('*'); 
-					if ( paste_name[0]=="" ) paste_name[0]="";
+					if ( paste_name[0]=="" ) paste_name[0]=s;
 					StreamReader ss=new StreamReader(top_dir+"action.dat");
 					string cpm=ss.ReadToEnd();
 					ss.Close();
@@ -394,13 +394,13 @@ namespace WebApplication17
 		}
 		public string ShortDir(string s) {
 			string top_dir = MapPath(".")+"\\";
-			string shortDir=s.Substring(top_dir.Length, s.Length-top_dir.Length);
+			string shortDir=s.Substring(top_dir.Length, s.Length-top_dir.Length).Replace("/","\\");
 			return shortDir;
 		} 
 		public string OtherName(string s) {
 			string top_dir = MapPath(".")+"\\";
 			string otherDir=s.Remove(0, top_dir.Length);
-			string[] s1=otherDir.Split('\\');
+			string[] s1=otherDir.Split('\\','/');
 			string sd="";
 			for ( int i=0; i<s1.Length; i++ )
 				if ( i!=0 ) sd+="\\\\"+s1[i];
@@ -520,8 +520,8 @@ namespace WebApplication17
 		}
 		private bool IsUnder(string name, string baseDir) {
 			try {
-				string root=Path.GetFullPath(baseDir).TrimEnd('\\')+"\\";
-				string full=Path.GetFullPath(MapPath(".")+"\\"+name).TrimEnd('\\')+"\\";
+				string root=Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar)+Path.DirectorySeparatorChar;
+				string full=Path.GetFullPath(MapPath(".")+"\\"+name).TrimEnd(Path.DirectorySeparatorChar)+Path.DirectorySeparatorChar;
 				return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
 			} catch {
 				return false;

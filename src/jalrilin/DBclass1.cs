@@ -62,7 +62,7 @@ namespace jalrilin
 		public int ExecuteSql(string mySql1)
 		{
 			//获取数据库路径
-			string strConn = "provider=Microsoft.jet.OLEDB.4.0;data Source="+Server.MapPath("../../../mdb/wxy.mdb")+";"; 
+			string strConn = "provider=Microsoft.jet.OLEDB.4.0;data Source="+Server.MapPath("../../../mdb/wxy.Mdb")+";"; 
 			OleDbConnection MyConnection = new OleDbConnection(strConn); 
 			debug("现在执行的是DBClass中的ExecuteSql(string)方法，返回类型为：int ");
 			debug("执行语句为："+mySql1);

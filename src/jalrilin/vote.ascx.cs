@@ -29,7 +29,7 @@ namespace jalrilin
 			toupaioid=Convert.ToString(c.Values["toupiaoid"]);
 		   }
 		   
-		   if(c==null||yitoupiao!="yes"||toupaioid!=Hidden1.Value.ToString())
+		   if(c==null||yitoupiao!="yes"||toupaioid!=Request.QueryString["id"])
 		   {
 			       Button1.Enabled=true;
 		   }else
@@ -154,6 +154,7 @@ namespace jalrilin
 			c.Values["toupiaoid"]=Hidden1.Value;
 			
 			Response.Cookies.Add(c);
+			Button1.Enabled=false;
 			
 		}	
 		private void Button2_Click(object sender, System.EventArgs e)

@@ -55,7 +55,7 @@ namespace makehtmlfile
 
 		public void ReadPrevAndNext(string inputid)
 		{
-
+			previd=null;prevtitle=null;nextid=null;nexttitle=null;
 			int theid=int.Parse(inputid);
 			string sql1="select top 1 news_id,news_name,news_date from news where news_id<"+theid+" order by news_id desc";
 			string sql2="select top 1 news_id,news_name,news_date from news where  news_id>"+theid+" order by news_id asc";

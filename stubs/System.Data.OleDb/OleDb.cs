@@ -262,14 +262,6 @@ namespace System.Data.OleDb
 					bind.AddWithValue("@p" + n, Value(ps[n].Value));
 					b.Append("@p" + n++);
 				}
-				else if (char.IsDigit(c) && !Word(q, i - 1))
-				{
-					// Jet reads "5and" as 5 and; SQLite needs the space.
-					int j = i;
-					while (j < q.Length && (char.IsDigit(q[j]) || q[j] == '.')) j++;
-					b.Append(q, i, j - i).Append(j < q.Length && char.IsLetter(q[j]) ? " " : "");
-					i = j - 1;
-				}
 				else if ((c == 's' || c == 'S') && !Word(q, i - 1) && (m = Top.Match(q, i)).Success)
 				{
 					b.Append("select").Append(m.Groups[1].Value).Append(' ');

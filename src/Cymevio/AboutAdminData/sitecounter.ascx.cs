@@ -70,7 +70,7 @@ namespace Cymevio.AboutAdminData
                         countR.Append(".");
                     }
                 }
-                string IP = countR.ToString().Substring(0, 15).Trim();
+                string IP = (VisitedIP.IndexOf(':') >= 0 ? "000.000.000.000" : countR.ToString().Substring(0, 15)).Trim();
                 string IP1 = IP.Substring(0, 3);
                 string IP2 = IP.Substring(4, 3);
                 string IP3 = IP.Substring(8, 3);
@@ -113,7 +113,7 @@ namespace Cymevio.AboutAdminData
                 #region 查看表里面的ip地址
                 // This finds the range whose bounds ip1..ip2 contain the numeric address and takes
                 // the first match.
-                mySql = "select top 1 city,country from ip_address where ip1<= " + IPrecord + "and ip2 >=" + IPrecord + "";
+                mySql = "select top 1 city,country from ip_address where ip1<= " + IPrecord + " and ip2 >=" + IPrecord + "";
                 myCommand = new OleDbCommand(mySql, myConnection);
                 OleDbDataReader myReader = myCommand.ExecuteReader();
                 try
@@ -145,7 +145,7 @@ namespace Cymevio.AboutAdminData
                 }
                 #endregion
                 // Loopback and 192.168 addresses replace whatever the range lookup returned.
-                if (VisitedIP.Substring(0, 5) == "127.0" || VisitedIP.Substring(0, 7) == "192.168") VisitedAddress = "保留IP地址";
+                if (VisitedIP.StartsWith("127.0") || VisitedIP.StartsWith("192.168")) VisitedAddress = "保留IP地址";
 
                 #region 访问来源
                 this.ViewState["url"] = Request.UrlReferrer;
@@ -326,12 +326,12 @@ namespace Cymevio.AboutAdminData
             /// This splits the User-Agent on ';' and takes part intNum (1 for the browser, 2 for
             /// the system), then trims it and strips the parentheses. For example, "Mozilla/4.0
             /// (compatible; MSIE 6.0; Windows NT 5.1)" gives "MSIE 6.0" and "Windows NT 5.1". The
-            /// header must have at least intNum + 1 parts or the index throws.
+            /// header gives an empty part when it has fewer parts.
             /// </summary>
             public static string Agent(int intNum)
             {
                 string strPara = null;
-                strPara = HttpContext.Current.Request.UserAgent.Split(';')[intNum].Trim().Replace("(", "").Replace(")", "");
+                strPara = (HttpContext.Current.Request.UserAgent + ";;").Split(';')[intNum].Trim().Replace("(", "").Replace(")", "");
                 switch (intNum)
                 {
                     case 1:

@@ -59,7 +59,7 @@ namespace Cymevio.ArticleData
 				passid = Convert.ToInt32(Request.QueryString["aid"]);
 				ds = addarticle.ArticleDet("Article_List",passid);
 				username.Text = ds.Tables["Article_List"].Rows[0][2].ToString();
-				title.Text = ds.Tables["Article_List"].Rows[0][0].ToString();
+				title.Text = ArticleUbb.StrDecode(ds.Tables["Article_List"].Rows[0][0].ToString());
 				Content.Text = ds.Tables["Article_List"].Rows[0][1].ToString();
 				eid.Text = ds.Tables["Article_List"].Rows[0][7].ToString();
 				parent.Text = ds.Tables["Article_List"].Rows[0][8].ToString();

@@ -28,6 +28,8 @@ namespace Cymevio.ArticleData
 		protected System.Web.UI.HtmlControls.HtmlTable TABLE2;
 		protected System.Web.UI.WebControls.HyperLink HyperLink2;
 		protected System.Web.UI.WebControls.Panel Asp600upload;
+		protected System.Web.UI.HtmlControls.HtmlInputFile File1;
+		protected System.Web.UI.WebControls.Button ButtonUp;
 		public int uploadlimit;
 		public int countbnow;
 		public int countbnowb;
@@ -50,6 +52,10 @@ namespace Cymevio.ArticleData
 			DataSet ds = new DataSet();
 			ds=addarticle.UserLock("User_Infor",Request.Cookies["jusername"].Value.ToString());
             userpost = Convert.ToInt32(ds.Tables["User_Infor"].Rows[0][2]);
+			uploadlimit = userpost*5*1024;
+			DataSet dsB = addarticle.AddFileBCount(Request.Cookies["jusername"].Value.ToString(),"Site_Upfile");
+			if(dsB.Tables["Site_Upfile"].Rows[0][0].ToString()!="")
+				countbnow = Convert.ToInt32(dsB.Tables["Site_Upfile"].Rows[0][0]);
 			if(ds.Tables["User_Infor"].Rows[0][0].ToString() != "0")
 				Response.Redirect("error_infor.aspx?errorid=2");
 
@@ -74,6 +80,7 @@ namespace Cymevio.ArticleData
 		private void InitializeComponent()
 		{    
 			this.Button1.Click += new System.EventHandler(this.Button1_Click);
+			this.ButtonUp.Click += new System.EventHandler(this.ButtonUp_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
@@ -122,6 +129,25 @@ namespace Cymevio.ArticleData
 			{
 				Response.Redirect("index.aspx");
 			}
+		}
+
+		//上传附件：存入 UploadFile/年月/，记入 Site_Upfile，不得超过 UserPost*5 K
+		private void ButtonUp_Click(object sender, System.EventArgs e)
+		{
+			HttpPostedFile upfile = File1.PostedFile;
+			if(upfile==null || upfile.ContentLength==0 || countbnow+upfile.ContentLength>uploadlimit)
+			{
+				Response.Write("<script>alert('请选择文件,上传文件不能超过您的剩余空间!');history.back();</script>");
+				Response.End();
+			}
+			string filetype = System.IO.Path.GetExtension(upfile.FileName).ToLower();
+			string folder = DateTime.Now.ToString("yyyyMM");
+			string filename = folder+"/"+DateTime.Now.ToString("ddHHmmssfff")+filetype;
+			System.IO.Directory.CreateDirectory(Server.MapPath("UploadFile/"+folder));
+			upfile.SaveAs(Server.MapPath("UploadFile/"+filename));
+			addarticle.AddFile(Convert.ToInt32(Request.QueryString["id"]),Request.Cookies["jusername"].Value.ToString(),filename,filetype,upfile.ContentLength);
+			countbnow += upfile.ContentLength;
+			Content.Text += "<a href=UploadFile/"+filename+" target=_blank>["+filename+"]</a>";
 		}
 
 	}

@@ -148,6 +148,7 @@ namespace jalrilin.admin
 							xg_zz.Text=gg_zz;
 							xg_content.Text=gg_content;
 							xg_count.Text=gg_count;
+							xgjclb.SelectedIndex=xgjclb.Items.IndexOf(xgjclb.Items.FindByText(exdr["jc_lb"].ToString()));
 						}
 					}
 					catch(System.Data.OleDb.OleDbException err)
@@ -286,6 +287,7 @@ namespace jalrilin.admin
 
 		private void Button5_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			string sfftj="";
 			
 			if(CheckBox2.Checked==true)
@@ -319,6 +321,7 @@ namespace jalrilin.admin
 
 		private void Button8_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			OleDbConnection excon= GreatConn();
 			excon.Open();
 			string idstr=xiugaiID.Value.ToString();
@@ -367,8 +370,8 @@ namespace jalrilin.admin
 			
 			string strUpdateSql="UPDATE jclb SET jclb_name=@jclb_name where jclb_id=@id";
 			OleDbCommand excommupdate = new OleDbCommand(strUpdateSql,excon);
-			excommupdate.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
 			excommupdate.Parameters.Add(new OleDbParameter("@jclb_name",OleDbType.Char,50));
+			excommupdate.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
 			
 			excommupdate.Parameters["@id"].Value=jclbdatagrid.DataKeys[e.Item.ItemIndex].ToString();
 			excommupdate.Parameters["@jclb_name"].Value= ((TextBox)(e.Item.Cells[1].Controls[0])).Text;
@@ -506,8 +509,8 @@ namespace jalrilin.admin
 			excon.Open();
 			string strUpdateSql="UPDATE jclb SET jclb_name=@jclb_name where jclb_id=@id";
 			OleDbCommand excommupdate = new OleDbCommand(strUpdateSql,excon);
-			excommupdate.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
 			excommupdate.Parameters.Add(new OleDbParameter("@jclb_name",OleDbType.Char,50));
+			excommupdate.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
 			excommupdate.Parameters["@id"].Value=jclbdatagrid.DataKeys[e.Item.ItemIndex].ToString();
 			excommupdate.Parameters["@jclb_name"].Value= ((TextBox)(e.Item.Cells[1].Controls[0])).Text;
 			excommupdate.ExecuteNonQuery();

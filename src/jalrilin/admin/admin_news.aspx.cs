@@ -196,6 +196,7 @@ namespace jalrilin.admin
 
 		private void Button5_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			string tjname1 = tjname.Text.ToString();
 			string tjzz1 = tjzz.Text.ToString();
 			string tjnr1 = tjnr.Text.ToString();
@@ -217,6 +218,7 @@ namespace jalrilin.admin
 		
 		private void Button8_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			OleDbConnection Conn = this.GreatConn();
 			Conn.Open();
 			string id1 =this.xiugaiID.Value.ToString();

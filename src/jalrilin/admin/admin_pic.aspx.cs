@@ -254,7 +254,7 @@ namespace jalrilin.admin
 			//定义图像
 			System.Drawing.Image picSmall,picNormal;
 			//图片保存路径
-			string strSavepath=System.Configuration.ConfigurationSettings.AppSettings["strFePicSavePath"];
+			string strSavepath="../"+System.Configuration.ConfigurationSettings.AppSettings["strFePicSavePath"];
 			//略缩图保存格式
 			string strThumbFormat=System.Configuration.ConfigurationSettings.AppSettings["strFePicThumbFormat"];
 			OleDbConnection theConnection=GreatConn();
@@ -352,6 +352,7 @@ namespace jalrilin.admin
 
 		private void tianjia_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			//略缩图 宽
 			int ThumbWidth=Convert.ToInt32(System.Configuration.ConfigurationSettings.AppSettings["intFeThumbWidth"]);
 			//定义图像
@@ -555,8 +556,8 @@ namespace jalrilin.admin
 			conn.Open();
 			String strSql="UPDATE piclb SET piclb_name=@piclb_name where piclb_id=@id";
 			OleDbCommand cmd=new OleDbCommand(strSql,conn);
-			cmd.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer ,4));	
 			cmd.Parameters.Add(new OleDbParameter("@piclb_name",OleDbType.VarChar,50));	
+			cmd.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer ,4));	
 			cmd.Parameters["@id"].Value=this.piclbdatagrid.DataKeys[e.Item.ItemIndex].ToString();
 			cmd.Parameters["@piclb_name"].Value=((TextBox)((TableRow)e.Item).Cells[1].Controls[0]).Text;
 			cmd.ExecuteNonQuery();

@@ -41,7 +41,7 @@ namespace Cymevio.AboutAdmin.Admin
 		  DataSet ds=new DataSet();
 		  ds=recordel.DelAdminDetail(Convert.ToInt32(Request.QueryString["id"]),"Admin_Infor");
 
-		  if(DelResultCount==1)
+		  if(DelResultCount==1 && ds.Tables["Admin_Infor"].Rows.Count>0 && ds.Tables["Admin_Infor"].Rows[0][0].ToString()=="2")
 		  {
 			Label6.Text="删除失败!不能删除最后一个高级管理员!";
 		  }

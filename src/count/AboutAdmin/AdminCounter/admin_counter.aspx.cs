@@ -104,9 +104,9 @@ namespace count.AboutAdmin.AdminCounter
 		}
 		public OleDbConnection GreatConn()
 		{
-			// The path is resolved from this page's folder, four levels up.
+			// The path is resolved from this page's folder, three levels up: the web root's mdb/.
 			string tempConString ="provider=Microsoft.jet.OLEDB.4.0;data Source="
-				+ Server.MapPath("../../../../mdb/wxy.Mdb")+";";
+				+ Server.MapPath("../../../mdb/wxy.Mdb")+";";
 			OleDbConnection Myconn =new OleDbConnection(tempConString);
 			return Myconn;  
 		}

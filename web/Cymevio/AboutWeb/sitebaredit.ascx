@@ -1,0 +1,2 @@
+<%@ Control language="c#" AutoEventWireup="false" Inherits="Cymevio.AboutWeb.sitebaredit" %>
+<p><asp:Label id="Label1" runat="server">位置：</asp:Label><a href="index.aspx">论坛首页</a> &gt; <a href="maintable.aspx?id=<%= MainBoardDetLink %>"><asp:Label id="MainBoardText" runat="server" /></a> &gt; <a href="article_det.aspx?id=<%= MainBoardDetLink %>&amp;aid=<%= MainBoardTitleLink %>"><asp:Label id="MainBoardTitle" runat="server" /></a> &gt; <asp:Label id="Label2" runat="server">编辑帖子</asp:Label></p>

@@ -1,0 +1,16 @@
+<%@ Page language="c#" AutoEventWireup="false" %>
+<%@ Register TagPrefix="uc" TagName="indexhead" Src="../../AboutWeb/indexhead.ascx" %>
+<%@ Register TagPrefix="uc" TagName="search_include" Src="../../ArticleData/search_include.ascx" %>
+<%@ Register TagPrefix="uc" TagName="userboardinc" Src="../../AboutWeb/userboardinc.ascx" %>
+<%@ Register TagPrefix="uc" TagName="userboard_passup" Src="../../ArticleData/userboard_passup.ascx" %>
+<html>
+<head><title>修改密码</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<uc:indexhead id="Indexhead1" runat="server" />
+<uc:search_include id="Filedel1" runat="server" />
+<uc:userboardinc id="Userboardinc1" runat="server" />
+<uc:userboard_passup id="Userboard_passup1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,7 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="count.AboutAdmin.AdminCounter.admin_counter1" %>
+<html>
+<head><title>访问统计</title></head>
+<body>
+<p><a href="admin_counter.aspx">访问概况</a> | <a href="admin_counter_browser.aspx">浏览器统计</a> | <a href="admin_counter_site.aspx">访问渠道统计</a></p>
+</body>
+</html>

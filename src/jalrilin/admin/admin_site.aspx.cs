@@ -195,6 +195,9 @@ namespace jalrilin.admin
 				filePath="..\\up\\"+fileName;
 				uploadFile.SaveAs(Server.MapPath(filePath));
 			}
+			OleDbCommand odcmd1=new OleDbCommand("select site_gogo from site where site_id=@id",odconn);
+			odcmd1.Parameters.AddWithValue("@id",DataGrid1.DataKeys[e.Item.ItemIndex]);
+			string gogo=fileName==""?Convert.ToString(odcmd1.ExecuteScalar()):"up\\"+fileName;
 			string stargs="update site set site_name=@sitename,site_web=@siteweb,site_gogo=@sitegogo where site_id=@id";
 			OleDbCommand odcmd=new OleDbCommand(stargs,odconn);
 			odcmd.Parameters.Add(new OleDbParameter("@sitename",OleDbType.Char,50));
@@ -204,7 +207,7 @@ namespace jalrilin.admin
 			odcmd.Parameters["@id"].Value=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
 			odcmd.Parameters["@sitename"].Value=((TextBox)e.Item.FindControl("TextBox1")).Text;
 			odcmd.Parameters["@siteweb"].Value=((TextBox)e.Item.FindControl("TextBox2")).Text;
-			odcmd.Parameters["@sitegogo"].Value="up\\"+fileName;
+			odcmd.Parameters["@sitegogo"].Value=gogo;
 			odcmd.ExecuteNonQuery();
 			odcmd.Dispose();
 			odconn.Close();

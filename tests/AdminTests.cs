@@ -119,7 +119,9 @@ public class AdminTests
 		Assert.Contains("上一篇: <a href=\"" + Sql("select html_name from news where news_id=" + ids[0] + ";") + "\">静态甲</a>", page);
 		Assert.Contains("下一篇: <a href=\"" + Sql("select html_name from news where news_id=" + ids[2] + ";") + "\">静态丙</a>", page);
 		Assert.Contains("../news/" + file, b.Html);
-		new Browser().Get("news/" + file);
+		var visitor = new Browser();
+		visitor.Get("news/" + file);
+		Assert.Equal(System.Net.HttpStatusCode.OK, visitor.Status);
 
 		// Delete the checked ones, then one by its link.
 		b.Get("admin/admin_news.aspx?action=news");
@@ -222,7 +224,96 @@ public class AdminTests
 
 		b.Get("admin/admin_vote.aspx?action=voteitem");
 		b.Post(Link(b, "选项一改", "删除"));
-		b.Post(Link(b, "管理投票改", "删除")); // the topic list after the redirect? no: the item list; go to the topics
 		Assert.Equal("0", Sql("select count(*) from voteitem where item_name='选项一改';"));
+		b.Get("admin/admin_vote.aspx?action=vote");
+		b.Post(Link(b, "管理投票改", "删除"));
+		Assert.Equal("0", Sql("select count(*) from votetopic where vt_id=" + vt + ";"));
+	}
+
+	[Fact]
+	public void GuestbookReply()
+	{
+		Sql("insert into words (name,words,data) values ('留言人','管理测试留言','2000-01-01 10:00:00'),('留言人二','要删的留言','2000-01-02 10:00:00');");
+		var b = Login();
+		b.Get("admin/admin_liuyan.aspx");
+		b.Post(Link(b, "管理测试留言", "编辑/回复"));
+		b.Post(Link(b, "管理测试留言", "更新"), ("TextBox3", "谢谢"));
+		Assert.Equal("留言人|管理测试留言|谢谢", Sql("select name,words,reply from words where words='管理测试留言';"));
+		Assert.Contains("谢谢", b.Html);
+		b.Post(Link(b, "要删的留言", "删除"));
+		Assert.Equal("0", Sql("select count(*) from words where words='要删的留言';"));
+	}
+
+	[Fact]
+	public void FriendSiteWithLogo()
+	{
+		var b = Login();
+		b.Get("admin/admin_site.aspx?action=newsite");
+		b.Post("Button1", ("TextBox3", "友链甲"), ("TextBox4", "http://a.example/"), ("File2|adminlogo.gif", Gif));
+		Assert.Equal("http://a.example/|up\\adminlogo.gif", Sql("select site_web,site_gogo from site where site_name='友链甲';"));
+		Assert.True(File.Exists(Up("adminlogo.gif")));
+		Assert.Contains("<img src='../up\\adminlogo.gif'", b.Html);
+
+		// An edit with no new file keeps the logo; one with a file takes it.
+		b.Post(Link(b, "友链甲", "编辑"));
+		b.Post(Link(b, "友链甲", "更新"), ("TextBox1", "友链乙"));
+		Assert.Equal("up\\adminlogo.gif", Sql("select site_gogo from site where site_name='友链乙';"));
+		b.Post(Link(b, "友链乙", "编辑"));
+		b.Post(Link(b, "友链乙", "更新"), ("File1|adminlogo2.gif", Gif));
+		Assert.Equal("up\\adminlogo2.gif", Sql("select site_gogo from site where site_name='友链乙';"));
+
+		b.Post(Link(b, "友链乙", "删除"));
+		Assert.Equal("0", Sql("select count(*) from site where site_name='友链乙';"));
+		Assert.False(File.Exists(Up("adminlogo2.gif")));
+	}
+
+	[Fact]
+	public void AdAddedAndDeleted()
+	{
+		var b = Login();
+		b.Get("admin/gg.aspx");
+		b.Post("Button1", ("TextBox1", "管理广告"));
+		Assert.Contains("管理广告", b.Html);
+		Assert.Equal("1", Sql("select count(*) from gg where gg_content='管理广告';"));
+		b.Post(Link(b, "管理广告", "删除"));
+		Assert.Equal("0", Sql("select count(*) from gg where gg_content='管理广告';"));
+	}
+
+	[Fact]
+	public void AdminAccountAddEditDelete()
+	{
+		var b = Login();
+		b.Get("admin/admin_admin.aspx?action=newadmin");
+		b.Post("Button1", ("TextBox1", "admin"), ("TextBox2", "pw"), ("TextBox3", "other"));
+		Assert.Contains("用户名已存在", b.Html);
+		Assert.Contains("两次密码不一致", b.Html);
+		b.Post("Button1", ("TextBox1", "editor"), ("TextBox2", "pw1"), ("TextBox3", "pw1"));
+		var id = Sql("select admin_id from admin where admin_name='editor';");
+		Assert.Contains("admin_admin.aspx?action=editadmin&amp;id=" + id, b.Html);
+
+		b.Get("admin/admin_admin.aspx?action=editadmin&id=" + id);
+		Assert.Contains("value=\"editor\"", b.Html);
+		b.Post("Button4", ("TextBox8", "editor2"), ("TextBox6", "pw2"), ("TextBox7", "pw2"));
+		Assert.Equal("editor2", Sql("select admin_name from admin where admin_id=" + id + ";"));
+		var e = new Browser();
+		e.Get("admin/admin.aspx");
+		e.Post("Button1", ("name", "editor2"), ("pwd", "pw2"), ("yanzhengma", Regex.Match(e.Html, "id=\"suijishu\"[^>]*>([^<]*)<").Groups[1].Value));
+		Assert.Contains("admin_news.aspx?action=news", e.Html);
+
+		b.Get("admin/admin_admin.aspx");
+		b.Post(Link(b, "editor2", "删除"));
+		Assert.Equal("0", Sql("select count(*) from admin where admin_id=" + id + ";"));
+	}
+
+	[Fact]
+	public void SiteUserDeleted()
+	{
+		Sql("insert into wzuser (name,psw,address) values ('网站用户甲','p','北京'),('网站用户乙','p','上海');");
+		var b = Login();
+		b.Get("admin/admin_user.aspx");
+		Assert.Contains("网站用户乙", b.Html);
+		b.Post(Link(b, "网站用户甲", "删除"));
+		Assert.Equal("网站用户乙", Sql("select name from wzuser where name like '网站用户%';"));
+		Assert.DoesNotContain("网站用户甲", b.Html);
 	}
 }

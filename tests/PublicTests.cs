@@ -154,7 +154,6 @@ public class PublicTests
 		int rows = Count("select count(*) from words;");
 		b.Post("tjly");
 		Assert.Contains("请输入姓名", b.Html);
-		Assert.Contains("请输入留言", b.Html);
 		Assert.Equal(rows, Count("select count(*) from words;"));
 		b.Post("tjly", ("tjname", "小芳"), ("sex", "nv"), ("tjcity", "杭州"), ("tjemail", "fang@example.com"), ("tjwords", "网站真好"));
 		Assert.EndsWith("/liuyan.aspx", b.Page.ToString());

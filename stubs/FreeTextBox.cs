@@ -48,8 +48,7 @@ namespace FreeTextBoxControls
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
 			// the browser drops one newline right after <textarea>
-			writer.WriteLine();
-			writer.Write(HttpUtility.HtmlEncode(Text));
+			writer.Write("\n"+HttpUtility.HtmlEncode(Text));
 		}
 	}
 }

@@ -109,6 +109,7 @@ public class AdminTests
 		b.Get("admin/makefile2.aspx?id=" + ids[1]);
 		var file = Sql("select html_name from news where news_id=" + ids[1] + ";");
 		Assert.Contains(file, b.Html);
+		Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 		var gb = Encoding.GetEncoding("gb2312");
 		Assert.Contains("<title>静态乙改</title>", gb.GetString(File.ReadAllBytes(Path.Combine(Site.Shared.Web, "news", file))));
 		b.Get("admin/admin_news.aspx?action=news");
@@ -119,6 +120,8 @@ public class AdminTests
 		Assert.Contains("上一篇: <a href=\"" + Sql("select html_name from news where news_id=" + ids[0] + ";") + "\">静态甲</a>", page);
 		Assert.Contains("下一篇: <a href=\"" + Sql("select html_name from news where news_id=" + ids[2] + ";") + "\">静态丙</a>", page);
 		Assert.Contains("../news/" + file, b.Html);
+		var oldest = Sql("select html_name from news order by news_id limit 1;");
+		Assert.DoesNotContain("上一篇: <a href=\"" + oldest + "\"", gb.GetString(File.ReadAllBytes(Path.Combine(Site.Shared.Web, "news", oldest))));
 		var visitor = new Browser();
 		visitor.Get("news/" + file);
 		Assert.Equal(System.Net.HttpStatusCode.OK, visitor.Status);
@@ -256,7 +259,7 @@ public class AdminTests
 
 		// An edit with no new file keeps the logo; one with a file takes it.
 		b.Post(Link(b, "友链甲", "编辑"));
-		b.Post(Link(b, "友链甲", "更新"), ("TextBox1", "友链乙"));
+		b.Post(Link(b, "友链甲", "更新"), ("TextBox1", "友链乙"), ("File1|", Array.Empty<byte>()));
 		Assert.Equal("up\\adminlogo.gif", Sql("select site_gogo from site where site_name='友链乙';"));
 		b.Post(Link(b, "友链乙", "编辑"));
 		b.Post(Link(b, "友链乙", "更新"), ("File1|adminlogo2.gif", Gif));

@@ -93,7 +93,8 @@ public sealed class Browser
 
 	/// <summary>Posts the page's form: its fields as shown, then the given ones (a key matches a field's whole name or its
 	/// last part after '$'), and the clicked button; a button that is a link posts back through __EVENTTARGET.
-	/// A value that is a byte[] is sent as a file named after the key's text following '|' (e.g. "File1|a.jpg").</summary>
+	/// A value that is a byte[] is sent as a file named after the key's text following '|' (e.g. "File1|a.jpg"; "File1|" sends
+	/// the nameless empty file a browser sends for a file input left empty).</summary>
 	public string Post(string button, params (string key, object value)[] fields)
 	{
 		var form = Regex.Match(Html, "<form[^>]*>", RegexOptions.IgnoreCase).Value;
@@ -133,7 +134,8 @@ public sealed class Browser
 		{
 			var multi = new MultipartFormDataContent();
 			foreach (var (name, value) in values)
-				if (value is byte[] bytes) multi.Add(new ByteArrayContent(bytes), name.Split('|')[0], name.Split('|')[1]);
+				if (value is byte[] none && name.EndsWith('|')) multi.Add(new ByteArrayContent(none) { Headers = { { "Content-Disposition", "form-data; name=\"" + name.TrimEnd('|') + "\"; filename=\"\"" } } });
+				else if (value is byte[] bytes) multi.Add(new ByteArrayContent(bytes), name.Split('|')[0], name.Split('|')[1]);
 				else multi.Add(new StringContent(value.ToString(), Encoding.UTF8), name);
 			content = multi;
 		}

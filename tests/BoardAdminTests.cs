@@ -286,12 +286,13 @@ public class BoardAdminTests
 		b.Get($"{A}AdminImage/admin_news_file.aspx?id={news}&aboutype=1");
 		Assert.Contains("暂无附件", b.Html);
 		b.Get($"{A}AdminImage/admin_news_fileup.aspx?id={news}&aboutype=1");
-		b.Post("Button1");
+		b.Post("Button1", ("File1|", new byte[0]));
 		Assert.Contains("请选择要上传的文件", b.Html);
-		b.Post("Button1", ("File1|first.txt", Encoding.UTF8.GetBytes("first")));
+		// a real file is larger than nginx's 16 KB body buffer
+		b.Post("Button1", ("File1|first.txt", new byte[20000]));
 		var first = Sql($"select AboutFile from News_List where NewsId={news};");
 		Assert.EndsWith(".txt", first);
-		Assert.Equal("first", File.ReadAllText(Path.Combine(dir, first)));
+		Assert.Equal(20000, new FileInfo(Path.Combine(dir, first)).Length);
 		Assert.Contains($"../../JianImages/AboutNewsFile/{first}", b.Html);
 
 		b.Get($"{A}AdminImage/admin_news_fileedit.aspx?id={news}&aboutype=1");

@@ -22,6 +22,8 @@ public sealed class Site
 	{
 		Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
 		var dir = Directory.CreateTempSubdirectory("site").FullName;
+		// nginx's worker (user nobody) keeps request bodies over 16 KB in run/tmp: it must get through this folder
+		File.SetUnixFileMode(dir, File.GetUnixFileMode(dir) | UnixFileMode.OtherExecute);
 		Web = Path.Combine(dir, "web");
 		Copy(Path.Combine(Root, "web"), Web);
 		File.Delete(Path.Combine(Web, "mdb/wxy.Mdb"));

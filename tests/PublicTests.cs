@@ -10,12 +10,14 @@ public class PublicTests
 
 	static int Count(string sql) => Sql(sql) is var s && s != "" ? int.Parse(s) : 0;
 
-	static string Visit(string ua, string referer)
+	static string Visit(string ua, string referer, string forwardedFor = null)
 	{
 		var http = new HttpClient();
 		var request = new HttpRequestMessage(HttpMethod.Get, Site.Shared.Url + "index.aspx");
 		request.Headers.TryAddWithoutValidation("User-Agent", ua);
 		request.Headers.Referrer = new Uri(referer);
+		if (forwardedFor != null) request.Headers.Add("Via", "1.1 proxy");
+		if (forwardedFor != null) request.Headers.Add("X-Forwarded-For", forwardedFor);
 		return http.SendAsync(request).Result.Content.ReadAsStringAsync().Result;
 	}
 
@@ -52,6 +54,10 @@ public class PublicTests
 		Assert.Equal(google + 1, Count("select Count_Count from Count_Site where Count_Site='Google';"));
 		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://www.baidu.com/s?wd=x");
 		Assert.Equal("127.0.0.1|本机|Internet Explorer 6.0|Windows XP|百度搜索|http://www.baidu.com/s?wd=x", Sql(LastVisitor));
+		// Through a proxy from an IPv6 address: counted, no range found.
+		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "2001:db8::1");
+		Assert.Equal(before + 4, Count(total));
+		Assert.Equal("2001:db8::1||Internet Explorer 6.0|Windows XP|其他位置|http://example.com/", Sql(LastVisitor));
 	}
 
 	[Fact]

@@ -69,7 +69,7 @@ namespace Cymevio.AboutAdmin.AdminImage
 		}
 		#endregion
 
-		private void Button1_Click(object sender, System.EventArgs e)
+		protected virtual void Button1_Click(object sender, System.EventArgs e)
 		{
 			if (File1.PostedFile==null || File1.PostedFile.ContentLength==0)
 			{

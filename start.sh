@@ -15,7 +15,7 @@ cat > "$RUN/nginx.conf" <<CONF
 worker_processes 1; daemon off; pid $RUN/nginx.pid; error_log $RUN/error.log;
 events {}
 http {
-	access_log off; client_max_body_size 64m; client_body_temp_path $RUN/tmp; fastcgi_temp_path $RUN/tmp;
+	access_log off; charset utf-8; client_max_body_size 64m; client_body_temp_path $RUN/tmp; fastcgi_temp_path $RUN/tmp;
 	proxy_temp_path $RUN/tmp; uwsgi_temp_path $RUN/tmp; scgi_temp_path $RUN/tmp;
 	server {
 		listen 127.0.0.1:$PORT; root $WEB;

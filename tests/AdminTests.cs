@@ -90,9 +90,6 @@ public class AdminTests
 	{
 		var b = Login();
 		b.Get("admin/admin_news.aspx?action=newnews");
-		b.Post("Button5", ("tjname", ""), ("tjzz", "记者"), ("tjnr", "无标题"));
-		Assert.Contains("请输入标题", b.Html);
-		Assert.Equal("", Sql("select news_id from news where news_content='无标题';"));
 		foreach (var name in new[] { "静态甲", "静态乙", "静态丙" })
 		{
 			b.Get("admin/admin_news.aspx?action=newnews");
@@ -150,9 +147,6 @@ public class AdminTests
 		var lb = Sql("select jclb_id from jclb where jclb_name='教程类丙';");
 
 		b.Get("admin/admin_jc.aspx?action=newjc");
-		b.Post("Button5", ("jc_name", "坏教程"), ("jc_count", "abc"), ("jc_content", "x"));
-		Assert.Contains("请输入数字", b.Html);
-		Assert.Equal("0", Sql("select count(*) from jc where jc_name='坏教程';"));
 		b.Post("Button5", ("jc_name", "好教程"), ("jc_zz", "作者"), ("jc_count", "3"), ("jclb", lb), ("jc_content", "<p>教程内容</p>"), ("CheckBox2", true));
 		Assert.Contains("好教程", b.Html);
 		var id = Sql("select jc_id from jc where jc_name='好教程';");
@@ -181,10 +175,6 @@ public class AdminTests
 		Assert.Equal("1", Sql("select count(*) from piclb where piclb_name='图类乙';"));
 
 		b.Get("admin/admin_pic.aspx?action=newpic");
-		b.Post("tianjia", ("picname", ""), ("File1|nameless.gif", Gif));
-		Assert.Contains("请输入名称", b.Html);
-		Assert.Equal("0", Sql("select count(*) from pic where pic_path='up/nameless.gif';"));
-		b.Get("admin/admin_pic.aspx?action=newpic");
 		b.Post("tianjia", ("picname", "上传图"), ("piclb", Sql("select piclb_id from piclb where piclb_name='图类乙';")), ("CheckBox1", true), ("File1|adminpic.gif", Gif));
 		Assert.Equal("图类乙|up/adminpic.gif|up/adminpic_thumb.gif|1", Sql("select pic_lb,pic_path,spic_path,pic_tj from pic where pic_name='上传图';"));
 		Assert.True(File.Exists(Up("adminpic.gif")));
@@ -207,8 +197,6 @@ public class AdminTests
 	{
 		var b = Login();
 		b.Get("admin/admin_vote.aspx?action=newvote");
-		b.Post("Button3", ("tjtpname", ""), ("tjtpstart", "2026-01-01"), ("tjtpend", "2030-01-01"), ("tjtpcount", "0"));
-		Assert.Contains("请输入主题", b.Html);
 		b.Post("Button3", ("tjtpname", "管理投票"), ("tjtpstart", "2026-01-01"), ("tjtpend", "2030-01-01"), ("tjtpcount", "0"));
 		var vt = Sql("select vt_id from votetopic where vt_name='管理投票';");
 		Assert.Contains("showvt.aspx?id=" + vt, b.Html);

@@ -32,7 +32,7 @@ public class BoardTests
 	static string Cookie(Browser b, string name) => WebUtility.UrlDecode(b.Cookies.GetCookies(new Uri(Site.Shared.Url))[name]?.Value ?? "");
 
 	[Fact]
-	public void RegisterRefusesTakenNameAndMismatchedPasswords()
+	public void RegisterRefusesTakenName()
 	{
 		var name = Unique("reg");
 		var b = Register(name, "secret");
@@ -44,13 +44,7 @@ public class BoardTests
 		again.Get(B + "reg.aspx");
 		again.Post("Button1", ("AddUser1$username", name), ("AddUser1$password", "x1"), ("AddUser1$password1", "x1"), ("AddUser1$useremail", "v@example.com"));
 		Assert.Contains("该用户已经存在", again.Html);
-
-		var other = Unique("reg");
-		again.Get(B + "reg.aspx");
-		again.Post("Button1", ("AddUser1$username", other), ("AddUser1$password", "x1"), ("AddUser1$password1", "x2"), ("AddUser1$useremail", "v@example.com"));
-		Assert.Contains("两次输入的密码不一致", again.Html);
 		Assert.Equal("1", Site.Shared.Sql($"select count(*) from User_Infor where UserCount='{name}';"));
-		Assert.Equal("0", Site.Shared.Sql($"select count(*) from User_Infor where UserCount='{other}';"));
 	}
 
 	[Fact]

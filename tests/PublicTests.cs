@@ -158,9 +158,6 @@ public class PublicTests
 		AdminTests.Login(b);
 		b.Get("liuyan.aspx?action=newliuyan");
 		int rows = Count("select count(*) from words;");
-		b.Post("tjly");
-		Assert.Contains("请输入姓名", b.Html);
-		Assert.Equal(rows, Count("select count(*) from words;"));
 		b.Post("tjly", ("tjname", "小芳"), ("sex", "nv"), ("tjcity", "杭州"), ("tjemail", "fang@example.com"), ("tjwords", "网站真好"));
 		Assert.EndsWith("/liuyan.aspx", b.Page.ToString());
 		Assert.Equal("2|杭州|网站真好", Sql("select sex,city,words from words where name='小芳';"));

@@ -20,13 +20,13 @@
 </asp:Panel>
 <asp:Panel id="Panel2" runat="server" Visible="false">
 <p>姓名: <asp:TextBox id="tjname" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="tjname" ErrorMessage="请输入姓名" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="tjname" ErrorMessage="请输入姓名" /></p>
 <p>性别: <asp:RadioButton id="nan" runat="server" GroupName="sex" Text="男" Checked="true" /> <asp:RadioButton id="nv" runat="server" GroupName="sex" Text="女" /></p>
 <p>邮件: <asp:TextBox id="tjemail" runat="server" />
-	<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="tjemail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ErrorMessage="邮件格式不对" EnableClientScript="false" /></p>
+	<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="tjemail" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ErrorMessage="邮件格式不对" /></p>
 <p>QQ: <asp:TextBox id="tjqq" runat="server" /> UC: <asp:TextBox id="tjuc" runat="server" /></p>
 <p>主页: <asp:TextBox id="tjweb" runat="server" /> 来自: <asp:TextBox id="tjcity" runat="server" /></p>
 <p>留言: <asp:TextBox id="tjwords" runat="server" TextMode="MultiLine" Rows="5" Columns="50" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tjwords" ErrorMessage="请输入留言" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tjwords" ErrorMessage="请输入留言" /></p>
 <asp:Button id="tjly" runat="server" Text="提交留言" />
 </asp:Panel>

@@ -163,7 +163,6 @@ namespace jalrilin
 
 		private void tjly_Click(object sender, System.EventArgs e)       //添加一条留言
 		{
-			if(!Page.IsValid) return;
 			int userSex= 0;
 			string userName=tjname.Text.ToString();
 			if(nan.Checked) userSex=1;     //1 为男

@@ -17,25 +17,25 @@
 </asp:Panel>
 <asp:Panel id="Panel2" runat="server" Visible="false">
 <p>用户名: <asp:TextBox id="TextBox1" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="TextBox1" ErrorMessage="请输入用户名" Display="Dynamic" EnableClientScript="false" />
+	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="TextBox1" ErrorMessage="请输入用户名" Display="Dynamic" />
 	<asp:CustomValidator id="CustomValidator1" runat="server" ControlToValidate="TextBox1" ErrorMessage="用户名已存在" Display="Dynamic" /></p>
 <p>密码: <asp:TextBox id="TextBox2" runat="server" TextMode="Password" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="TextBox2" ErrorMessage="请输入密码" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="TextBox2" ErrorMessage="请输入密码" /></p>
 <p>确认密码: <asp:TextBox id="TextBox3" runat="server" TextMode="Password" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="TextBox3" ErrorMessage="请确认密码" Display="Dynamic" EnableClientScript="false" />
-	<asp:CompareValidator id="CompareValidator1" runat="server" ControlToValidate="TextBox3" ControlToCompare="TextBox2" ErrorMessage="两次密码不一致" Display="Dynamic" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="TextBox3" ErrorMessage="请确认密码" Display="Dynamic" />
+	<asp:CompareValidator id="CompareValidator1" runat="server" ControlToValidate="TextBox3" ControlToCompare="TextBox2" ErrorMessage="两次密码不一致" Display="Dynamic" /></p>
 <asp:Button id="Button1" runat="server" Text="添加" />
 </asp:Panel>
 <asp:Panel id="Panel3" runat="server" Visible="false">
 <input type="hidden" id="Hidden1" runat="server" />
 <p>用户名: <asp:TextBox id="TextBox8" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator8" runat="server" ControlToValidate="TextBox8" ErrorMessage="请输入用户名" Display="Dynamic" EnableClientScript="false" />
+	<asp:RequiredFieldValidator id="RequiredFieldValidator8" runat="server" ControlToValidate="TextBox8" ErrorMessage="请输入用户名" Display="Dynamic" />
 	<asp:CustomValidator id="CustomValidator2" runat="server" ControlToValidate="TextBox8" ErrorMessage="用户名已存在" Display="Dynamic" /></p>
 <p>新密码: <asp:TextBox id="TextBox6" runat="server" TextMode="Password" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator6" runat="server" ControlToValidate="TextBox6" ErrorMessage="请输入密码" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator6" runat="server" ControlToValidate="TextBox6" ErrorMessage="请输入密码" /></p>
 <p>确认密码: <asp:TextBox id="TextBox7" runat="server" TextMode="Password" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator7" runat="server" ControlToValidate="TextBox7" ErrorMessage="请确认密码" Display="Dynamic" EnableClientScript="false" />
-	<asp:CompareValidator id="CompareValidator3" runat="server" ControlToValidate="TextBox7" ControlToCompare="TextBox6" ErrorMessage="两次密码不一致" Display="Dynamic" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator7" runat="server" ControlToValidate="TextBox7" ErrorMessage="请确认密码" Display="Dynamic" />
+	<asp:CompareValidator id="CompareValidator3" runat="server" ControlToValidate="TextBox7" ControlToCompare="TextBox6" ErrorMessage="两次密码不一致" Display="Dynamic" /></p>
 <asp:Button id="Button4" runat="server" Text="修改" />
 </asp:Panel>
 </form>

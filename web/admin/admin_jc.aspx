@@ -21,25 +21,25 @@
 </asp:Panel>
 <asp:Panel id="Panel2" runat="server" Visible="false">
 <p>标题: <asp:TextBox id="jc_name" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="jc_name" ErrorMessage="请输入标题" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="jc_name" ErrorMessage="请输入标题" /></p>
 <p>作者: <asp:TextBox id="jc_zz" runat="server" /></p>
 <p>点击: <asp:TextBox id="jc_count" runat="server" Text="0" />
-	<asp:CompareValidator id="CompareValidator1" runat="server" ControlToValidate="jc_count" Operator="DataTypeCheck" Type="Integer" ErrorMessage="请输入数字" EnableClientScript="false" /></p>
+	<asp:CompareValidator id="CompareValidator1" runat="server" ControlToValidate="jc_count" Operator="DataTypeCheck" Type="Integer" ErrorMessage="请输入数字" /></p>
 <p>类别: <asp:DropDownList id="jclb" runat="server" /> <asp:CheckBox id="CheckBox2" runat="server" Text="推荐" /></p>
 <p>内容: <FTB:FreeTextBox id="jc_content" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="jc_content" ErrorMessage="请输入内容" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="jc_content" ErrorMessage="请输入内容" /></p>
 <asp:Button id="Button5" runat="server" Text="添加" /> <asp:Button id="Button6" runat="server" Text="重写" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel id="Panel3" runat="server" Visible="false">
 <input type="hidden" id="xiugaiID" runat="server" />
 <p>标题: <asp:TextBox id="xg_name" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="xg_name" ErrorMessage="请输入标题" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="xg_name" ErrorMessage="请输入标题" /></p>
 <p>作者: <asp:TextBox id="xg_zz" runat="server" /></p>
 <p>点击: <asp:TextBox id="xg_count" runat="server" />
-	<asp:CompareValidator id="CompareValidator2" runat="server" ControlToValidate="xg_count" Operator="DataTypeCheck" Type="Integer" ErrorMessage="请输入数字" EnableClientScript="false" /></p>
+	<asp:CompareValidator id="CompareValidator2" runat="server" ControlToValidate="xg_count" Operator="DataTypeCheck" Type="Integer" ErrorMessage="请输入数字" /></p>
 <p>类别: <asp:DropDownList id="xgjclb" runat="server" /></p>
 <p>内容: <FTB:FreeTextBox id="xg_content" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator4" runat="server" ControlToValidate="xg_content" ErrorMessage="请输入内容" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator4" runat="server" ControlToValidate="xg_content" ErrorMessage="请输入内容" /></p>
 <asp:Button id="Button8" runat="server" Text="修改" /> <asp:Button id="Button7" runat="server" Text="返回" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel id="Panel4" runat="server" Visible="false">

@@ -21,19 +21,19 @@
 </asp:Panel>
 <asp:Panel id="Panel2" runat="server" Visible="false">
 <p>标题: <asp:TextBox id="tjname" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="tjname" ErrorMessage="请输入标题" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="tjname" ErrorMessage="请输入标题" /></p>
 <p>作者: <asp:TextBox id="tjzz" runat="server" /></p>
 <p>内容: <FTB:FreeTextBox id="tjnr" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tjnr" ErrorMessage="请输入内容" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tjnr" ErrorMessage="请输入内容" /></p>
 <asp:Button id="Button5" runat="server" Text="添加" /> <asp:Button id="Button6" runat="server" Text="重写" CausesValidation="false" />
 </asp:Panel>
 <asp:Panel id="Panel3" runat="server" Visible="false">
 <input type="hidden" id="xiugaiID" runat="server" />
 <p>标题: <asp:TextBox id="xgname" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="xgname" ErrorMessage="请输入标题" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="xgname" ErrorMessage="请输入标题" /></p>
 <p>作者: <asp:TextBox id="xgzz" runat="server" /></p>
 <p>内容: <FTB:FreeTextBox id="xgnr" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator4" runat="server" ControlToValidate="xgnr" ErrorMessage="请输入内容" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator4" runat="server" ControlToValidate="xgnr" ErrorMessage="请输入内容" /></p>
 <asp:Button id="Button8" runat="server" Text="修改" /> <asp:Button id="Button7" runat="server" Text="返回" CausesValidation="false" />
 </asp:Panel>
 </form>

@@ -28,7 +28,7 @@
 <asp:Panel id="Panel2" runat="server" Visible="false">
 <p>图片: <input type="file" id="File1" runat="server" /> (jpg, gif, png)</p>
 <p>名称: <asp:TextBox id="picname" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="picname" ErrorMessage="请输入名称" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="picname" ErrorMessage="请输入名称" /></p>
 <p>类别: <asp:DropDownList id="piclb" runat="server" /> <asp:CheckBox id="CheckBox1" runat="server" Text="推荐" /></p>
 <asp:Button id="tianjia" runat="server" Text="添加" /> <asp:Button id="Button2" runat="server" Text="返回" CausesValidation="false" />
 </asp:Panel>

@@ -49,23 +49,23 @@
 </asp:Panel>
 <asp:Panel id="Panel3" runat="server" Visible="false">
 <p>主题: <asp:TextBox id="tjtpname" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="tjtpname" ErrorMessage="请输入主题" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="tjtpname" ErrorMessage="请输入主题" /></p>
 <p>开始日期: <asp:TextBox id="tjtpstart" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tjtpstart" ErrorMessage="请输入开始日期" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tjtpstart" ErrorMessage="请输入开始日期" /></p>
 <p>结束日期: <asp:TextBox id="tjtpend" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="tjtpend" ErrorMessage="请输入结束日期" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="tjtpend" ErrorMessage="请输入结束日期" /></p>
 <p>投票人数: <asp:TextBox id="tjtpcount" runat="server" Text="0" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator4" runat="server" ControlToValidate="tjtpcount" ErrorMessage="请输入人数" EnableClientScript="false" />
-	<asp:CompareValidator id="CompareValidator1" runat="server" ControlToValidate="tjtpcount" Operator="DataTypeCheck" Type="Integer" ErrorMessage="请输入数字" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator4" runat="server" ControlToValidate="tjtpcount" ErrorMessage="请输入人数" />
+	<asp:CompareValidator id="CompareValidator1" runat="server" ControlToValidate="tjtpcount" Operator="DataTypeCheck" Type="Integer" ErrorMessage="请输入数字" /></p>
 <asp:Button id="Button3" runat="server" Text="添加" /> <asp:Button id="Button2" runat="server" Text="返回" CausesValidation="false" OnClientClick="history.back();return false;" />
 </asp:Panel>
 <asp:Panel id="Panel4" runat="server" Visible="false">
 <p>选项: <asp:TextBox id="tjitem_name" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator7" runat="server" ControlToValidate="tjitem_name" ErrorMessage="请输入选项" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator7" runat="server" ControlToValidate="tjitem_name" ErrorMessage="请输入选项" /></p>
 <p>所属主题: <asp:DropDownList id="tjvt_id" runat="server" /></p>
 <p>票数: <asp:TextBox id="tjtpitem_count" runat="server" Text="0" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator8" runat="server" ControlToValidate="tjtpitem_count" ErrorMessage="请输入票数" EnableClientScript="false" />
-	<asp:CompareValidator id="CompareValidator2" runat="server" ControlToValidate="tjtpitem_count" Operator="DataTypeCheck" Type="Integer" ErrorMessage="请输入数字" EnableClientScript="false" /></p>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator8" runat="server" ControlToValidate="tjtpitem_count" ErrorMessage="请输入票数" />
+	<asp:CompareValidator id="CompareValidator2" runat="server" ControlToValidate="tjtpitem_count" Operator="DataTypeCheck" Type="Integer" ErrorMessage="请输入数字" /></p>
 <asp:Button id="tjvt" runat="server" Text="添加" /> <asp:Button id="Button4" runat="server" Text="返回" CausesValidation="false" OnClientClick="history.back();return false;" />
 </asp:Panel>
 </form>

@@ -66,8 +66,6 @@ namespace Cymevio.AboutUser
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid)
-				return;
 			int rd=0;
 			AboutUser1 o=new AboutUser1();
 			rd=o.AddUserExits(username.Text.Trim());

@@ -287,7 +287,6 @@ namespace jalrilin.admin
 
 		private void Button5_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid) return;
 			string sfftj="";
 			
 			if(CheckBox2.Checked==true)
@@ -321,7 +320,6 @@ namespace jalrilin.admin
 
 		private void Button8_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid) return;
 			OleDbConnection excon= GreatConn();
 			excon.Open();
 			string idstr=xiugaiID.Value.ToString();

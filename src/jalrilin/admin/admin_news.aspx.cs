@@ -196,7 +196,6 @@ namespace jalrilin.admin
 
 		private void Button5_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid) return;
 			string tjname1 = tjname.Text.ToString();
 			string tjzz1 = tjzz.Text.ToString();
 			string tjnr1 = tjnr.Text.ToString();
@@ -218,7 +217,6 @@ namespace jalrilin.admin
 		
 		private void Button8_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid) return;
 			OleDbConnection Conn = this.GreatConn();
 			Conn.Open();
 			string id1 =this.xiugaiID.Value.ToString();

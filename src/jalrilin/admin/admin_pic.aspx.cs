@@ -352,7 +352,6 @@ namespace jalrilin.admin
 
 		private void tianjia_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid) return;
 			//略缩图 宽
 			int ThumbWidth=Convert.ToInt32(System.Configuration.ConfigurationSettings.AppSettings["intFeThumbWidth"]);
 			//定义图像

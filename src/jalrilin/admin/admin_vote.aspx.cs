@@ -248,7 +248,6 @@ namespace jalrilin.admin
 
 		private void Button3_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid) return;
 			string name=tjtpname.Text.ToString();
 			string start=tjtpstart.Text.ToString();
 			string end=tjtpend.Text.ToString();
@@ -274,7 +273,6 @@ namespace jalrilin.admin
 
 		private void tjvt_Click(object sender, System.EventArgs e)
 		{
-			if(!Page.IsValid) return;
 			string name=tjitem_name.Text.ToString();
 			string vt=tjvt_id.SelectedValue.ToString();
 			

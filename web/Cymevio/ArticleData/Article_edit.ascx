@@ -5,7 +5,7 @@
 	（帖子 <asp:Label id="eid" runat="server" />，主题 <asp:Label id="parent" runat="server" />）</td></tr>
 <tr><td><asp:Label id="Label2" runat="server">标题</asp:Label></td><td><asp:TextBox id="title" runat="server" Columns="50" /></td></tr>
 <tr><td><asp:Label id="Label4" runat="server">内容</asp:Label></td><td><FTB:FreeTextBox id="Content" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="Content" EnableClientScript="false" ErrorMessage="请填写内容" /></td></tr>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="Content" ErrorMessage="请填写内容" /></td></tr>
 <tr><td><asp:Label id="Label5" runat="server"></asp:Label></td><td><asp:Button id="Button1" runat="server" Text="保存" /></td></tr>
 </table>
 <table id="TABLE2" runat="server" visible="false"><tr><td>

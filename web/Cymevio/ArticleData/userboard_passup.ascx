@@ -1,12 +1,12 @@
 <%@ Control language="c#" AutoEventWireup="false" Inherits="Cymevio.ArticleData.userboard_passup" %>
 <table id="TABLE1" runat="server">
 <tr><td><asp:Label id="Label1" runat="server">旧密码</asp:Label></td><td><asp:TextBox id="oldpass" runat="server" TextMode="Password" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="oldpass" ErrorMessage="请填写旧密码" EnableClientScript="false" /></td></tr>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="oldpass" ErrorMessage="请填写旧密码" /></td></tr>
 <tr><td><asp:Label id="Label2" runat="server">新密码</asp:Label></td><td><asp:TextBox id="newpass" runat="server" TextMode="Password" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="newpass" ErrorMessage="请填写新密码" EnableClientScript="false" /></td></tr>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="newpass" ErrorMessage="请填写新密码" /></td></tr>
 <tr><td><asp:Label id="Label3" runat="server">确认新密码</asp:Label></td><td><asp:TextBox id="newpass1" runat="server" TextMode="Password" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="newpass1" ErrorMessage="请确认新密码" EnableClientScript="false" />
-	<asp:CompareValidator id="CompareValidator1" runat="server" ControlToValidate="newpass1" ControlToCompare="newpass" ErrorMessage="两次密码不一致" EnableClientScript="false" /></td></tr>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="newpass1" ErrorMessage="请确认新密码" />
+	<asp:CompareValidator id="CompareValidator1" runat="server" ControlToValidate="newpass1" ControlToCompare="newpass" ErrorMessage="两次密码不一致" /></td></tr>
 <tr><td></td><td><asp:Button id="ButtonPass" runat="server" Text="修改密码" /></td></tr>
 </table>
 <table id="TABLE2" runat="server" visible="false">

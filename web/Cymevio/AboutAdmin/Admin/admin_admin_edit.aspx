@@ -8,8 +8,8 @@
 <tr><td><asp:Label id="Label1" runat="server" Text="用户名" /></td><td><asp:Label id="count" runat="server" /></td></tr>
 <tr><td><asp:Label id="Label2" runat="server" Text="新密码(不改请留空)" /></td><td><asp:TextBox id="word" runat="server" TextMode="Password" /></td></tr>
 <tr><td><asp:Label id="Label3" runat="server" Text="Email" /></td><td><asp:TextBox id="email" runat="server" />
-	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="email" ErrorMessage="请输入Email" EnableClientScript="false" />
-	<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="email" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ErrorMessage="Email格式不对" EnableClientScript="false" /></td></tr>
+	<asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="email" ErrorMessage="请输入Email" />
+	<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="email" ValidationExpression="\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ErrorMessage="Email格式不对" /></td></tr>
 <tr><td><asp:Label id="Label4" runat="server" Text="权限" /></td><td><asp:DropDownList id="power" runat="server">
 	<asp:ListItem Value="0">普通管理员</asp:ListItem><asp:ListItem Value="2">高级管理员</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td><asp:Label id="Label5" runat="server" Text="管理频道" /></td><td><asp:CheckBoxList id="managelist" runat="server" RepeatDirection="Horizontal" /></td></tr>

@@ -11,9 +11,6 @@ namespace SiteTests;
 public class BoardAdminTests
 {
 	const string A = "Cymevio/AboutAdmin/";
-	static int seq;
-
-	static string Unique(string prefix) => prefix + Interlocked.Increment(ref seq) + "x" + Environment.TickCount64 % 100000;
 
 	static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text)));
 
@@ -41,7 +38,7 @@ public class BoardAdminTests
 		Assert.DoesNotContain("Admin/admin_admin.aspx", b.Html);
 
 		// a normal admin holding only the upload channel D10
-		var name = Unique("up");
+		var name = BoardTests.Unique("up");
 		Sql($"insert into Admin_Infor(AdminCount,AdminWord,AdminPower,AdminManage) values('{name}','{Md5("pw1")}',0,'D10');");
 		Login(name, "pw1", b);
 		Assert.Contains("Admin/admin_admin.aspx", b.Html);
@@ -58,7 +55,7 @@ public class BoardAdminTests
 	public void AdminAddedEditedDeletedAndLastSeniorKept()
 	{
 		var b = Login();
-		var name = Unique("op");
+		var name = BoardTests.Unique("op");
 		b.Get(A + "Admin/admin_admin_add.aspx");
 		// a CheckBoxList item posts its value
 		b.Post("Button1", ("count", name), ("word", "pw2"), ("email", "op@example.com"), ("power", "0"), ("managelist$1", "D10"), ("managelist$2", "C10"));
@@ -82,7 +79,7 @@ public class BoardAdminTests
 		b.Get(A + "Admin/admin_admin_del.aspx?id=" + id);
 		Assert.Contains("删除成功", b.Html);
 		Assert.Equal("0", Sql($"select count(*) from Admin_Infor where AdminId={id};"));
-		var normal = Unique("op");
+		var normal = BoardTests.Unique("op");
 		Sql($"insert into Admin_Infor(AdminCount,AdminWord,AdminPower) values('{normal}','x',0);");
 		var admin = Sql("select AdminId from Admin_Infor where AdminCount='admin';");
 		b.Get(A + "Admin/admin_admin_del.aspx?id=" + admin);
@@ -96,7 +93,7 @@ public class BoardAdminTests
 	[Fact]
 	public void OwnPasswordChanged()
 	{
-		var name = Unique("pw");
+		var name = BoardTests.Unique("pw");
 		Sql($"insert into Admin_Infor(AdminCount,AdminWord,AdminPower,AdminManage) values('{name}','{Md5("old1")}',0,'C10');");
 		var b = Login(name, "old1");
 		b.Get(A + "Admin/passedit.aspx");
@@ -120,7 +117,7 @@ public class BoardAdminTests
 		Assert.Contains("您不是管理员", b.Html);
 		AdminTests.Login(b);
 
-		var title = Unique("版块");
+		var title = BoardTests.Unique("版块");
 		b.Get(A + "AdminBBS/admin_bbs_main.aspx");
 		b.Post("Button1", ("title", title), ("content", ""), ("order", "3"));
 		Assert.Contains("名称/简介/序号都不允许为空", b.Html);
@@ -135,9 +132,9 @@ public class BoardAdminTests
 		Assert.Equal($"{title}改|新说明|4", Sql($"select MainTitle,MainContent,MainOrder from Main_Type where MainId={id};"));
 
 		// moderators: a member of this board and of another one, and a second member
-		string u1 = Unique("mod"), u2 = Unique("mod");
+		string u1 = BoardTests.Unique("mod"), u2 = BoardTests.Unique("mod");
 		Sql($"insert into User_Infor(UserCount,UserPassword) values('{u1}','x'),('{u2}','x');");
-		var other = BoardTests.Board(Unique("版块"));
+		var other = BoardTests.Board(BoardTests.Unique("版块"));
 		foreach (var (board, user) in new[] { (id, "nobody_here"), (id, u1), (id, u2), (other, u1), (id, u1) })
 		{
 			b.Get(A + "AdminBBS/admin_bbs_main_manager.aspx?id=" + board);
@@ -172,7 +169,7 @@ public class BoardAdminTests
 	public void MembersListedFoundShownAndDeletedWithAllTheyPosted()
 	{
 		var b = AdminTests.Login();
-		string name = Unique("mem"), file = Unique("f") + ".txt";
+		string name = BoardTests.Unique("mem"), file = BoardTests.Unique("f") + ".txt";
 		var id = Sql($"insert into User_Infor(UserCount,UserPassword,UserEmail) values('{name}','x','{name}@example.com'); select last_insert_rowid();");
 		Sql($"insert into Article_List(ArticleMotif,ArticleAuthor,ArticleType) values('t','{name}',1);" +
 			$"insert into Site_Message(MessageSender,MessageTaker,MessageTitle) values('a','{name}','hi');" +
@@ -199,9 +196,9 @@ public class BoardAdminTests
 	[Fact]
 	public void LogShowsModeratorAction()
 	{
-		var name = Unique("m");
+		var name = BoardTests.Unique("m");
 		Sql($"insert into User_Infor(UserCount,UserPassword,UserLevel) values('{name}','x',2);");
-		var board = BoardTests.Board(Unique("版块"), name);
+		var board = BoardTests.Board(BoardTests.Unique("版块"), name);
 		Sql($"insert into Main_Type_Admin(MainAdminForumId,MainAdminForumName,MainAdminName) values({board},'b','{name}');");
 		var topic = Sql($"insert into Article_List(ArticleMotif,ArticleContent,ArticleAuthor,ArticleType) values('置顶的帖子','c','{name}',{board}); select last_insert_rowid();");
 		var moderator = new Browser();
@@ -221,7 +218,7 @@ public class BoardAdminTests
 	[Fact]
 	public void UploadsListedWithTotalAndDeleted()
 	{
-		string user = Unique("u"), gif = Unique("g") + ".gif", txt = Unique("t") + ".txt";
+		string user = BoardTests.Unique("u"), gif = BoardTests.Unique("g") + ".gif", txt = BoardTests.Unique("t") + ".txt";
 		var dir = Path.Combine(Site.Shared.Web, "Cymevio/websource/bbs/UploadFile");
 		File.WriteAllText(Path.Combine(dir, gif), "GIF89a");
 		File.WriteAllText(Path.Combine(dir, txt), "x");

@@ -8,9 +8,6 @@ namespace SiteTests;
 public class BoardMoreTests
 {
 	const string B = "Cymevio/websource/bbs/";
-	static int seq;
-
-	static string Unique(string prefix) => prefix + Interlocked.Increment(ref seq) + "_" + Environment.TickCount64 % 100000;
 
 	static Browser Login(string name, string pw = "pw123")
 	{
@@ -26,10 +23,10 @@ public class BoardMoreTests
 	/// <summary>A board, a registered author with a topic there, and a moderator of the board logged in (juserpower 2).</summary>
 	static (string board, string author, string topic, Browser mod) Moderated()
 	{
-		var board = BoardTests.Board(Unique("管理"));
-		var author = Unique("author");
+		var board = BoardTests.Board(BoardTests.Unique("管理"));
+		var author = BoardTests.Unique("author");
 		BoardTests.Register(author);
-		var mod = Unique("mod");
+		var mod = BoardTests.Unique("mod");
 		BoardTests.Register(mod);
 		Site.Shared.Sql($"update User_Infor set UserLevel=2 where UserCount='{mod}'; insert into Main_Type_Admin(MainAdminForumId,MainAdminForumName,MainAdminName) values({board},'x','{mod}');");
 		return (board, author, Topic(board, author), Login(mod));
@@ -44,10 +41,10 @@ public class BoardMoreTests
 		m.Get(B + $"article_det.aspx?id={board}&aid={topic}");
 		Assert.Contains($"article1.aspx?id={board}&amp;aid={topic}", m.Html);
 
-		var user = BoardTests.Register(Unique("plain"));
+		var user = BoardTests.Register(BoardTests.Unique("plain"));
 		user.Get(B + $"article1.aspx?id={board}&aid={topic}");
 		Assert.EndsWith("login.aspx", user.Page.AbsolutePath);
-		var other = Unique("othermod");
+		var other = BoardTests.Unique("othermod");
 		BoardTests.Register(other);
 		Site.Shared.Sql($"update User_Infor set UserLevel=2 where UserCount='{other}';");
 		var o = Login(other);
@@ -128,11 +125,11 @@ public class BoardMoreTests
 	[Fact]
 	public void MessageSentShownUnreadReadAndDeletedByTakerOnly()
 	{
-		var sender = Unique("sender");
-		var taker = Unique("taker");
+		var sender = BoardTests.Unique("sender");
+		var taker = BoardTests.Unique("taker");
 		var s = BoardTests.Register(sender);
 		BoardTests.Register(taker);
-		s.Get(B + "message_send.aspx?name=" + Unique("nobody"));
+		s.Get(B + "message_send.aspx?name=" + BoardTests.Unique("nobody"));
 		s.Post("Button1", ("title", "你好"), ("content", "内容"));
 		Assert.Equal("?errorid=3", s.Page.Query);
 		s.Get(B + "message_send.aspx?name=" + taker);
@@ -165,14 +162,14 @@ public class BoardMoreTests
 	[Fact]
 	public void MyTopicsListsOnlyOwnTopics()
 	{
-		var board = BoardTests.Board(Unique("我的"));
-		var name = Unique("mine");
+		var board = BoardTests.Board(BoardTests.Unique("我的"));
+		var name = BoardTests.Unique("mine");
 		var b = BoardTests.Register(name);
 		b.Get(B + "userboard_article.aspx");
 		Assert.Contains("—您没有发表任何文章—", b.Html);
 		var t = Topic(board, name);
 		Topic(board, name, t);
-		Topic(board, Unique("someoneelse"));
+		Topic(board, BoardTests.Unique("someoneelse"));
 		b.Get(B + "userboard_article.aspx");
 		Assert.Contains($"article_det.aspx?id={board}&aid={t}'>标题0</a>", b.Html);
 		Assert.Contains("记录总数：<b>1</b>", b.Html);
@@ -181,7 +178,7 @@ public class BoardMoreTests
 	[Fact]
 	public void ProfileChangedAndShortEmailRefused()
 	{
-		var name = Unique("profile");
+		var name = BoardTests.Unique("profile");
 		var b = BoardTests.Register(name);
 		b.Get(B + "userboard_inforup.aspx");
 		Assert.Contains("value=\"u@example.com\"", b.Html);
@@ -198,7 +195,7 @@ public class BoardMoreTests
 	[Fact]
 	public void PasswordChangeNeedsOldPasswordAndNewOneLogsIn()
 	{
-		var name = Unique("pass");
+		var name = BoardTests.Unique("pass");
 		var b = BoardTests.Register(name, "old1");
 		b.Get(B + "userboard_passup.aspx");
 		b.Post("ButtonPass", ("oldpass", "wrong"), ("newpass", "new2"), ("newpass1", "new2"));
@@ -213,8 +210,8 @@ public class BoardMoreTests
 	[Fact]
 	public void UploadWithinQuotaListedShownAndDeleted()
 	{
-		var board = BoardTests.Board(Unique("上传"));
-		var name = Unique("uploader");
+		var board = BoardTests.Board(BoardTests.Unique("上传"));
+		var name = BoardTests.Unique("uploader");
 		var b = BoardTests.Register(name);
 		var gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7");
 		b.Get(B + "add_article.aspx?id=" + board);
@@ -243,7 +240,7 @@ public class BoardMoreTests
 		Assert.Contains("图片集", b.Html);
 		Assert.Contains($"<img src=UploadFile/{file} >", b.Html);
 
-		var other = BoardTests.Register(Unique("other"));
+		var other = BoardTests.Register(BoardTests.Unique("other"));
 		other.Get(B + "file_del.aspx?id=" + id);
 		Assert.Equal("?errorid=4", other.Page.Query);
 		Assert.True(File.Exists(path));
@@ -256,12 +253,12 @@ public class BoardMoreTests
 	[Fact]
 	public void ForgottenPasswordMailCarriesPasswordThatLogsIn()
 	{
-		var name = Unique("forget");
+		var name = BoardTests.Unique("forget");
 		BoardTests.Register(name, "orig");
 		Site.Shared.Sql($"update User_Infor set UserEmail='{name}@example.com' where UserCount='{name}';");
 		var b = new Browser();
 		b.Get(B + "forgetpass.aspx");
-		b.Post("Button1", ("Passget1$username", Unique("nobody")));
+		b.Post("Button1", ("Passget1$username", BoardTests.Unique("nobody")));
 		Assert.Contains("该用户不存在", b.Html);
 		b.Get(B + "forgetpass.aspx");
 		b.Post("Button1", ("Passget1$username", name));

@@ -10,7 +10,7 @@ public class BoardTests
 	const string B = "Cymevio/websource/bbs/";
 	static int seq;
 
-	static string Unique(string prefix) => prefix + Interlocked.Increment(ref seq) + "_" + Environment.TickCount64 % 100000;
+	public static string Unique(string prefix) => prefix + Interlocked.Increment(ref seq) + "x" + Environment.TickCount64 % 100000;
 
 	/// <summary>Registers a user on the register page; the browser keeps the jusername cookie it sets.</summary>
 	public static Browser Register(string name, string pw = "pw123")

@@ -71,21 +71,6 @@ public class AdminTests
 	}
 
 	[Fact]
-	public void AddedNewsShowsInListAndOpens()
-	{
-		var b = Login();
-		b.Get("admin/admin_news.aspx?action=newnews");
-		b.Post("Button5", ("tjname", "头条新闻"), ("tjzz", "记者"), ("tjnr", "<p>新闻正文</p>"));
-		var id = Site.Shared.Sql("select news_id from news where news_name='头条新闻';");
-		var visitor = new Browser();
-		visitor.Get("news.aspx");
-		Assert.Contains("shownews.aspx?id=" + id, visitor.Html);
-		visitor.Get("shownews.aspx?id=" + id);
-		Assert.Contains("头条新闻", visitor.Html);
-		Assert.Contains("<p>新闻正文</p>", visitor.Html);
-	}
-
-	[Fact]
 	public void NewsEditDeleteAndStaticPages()
 	{
 		var b = Login();

@@ -44,7 +44,8 @@ public class BoardAdminTests
 		Assert.Contains("Admin/admin_admin.aspx", b.Html);
 		Assert.Equal("127.0.0.1", Sql($"select AdminLastLoginIp from Admin_Infor where AdminCount='{name}';"));
 		b.Get(A + "AdminBBS/admin_bbs_file.aspx");
-		Assert.Contains("上传文件", b.Html);
+		Assert.EndsWith("/" + A + "AdminBBS/admin_bbs_file.aspx", b.Page.AbsolutePath);
+		Assert.Matches("上传文件总大小|未上传任何文件", b.Html);
 		b.Get(A + "AdminCounter/admin_counter_browser.aspx");
 		Assert.EndsWith("/" + A + "logine.aspx", b.Page.AbsolutePath);
 		b.Get(A + "AdminHelp/admin_help.aspx");

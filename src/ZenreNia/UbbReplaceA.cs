@@ -10,9 +10,6 @@ namespace ZenreNia
 	/// </summary>
 	public class UbbReplaceA
 	{
-		//链接地址:http/https/ftp 或不含冒号的相对地址
-		private const string UrlPattern="((?:https?|ftp)://[^\\[\\]\\s]+|[^\\[\\]\\s:]+)";
-
 		public UbbReplaceA()
 		{
 		}
@@ -54,18 +51,11 @@ namespace ZenreNia
 			str=Regex.Replace(str,"\\[b\\](.*?)\\[/b\\]","<b>$1</b>",op);
 			str=Regex.Replace(str,"\\[i\\](.*?)\\[/i\\]","<i>$1</i>",op);
 			str=Regex.Replace(str,"\\[u\\](.*?)\\[/u\\]","<u>$1</u>",op);
-			str=Regex.Replace(str,"\\[url\\]"+UrlPattern+"\\[/url\\]","<a href=\"$1\" target=\"_blank\">$1</a>",op);
-			str=Regex.Replace(str,"\\[url="+UrlPattern+"\\](.*?)\\[/url\\]","<a href=\"$1\" target=\"_blank\">$2</a>",op);
-			str=Regex.Replace(str,"\\[img\\]"+UrlPattern+"\\[/img\\]","<img src=\"$1\" border=\"0\">",op);
+			str=Regex.Replace(str,"\\[url\\](.*?)\\[/url\\]","<a href=\"$1\" target=\"_blank\">$1</a>",op);
+			str=Regex.Replace(str,"\\[url=(.*?)\\](.*?)\\[/url\\]","<a href=\"$1\" target=\"_blank\">$2</a>",op);
+			str=Regex.Replace(str,"\\[img\\](.*?)\\[/img\\]","<img src=\"$1\" border=\"0\">",op);
 			str=Regex.Replace(str,"\\[color=(#?[0-9a-z]+)\\](.*?)\\[/color\\]","<font color=\"$1\">$2</font>",op);
-			//引用可以嵌套,由内向外替换
-			string old;
-			do
-			{
-				old=str;
-				str=Regex.Replace(str,"\\[quote\\]((?:(?!\\[quote\\]).)*?)\\[/quote\\]","<blockquote>$1</blockquote>",op);
-			}
-			while(str!=old);
+			str=Regex.Replace(str,"\\[quote\\](.*?)\\[/quote\\]","<blockquote>$1</blockquote>",op);
 			return str;
 		}
 	}

@@ -1,7 +1,7 @@
 // Stand-in for System.Data.OleDb with the Jet/Access provider (provider=Microsoft.Jet.OLEDB.4.0),
 // which Mono does not implement: the work is handed to SQLite through Mono.Data.Sqlite.
 // Only the members the site calls exist. Where the site relies on Jet, it behaves as Jet does:
-// the data source file must exist (its name is matched case-insensitively); `?` and `@name`
+// the data source file must exist; `?` and `@name`
 // markers take the parameters by position; `TOP n` works; year() works; integers come back as
 // Int32; DATETIME columns come back as DateTime and are stored as 'yyyy-MM-dd HH:mm:ss' (bound
 // values and quoted literals that are dates are rewritten so), so ORDER BY orders by time.
@@ -44,8 +44,8 @@ namespace System.Data.OleDb
 		public void Open()
 		{
 			if (Db != null) return;
-			string path = Find(Path.GetFullPath(file));
-			if (path == null) throw new OleDbException("Could not find file '" + file + "'.", null);
+			string path = Path.GetFullPath(file);
+			if (!File.Exists(path)) throw new OleDbException("Could not find file '" + file + "'.", null);
 			Db = new SqliteConnection("Data Source=" + path);
 			Db.Open();
 			using (SqliteCommand c = Db.CreateCommand())
@@ -59,17 +59,6 @@ namespace System.Data.OleDb
 		{
 			if (Db != null) Db.Close();
 			Db = null;
-		}
-
-		// The path as it is on disk, each part matched case-insensitively (Windows file names); null if missing.
-		static string Find(string p)
-		{
-			if (File.Exists(p) || Directory.Exists(p)) return p;
-			string dir = Path.GetDirectoryName(p);
-			if (string.IsNullOrEmpty(dir) || (dir = Find(dir)) == null) return null;
-			foreach (string e in Directory.GetFileSystemEntries(dir))
-				if (string.Equals(Path.GetFileName(e), Path.GetFileName(p), StringComparison.OrdinalIgnoreCase)) return e;
-			return null;
 		}
 	}
 

@@ -19,6 +19,8 @@ http {
 	proxy_temp_path $RUN/tmp; uwsgi_temp_path $RUN/tmp; scgi_temp_path $RUN/tmp;
 	server {
 		listen 127.0.0.1:$PORT; root $WEB;
+		# static pages (news/*.htm) are written in the charset their own meta tag names
+		location ~* \.html?\$ { default_type text/html; charset off; }
 		location / {
 			index index.aspx; fastcgi_pass 127.0.0.1:$FCGI_PORT; include /etc/nginx/fastcgi_params;
 			fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;

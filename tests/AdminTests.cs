@@ -97,16 +97,18 @@ public class AdminTests
 		b.Get("admin/admin_news.aspx?action=news");
 		b.Post("Button2");
 		Assert.EndsWith("makeallnewshtml.aspx", b.Page.ToString());
-		var page = gb.GetString(File.ReadAllBytes(Path.Combine(Site.Shared.Web, "news", file)));
+		// as a browser gets it: the server names no charset other than the page's own
+		var response = new HttpClient().GetAsync(Site.Shared.Url + "news/" + file).Result;
+		Assert.Equal("text/html", response.Content.Headers.ContentType.MediaType);
+		Assert.Contains(response.Content.Headers.ContentType.CharSet ?? "gb2312", "gb2312");
+		var page = gb.GetString(response.Content.ReadAsByteArrayAsync().Result);
+		Assert.Contains("charset=gb2312", page);
 		Assert.Contains("<div><p>改过的正文</p></div>", page);
 		Assert.Contains("上一篇: <a href=\"" + Sql("select html_name from news where news_id=" + ids[0] + ";") + "\">静态甲</a>", page);
 		Assert.Contains("下一篇: <a href=\"" + Sql("select html_name from news where news_id=" + ids[2] + ";") + "\">静态丙</a>", page);
 		Assert.Contains("../news/" + file, b.Html);
 		var oldest = Sql("select html_name from news order by news_id limit 1;");
 		Assert.DoesNotContain("上一篇: <a href=\"" + oldest + "\"", gb.GetString(File.ReadAllBytes(Path.Combine(Site.Shared.Web, "news", oldest))));
-		var visitor = new Browser();
-		visitor.Get("news/" + file);
-		Assert.Equal(System.Net.HttpStatusCode.OK, visitor.Status);
 
 		// Delete the checked ones, then one by its link.
 		b.Get("admin/admin_news.aspx?action=news");
@@ -269,15 +271,17 @@ public class AdminTests
 
 		b.Get("admin/admin_admin.aspx?action=editadmin&id=" + id);
 		Assert.Contains("value=\"editor\"", b.Html);
-		b.Post("Button4", ("TextBox8", "editor2"), ("TextBox6", "pw2"), ("TextBox7", "pw2"));
-		Assert.Equal("editor2", Sql("select admin_name from admin where admin_id=" + id + ";"));
+		// another admin's name is refused; its own name, kept to change only the password, is not
+		b.Post("Button4", ("TextBox8", "admin"), ("TextBox6", "pw2"), ("TextBox7", "pw2"));
+		Assert.Contains("用户名已存在", b.Html);
+		b.Post("Button4", ("TextBox8", "editor"), ("TextBox6", "pw2"), ("TextBox7", "pw2"));
 		var e = new Browser();
 		e.Get("admin/admin.aspx");
-		e.Post("Button1", ("name", "editor2"), ("pwd", "pw2"), ("yanzhengma", Regex.Match(e.Html, "id=\"suijishu\"[^>]*>([^<]*)<").Groups[1].Value));
+		e.Post("Button1", ("name", "editor"), ("pwd", "pw2"), ("yanzhengma", Regex.Match(e.Html, "id=\"suijishu\"[^>]*>([^<]*)<").Groups[1].Value));
 		Assert.Contains("admin_news.aspx?action=news", e.Html);
 
 		b.Get("admin/admin_admin.aspx");
-		b.Post(Link(b, "editor2", "删除"));
+		b.Post(Link(b, "editor", "删除"));
 		Assert.Equal("0", Sql("select count(*) from admin where admin_id=" + id + ";"));
 	}
 

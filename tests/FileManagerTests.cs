@@ -1,4 +1,6 @@
 using System.IO.Compression;
+using System.Net;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace SiteTests;
@@ -94,18 +96,27 @@ public class FileManagerTests
 	[Fact]
 	public void SplitAndMerge()
 	{
-		Write("sm/part.txt", "0123456789");
+		Write("sm/part.txt", "0123456789ABCDEFGHIJ");
 		var b = Open();
 		Go(b, "split", @"admin\sm\part.txt*9");
 		Assert.Single(Directory.GetFiles(Own("sm")));
+		Go(b, "open", @"admin\sm");
 		Go(b, "split", @"admin\sm\part.txt*3");
-		Assert.Equal("012", File.ReadAllText(Own("sm/part(2).txt")));
-		Assert.Equal("345", File.ReadAllText(Own("sm/part(3).txt")));
-		Assert.Equal("6789", File.ReadAllText(Own("sm/part(4).txt")));
-		Go(b, "merge", @"admin\sm\part(2).txt*admin\sm\part(3).txt*admin\sm\part(4).txt");
-		Assert.Equal("0123456789", File.ReadAllText(Own("sm/part(1).txt")));
+		Assert.Equal("012345", File.ReadAllText(Own("sm/part(2).txt")));
+		Assert.Equal("CDEFGHIJ", File.ReadAllText(Own("sm/part(4).txt")));
+		// the three parts ticked in the order the page lists them
+		string Parts() => string.Join("*", Regex.Matches(b.Html, @"name=""(admin\\sm\\part\([2-4]\)\.txt)""").Select(m => m.Groups[1].Value));
+		Go(b, "merge", Parts());
+		Assert.Equal("0123456789ABCDEFGHIJ", File.ReadAllText(Own("sm/part(1).txt")));
 		Assert.False(File.Exists(Own("sm/part(3).txt")));
 		Assert.True(File.Exists(Recycler("part(3).txt")));
+
+		// again: the parts take free names in the recycler
+		Go(b, "split", @"admin\sm\part.txt*3");
+		Go(b, "merge", Parts());
+		Assert.Equal(HttpStatusCode.OK, b.Status);
+		Assert.Equal("0123456789ABCDEFGHIJ", File.ReadAllText(Own("sm/part(5).txt")));
+		Assert.False(File.Exists(Own("sm/part(2).txt")));
 	}
 
 	[Fact]
@@ -124,7 +135,7 @@ public class FileManagerTests
 		Go(b, "unzip", @"admin\zz.zip");
 		var made = Directory.GetDirectories(Own(), "Unzip-*").Except(before).Single();
 		Assert.Equal("yy", File.ReadAllText(Path.Combine(made, "in", "y.txt")));
-		Assert.Contains(@"admin\" + Path.GetFileName(made), b.Html);
+		Assert.Contains(@"name=""admin\" + Path.GetFileName(made) + @"""value=""dir""><IMG alt="""" src=""OPENFOLD.BMP"">", b.Html);
 	}
 
 	[Fact]

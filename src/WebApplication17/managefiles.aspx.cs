@@ -7,6 +7,7 @@ namespace WebApplication17
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using System.IO;
+	using System.Linq;
 	using System.Diagnostics;
 	public class managefiles : System.Web.UI.Page
 	{
@@ -97,7 +98,7 @@ namespace WebApplication17
 							string unzip_dir=con+"Unzip-"+dt;
 							Directory.CreateDirectory(unzip_dir);
 							StreamWriter index=File.AppendText(top_dir+"DirState.dat");
-							index.Write("\\Unzip-"+dt+"*");
+							index.Write(s+"\\Unzip-"+dt+"*");
 							index.Close();
 							Process p=new Process();
 							p.StartInfo.FileName=top_dir+"Winrar.exe";
@@ -262,7 +263,8 @@ namespace WebApplication17
 						File.Copy(top_dir+merge_names[0], merge_name_, true);
 						int position = merge_names[0].LastIndexOf("\\");
 						string name_=merge_names[0].Substring(position, merge_names[0].Length-position);
-						File.Move(top_dir+merge_names[0], top_dir+"\\Recycler"+name_);
+						NameExisted(1, top_dir+"\\Recycler"+name_, out name_);
+						File.Move(top_dir+merge_names[0], name_);
 						FileStream fs=new FileStream(merge_name_, FileMode.Append);
 						for (int i=1; i<merge_names.Length; i++)
 							if ( merge_names[i]!="" ) {
@@ -273,7 +275,8 @@ namespace WebApplication17
 								fs1.Close();
 								int position1=merge_names[i].LastIndexOf("\\");
 								string name_1=merge_names[i].Substring(position1, merge_names[i].Length-position1);
-								File.Move(top_dir+merge_names[i], top_dir+"\\Recycler"+name_1);
+								NameExisted(1, top_dir+"\\Recycler"+name_1, out name_1);
+								File.Move(top_dir+merge_names[i], name_1);
 								fs.Write(buf, 0, length);
 							}
 						fs.Close();
@@ -409,7 +412,7 @@ namespace WebApplication17
 		}
 		public void BrowseDir(string dir, int level, bool expand) {
 			DirectoryInfo dirInfo = new DirectoryInfo(dir);
-			foreach (DirectoryInfo temp in dirInfo.GetDirectories()) {
+			foreach (DirectoryInfo temp in dirInfo.GetDirectories().OrderBy(d => d.Name, StringComparer.OrdinalIgnoreCase)) {
 				long size = DirSize(temp.FullName);
 				string Size="";
 				if ( size>=1024)
@@ -432,7 +435,7 @@ namespace WebApplication17
 					td1.Controls.Add(new LiteralControl(temp.LastWriteTime.ToShortDateString()+"  "+temp.LastWriteTime.ToShortTimeString()+"</font><br>"));
 				}
 			}
-			foreach (FileInfo temp in dirInfo.GetFiles()) {
+			foreach (FileInfo temp in dirInfo.GetFiles().OrderBy(f => f.Name, StringComparer.OrdinalIgnoreCase)) {
 				string Size="";
 				if ( temp.Length>=1024)
 				Size=(temp.Length/1024).ToString()+"&nbsp; KB";

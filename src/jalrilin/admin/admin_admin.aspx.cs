@@ -205,8 +205,9 @@ namespace jalrilin.admin
 			string name=args.Value;
 			OleDbConnection conn=GreatConn();
 			conn.Open();
-			OleDbCommand cmd=new OleDbCommand("select count(*) from admin where admin_name=@name",conn);
+			OleDbCommand cmd=new OleDbCommand("select count(*) from admin where admin_name=@name and admin_id<>@id",conn);
 			cmd.Parameters.Add(new OleDbParameter("@name",name));
+			cmd.Parameters.Add(new OleDbParameter("@id",Hidden1.Value));
 			Int32 intCount=Convert.ToInt32(cmd.ExecuteScalar()) ;
 			if(intCount>0)
 				args.IsValid=false;

@@ -13,7 +13,7 @@
 <p>管理员: <a href="Admin/admin_admin.aspx">管理员列表</a> | <a href="Admin/admin_admin_add.aspx">添加管理员</a> |
 <a href="Admin/passedit.aspx">修改密码</a> | <a href="Admin/test.aspx">权限测试</a></p>
 <p>论坛(需先在<a href="../../admin/admin.aspx">网站管理</a>登录): <a href="AdminBBS/admin_bbs_main.aspx">论坛版块</a> |
-<a href="AdminBBS/admin_bbs_manager.aspx">版块管理</a> | <a href="AdminBBS/admin_bbs_user.aspx">会员管理</a> |
+<a href="AdminBBS/admin_bbs_user.aspx">会员管理</a> |
 <a href="AdminBBS/admin_bbs_log.aspx">论坛日志</a></p>
 <p>附件: <a href="AdminBBS/admin_bbs_file.aspx">上传文件管理</a></p>
 <form method="get" action="AdminImage/admin_news_file.aspx">新闻附件: 新闻编号 <input name="id" size="5" />

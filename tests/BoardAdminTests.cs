@@ -50,6 +50,16 @@ public class BoardAdminTests
 		Assert.EndsWith("/" + A + "logine.aspx", b.Page.AbsolutePath);
 		b.Get(A + "AdminHelp/admin_help.aspx");
 		Assert.Contains("后台帮助", b.Html);
+
+		// channel codes match whole: D100 is not D10, neither at the check nor on the edit page
+		var near = BoardTests.Unique("up");
+		Sql($"insert into Admin_Infor(AdminCount,AdminWord,AdminPower,AdminManage) values('{near}','{Md5("pw1")}',0,'D100');");
+		Login(near, "pw1", b);
+		b.Get(A + "AdminBBS/admin_bbs_file.aspx");
+		Assert.EndsWith("/" + A + "logine.aspx", b.Page.AbsolutePath);
+		Login(b: b).Get(A + "Admin/admin_admin_edit.aspx?id=" + Sql($"select AdminId from Admin_Infor where AdminCount='{near}';"));
+		Assert.Contains("value=\"D10\"", b.Html);
+		Assert.DoesNotContain("checked=\"checked\" value=\"D10\"", b.Html);
 	}
 
 	[Fact]

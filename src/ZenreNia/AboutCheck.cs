@@ -20,7 +20,7 @@ namespace ZenreNia
 			if (adminjA!="示例站长" && adminpowerA!="2")
 			{
 
-				int StringPower=adminchannelA.IndexOf(chanellidA);
+				int StringPower=(","+adminchannelA+",").IndexOf(","+chanellidA+",");
 				if (StringPower < 0)
 				{
 					HttpContext.Current.Response.Redirect("../logine.aspx");

@@ -89,7 +89,7 @@ namespace Cymevio.AboutAdmin.Admin
 				for(j=0;j<=managelist.Items.Count-1;j++)
 				{
 					int k;
-					k=strmanage.IndexOf(managelist.Items[j].Value);
+					k=(","+strmanage+",").IndexOf(","+managelist.Items[j].Value+",");
 					if(k>=0)
 					{
 						managelist.Items[j].Selected=true;

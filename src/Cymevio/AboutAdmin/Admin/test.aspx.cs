@@ -26,7 +26,7 @@ namespace Cymevio.AboutAdmin.Admin
 			string ss="102,401";
 			for(int i=0;i<=managelist.Items.Count-1;i++)
 			{
-				int j=ss.IndexOf(managelist.Items[i].Value);
+				int j=(","+ss+",").IndexOf(","+managelist.Items[i].Value+",");
 				if(j>=0)
 					managelist.Items[i].Selected=true;
 			}

@@ -78,6 +78,7 @@ public class BoardAdminTests
 		var id = Sql($"select AdminId from Admin_Infor where AdminCount='{name}';");
 		b.Get(A + "Admin/admin_admin.aspx");
 		Assert.Contains("admin_admin_edit.aspx?id=" + id, b.Html);
+		Assert.Contains("admin_admin_del.aspx?id=" + id, b.Html);
 
 		// an empty password keeps the old one
 		b.Get(A + "Admin/admin_admin_edit.aspx?id=" + id);
@@ -86,18 +87,22 @@ public class BoardAdminTests
 		Assert.Contains("管理员编辑成功", b.Html);
 		Assert.Equal($"{Md5("pw2")}|new@example.com|2|XYZASP", Sql($"select AdminWord,AdminEmail,AdminPower,AdminManage from Admin_Infor where AdminId={id};"));
 
-		// two senior admins: one may go; then the seeded one is the last and stays
+		// two senior admins: one may go, on the delete page's confirm button; then the seeded one is the last and stays
 		b.Get(A + "Admin/admin_admin_del.aspx?id=" + id);
+		Assert.Equal("1", Sql($"select count(*) from Admin_Infor where AdminId={id};"));
+		b.Post("Button1");
 		Assert.Contains("删除成功", b.Html);
 		Assert.Equal("0", Sql($"select count(*) from Admin_Infor where AdminId={id};"));
 		var normal = BoardTests.Unique("op");
 		Sql($"insert into Admin_Infor(AdminCount,AdminWord,AdminPower) values('{normal}','x',0);");
 		var admin = Sql("select AdminId from Admin_Infor where AdminCount='admin';");
 		b.Get(A + "Admin/admin_admin_del.aspx?id=" + admin);
+		b.Post("Button1");
 		Assert.Contains("不能删除最后一个高级管理员", b.Html);
 		Assert.Equal("1", Sql($"select count(*) from Admin_Infor where AdminId={admin};"));
 		// a normal admin may be deleted while only one senior admin is left
 		b.Get(A + "Admin/admin_admin_del.aspx?id=" + Sql($"select AdminId from Admin_Infor where AdminCount='{normal}';"));
+		b.Post("Button1");
 		Assert.Contains("删除成功", b.Html);
 	}
 
@@ -118,6 +123,10 @@ public class BoardAdminTests
 		Assert.Contains("密码修改成功", b.Html);
 		Assert.Contains("Admin/admin_admin.aspx", Login(name, "new1").Html);
 		Assert.Contains("用户名或密码错误", Login(name, "old1").Html);
+		// not logged in: sent to the login page
+		var stranger = new Browser();
+		stranger.Get(A + "Admin/passedit.aspx");
+		Assert.EndsWith("/" + A + "logine.aspx", stranger.Page.AbsolutePath);
 	}
 
 	[Fact]

@@ -45,7 +45,7 @@ namespace Cymevio.AboutAdmin.Admin
 		  {
 			Label6.Text="删除失败!不能删除最后一个高级管理员!";
 		  }
-          else
+          else if(IsPostBack)
 		  {
            DelResult=recordel.DelAdmin(Convert.ToInt32(Request.QueryString["id"]));
            if(DelResult==1)
@@ -66,6 +66,7 @@ namespace Cymevio.AboutAdmin.Admin
 			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
 			//
 			InitializeComponent();
+			ViewStateUserKey=Session.SessionID;
 			base.OnInit(e);
 		}
 		

@@ -31,6 +31,10 @@ namespace Cymevio.AboutAdmin.Admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置初始化页面的用户代码
+			if(Session["adminj"]==null)
+			{
+				Response.Redirect("../logine.aspx");
+			}
 		}
 
 		#region Web 窗体设计器生成的代码

@@ -204,6 +204,16 @@ public class BoardAdminTests
 		Assert.Contains("admin_bbs_user_det.aspx?id=" + id, b.Page.ToString());
 		Assert.Equal(name + "@example.com", Label(b, "email"));
 		Assert.Equal("普通", Label(b, "level"));
+		// a name and signature holding markup characters are found and shown as typed; an unknown or no name is reported
+		var odd = name + "<b>&c";
+		var oddId = Sql($"insert into User_Infor(UserCount,UserPassword,UserSign) values('{odd}','x','{odd}'); select last_insert_rowid();");
+		b.Get(A + "AdminBBS/admin_bbs_user.aspx");
+		Assert.Contains(">" + WebUtility.HtmlEncode(odd) + "</a>", b.Html);
+		b.Post("usersearch", ("username", odd));
+		Assert.Contains("admin_bbs_user_det.aspx?id=" + oddId, b.Page.ToString());
+		Assert.Equal(WebUtility.HtmlEncode(odd) + "|" + WebUtility.HtmlEncode(odd), Label(b, "username") + "|" + Label(b, "sign"));
+		foreach (var search in new[] { "?name=nobody_here", "" })
+			Assert.Contains("没有找到该用户", b.Get(A + "AdminBBS/admin_bbs_user_search.aspx" + search));
 
 		b.Get($"{A}AdminBBS/admin_bbs_user_del.aspx?id={id}&name={name}&page=1");
 		b.Post("Button1");

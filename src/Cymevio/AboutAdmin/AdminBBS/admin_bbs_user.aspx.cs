@@ -90,7 +90,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 
 		private void usersearch_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("admin_bbs_user_search.aspx?name="+username.Text);
+			Response.Redirect("admin_bbs_user_search.aspx?name="+Server.UrlEncode(username.Text));
 		}
 
 	}

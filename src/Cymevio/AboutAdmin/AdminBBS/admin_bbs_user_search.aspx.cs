@@ -25,7 +25,11 @@ namespace Cymevio.AboutAdmin.AdminBBS
 			}
 
 			DataSet dsupfilehash=new DataSet();
-			dsupfilehash = recordlist.UserListSearch(Request.QueryString["name"].ToString(),"User_Infor");
+			dsupfilehash = recordlist.UserListSearch(Request.QueryString["name"],"User_Infor");
+			if (dsupfilehash.Tables["User_Infor"].Rows.Count==0)
+			{
+				Response.Redirect("error.aspx?xinxi='没有找到该用户'");
+			}
 
 			Response.Redirect("admin_bbs_user_det.aspx?id="+dsupfilehash.Tables["User_Infor"].Rows[0][0].ToString());
 		}

@@ -8,7 +8,7 @@
 <asp:DataGrid id="DataGridAdmin" runat="server" AutoGenerateColumns="false">
 	<Columns>
 		<asp:BoundColumn DataField="UserId" HeaderText="ID" />
-		<asp:TemplateColumn HeaderText="会员"><ItemTemplate><a href='admin_bbs_user_det.aspx?id=<%# DataBinder.Eval(Container.DataItem,"UserId") %>&page=<%# AspNetPager1.CurrentPageIndex %>'><%# DataBinder.Eval(Container.DataItem,"UserCount") %></a></ItemTemplate></asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="会员"><ItemTemplate><a href='admin_bbs_user_det.aspx?id=<%# DataBinder.Eval(Container.DataItem,"UserId") %>&page=<%# AspNetPager1.CurrentPageIndex %>'><%# Server.HtmlEncode(DataBinder.Eval(Container.DataItem,"UserCount").ToString()) %></a></ItemTemplate></asp:TemplateColumn>
 		<asp:BoundColumn DataField="UserEmail" HeaderText="Email" />
 		<asp:BoundColumn DataField="UserPost" HeaderText="发帖" />
 		<asp:TemplateColumn HeaderText="级别"><ItemTemplate><%# GetPower(DataBinder.Eval(Container.DataItem,"UserLevel").ToString()) %></ItemTemplate></asp:TemplateColumn>

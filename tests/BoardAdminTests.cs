@@ -316,11 +316,11 @@ public class BoardAdminTests
 		b.Post("Button1", ("File1|", new byte[0]));
 		Assert.Contains("请选择要上传的文件", b.Html);
 		// a real file is larger than nginx's 16 KB body buffer
-		b.Post("Button1", ("File1|first.txt", new byte[20000]));
+		b.Post("Button1", ("File1|first.a<b>&c", new byte[20000]));
 		var first = Sql($"select AboutFile from News_List where NewsId={news};");
-		Assert.EndsWith(".txt", first);
+		Assert.EndsWith(".a<b>&c", first);
 		Assert.Equal(20000, new FileInfo(Path.Combine(dir, first)).Length);
-		Assert.Contains($"../../JianImages/AboutNewsFile/{first}", b.Html);
+		Assert.Contains($"../../JianImages/AboutNewsFile/{WebUtility.HtmlEncode(first)}' target=_blank>{WebUtility.HtmlEncode(first)}</a>", b.Html);
 
 		b.Get($"{A}AdminImage/admin_news_fileedit.aspx?id={news}&aboutype=1");
 		b.Post("Button1", ("File1|second.gif", Encoding.UTF8.GetBytes("GIF89a")));

@@ -77,9 +77,9 @@ namespace Cymevio.AboutAdmin.AdminImage
 		if(filename != "") HyperLink2.Visible = false;
 		LabelPic.Text = "<TABLE borderColor=#6595d6 cellSpacing=0 cellPadding=2 width=97% border=1>";
 		LabelPic.Text += "<TR>";
-		LabelPic.Text += "<TD width=50% align=center>文件浏览：<a href='../../JianImages/"+@imagefile+"/"+@filename+"' target=_blank>"+@filename+"</a> </TD>";
+		LabelPic.Text += "<TD width=50% align=center>文件浏览：<a href='../../JianImages/"+@imagefile+"/"+Server.HtmlEncode(filename)+"' target=_blank>"+Server.HtmlEncode(filename)+"</a> </TD>";
 		              	  
-		LabelPic.Text +="<TD width=30% align=left><a href=admin_news_fileedit.aspx?id="+imageid+"&aboutype="+aboutype+">[编辑]</a><a href=admin_news_filedel.aspx?id="+imageid+"&aboutype="+aboutype+"&filename="+filename+">[删除]<a></TD>";
+		LabelPic.Text +="<TD width=30% align=left><a href=admin_news_fileedit.aspx?id="+imageid+"&aboutype="+aboutype+">[编辑]</a><a href=admin_news_filedel.aspx?id="+imageid+"&aboutype="+aboutype+"&filename="+Server.UrlEncode(filename)+">[删除]</a></TD>";
 		LabelPic.Text += "</TR>";
 		LabelPic.Text += "</TABLE>";
 	}

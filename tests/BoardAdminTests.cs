@@ -275,6 +275,11 @@ public class BoardAdminTests
 	[Fact]
 	public void BothCounterSetsShowVisits()
 	{
+		// the first day of use: one day in count_day, the day before shows 0
+		Sql("delete from count_day where day_id<(select max(day_id) from count_day);");
+		var c = new Browser();
+		c.Get("count/AboutAdmin/AdminCounter/admin_counter.aspx");
+		Assert.Equal("0", Label(c, "Label2"));
 		// no cookies: each request is a new visitor (the counter skips a browser holding its havecount cookie)
 		using var http = new HttpClient(new HttpClientHandler { UseCookies = false });
 		for (int i = 0; i < 2; i++)
@@ -294,7 +299,6 @@ public class BoardAdminTests
 		b.Get(A + "AdminCounter/admin_counter_site.aspx");
 		Assert.Matches($"Google</td>\\s*<td>.*?</td>\\s*<td>{Sql("select Count_Count from Count_Site where Count_Site='Google';")}</td>", b.Html);
 
-		var c = new Browser();
 		c.Get("count/AboutAdmin/AdminCounter/admin_counter_browser.aspx");
 		Assert.Matches($"Internet Explorer 5.5</td>\\s*<td>.*?</td>\\s*<td>{browsers}</td>", c.Html);
 		c.Get("count/AboutAdmin/AdminCounter/admin_counter.aspx");
@@ -302,6 +306,10 @@ public class BoardAdminTests
 		Assert.Equal(Sql("select count_count from count_count where count_id=1;"), Label(c, "Label3"));
 		Assert.Contains("http://www.google.com/search?q=board1", c.Html);
 		Assert.Contains("Windows 2000", c.Html);
+		// the visitor grid's next page
+		c.Post(Regex.Match(c.Html, "__doPostBack\\(&#39;(DataGrid1[^&]*)&#39;").Groups[1].Value);
+		Assert.Contains("&lt;</a>", c.Html);
+		Assert.DoesNotContain("http://www.google.com/search?q=board1", c.Html);
 	}
 
 	[Fact]

@@ -41,9 +41,9 @@ namespace count.AboutAdmin.AdminCounter
 
 			while (readerstr.Read ()) passarray.Add(Convert.ToString(readerstr["day_visited"])); 
 			// Rows come newest day first, so Label1 shows the latest day and Label2 the day
-			// before. With fewer than two rows in count_day, this indexing throws.
-			Label1.Text=passarray[0].ToString();
-			Label2.Text=passarray[1].ToString();
+			// before; a day with no row shows 0.
+			Label1.Text=passarray.Count>0?passarray[0].ToString():"0";
+			Label2.Text=passarray.Count>1?passarray[1].ToString():"0";
 			readerstr.Close();  
 
 			str="select count_count from count_count where count_id=1";
@@ -85,6 +85,7 @@ namespace count.AboutAdmin.AdminCounter
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.DataGrid1.PageIndexChanged += new System.Web.UI.WebControls.DataGridPageChangedEventHandler(this.DataGrid1_PageIndexChanged);
 			this.DataGrid1.ItemDataBound += new System.Web.UI.WebControls.DataGridItemEventHandler(this.DataGrid1_ItemDataBound);
 			this.Load += new System.EventHandler(this.Page_Load);
 

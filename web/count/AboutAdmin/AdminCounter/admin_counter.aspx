@@ -6,7 +6,7 @@
 <p><a href="admin_counter_browser.aspx">浏览器统计</a> | <a href="admin_counter_site.aspx">访问渠道统计</a> | <a href="admin_counter1.aspx">统计</a></p>
 <p>今日访问: <asp:Label id="Label1" runat="server" /> 昨日访问: <asp:Label id="Label2" runat="server" /> 总访问: <asp:Label id="Label3" runat="server" /></p>
 <p>最近200位访客:</p>
-<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="false">
+<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="false" AllowPaging="true">
 	<Columns>
 		<asp:BoundColumn DataField="CountIp" HeaderText="IP" />
 		<asp:BoundColumn DataField="CountLogtime" HeaderText="时间" />

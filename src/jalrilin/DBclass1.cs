@@ -259,8 +259,16 @@ namespace jalrilin
 			debug("执行语句为："+mySql);
 	
 			MyConnection.Open();
-			int result=(int)myCommand.ExecuteScalar();
-			MyConnection.Close();
+			int result;
+			try
+			{
+				result=(int)myCommand.ExecuteScalar();
+			}
+			finally
+			{
+				myCommand.Dispose();
+				MyConnection.Close();
+			}
 			return result;
 		
 		}
@@ -272,13 +280,20 @@ namespace jalrilin
 			OleDbConnection MyConnection = new OleDbConnection(strConn);
 			OleDbCommand myCommand = new OleDbCommand(mySql,MyConnection);
 			MyConnection.Open();
-			object val=myCommand.ExecuteScalar();
-			if (Object.Equals(val,null))
+			object val;
+			try
 			{
-				throw new Exception("object unavailable!");
+				val=myCommand.ExecuteScalar();
+				if (Object.Equals(val,null))
+				{
+					throw new Exception("object unavailable!");
+				}
 			}
-            myCommand.Dispose();
-            MyConnection.Close();
+			finally
+			{
+				myCommand.Dispose();
+				MyConnection.Close();
+			}
 			return val;
 		}
 
@@ -288,7 +303,7 @@ namespace jalrilin
 			string strConn = "provider=Microsoft.jet.OLEDB.4.0;data Source="+Server.MapPath("mdb/wxy.Mdb")+";"; 
 			OleDbConnection MyConnection = new OleDbConnection(strConn);
 			OleDbCommand command =  BuildQueryCommand(ProcName, parameters);
-			command.Parameters.Add(new OleDbParameter("ReturnValue",OleDbType.Integer,4,ParameterDirection.ReturnValue,false,0, 0,string.Empty,DataRowVersion.Default,null));
+			command.Parameters.Insert(0,new OleDbParameter("ReturnValue",OleDbType.Integer,4,ParameterDirection.ReturnValue,false,0, 0,string.Empty,DataRowVersion.Default,null));
 			return  command;
 
 		}
@@ -317,11 +332,18 @@ namespace jalrilin
 			OleDbConnection MyConnection = new OleDbConnection(strConn);   
 			int  result;
 			MyConnection.Open();
-			OleDbCommand command =  BuildIntCommand(ProcName, parameters);
-			command.Connection=MyConnection;
-			rowsAffected = command.ExecuteNonQuery();
-			result = (int) command.Parameters["ReturnValue"].Value;
-			MyConnection.Close();                     
+			try
+			{
+				OleDbCommand command =  BuildIntCommand(ProcName, parameters);
+				command.Connection=MyConnection;
+				rowsAffected = command.ExecuteNonQuery();
+				object returnValue = command.Parameters["ReturnValue"].Value;
+				result = returnValue is int ? (int) returnValue : 0;
+			}
+			finally
+			{
+				MyConnection.Close();
+			}
 			return result;    
 
 		}

@@ -68,9 +68,15 @@ namespace jalrilin
 			debug("执行语句为："+mySql1);
 			OleDbCommand MyCommand = new OleDbCommand(mySql1, MyConnection); 
 			MyConnection.Open(); 
-			MyCommand.ExecuteNonQuery(); 
-			MyCommand.Dispose(); 
-			MyConnection.Close(); 
+			try
+			{
+				MyCommand.ExecuteNonQuery(); 
+			}
+			finally
+			{
+				MyCommand.Dispose(); 
+				MyConnection.Close(); 
+			}
 			return 1;
 
 		}
@@ -85,9 +91,15 @@ namespace jalrilin
 			scmd.Connection=MyConnection;
 			debug("执行语句为："+scmd.CommandText.ToString());
 			MyConnection.Open(); 
-			scmd.ExecuteNonQuery(); 
-			scmd.Dispose(); 
-			MyConnection.Close(); 
+			try
+			{
+				scmd.ExecuteNonQuery(); 
+			}
+			finally
+			{
+				scmd.Dispose(); 
+				MyConnection.Close(); 
+			}
 			return 1;
 
 		}
@@ -101,7 +113,16 @@ namespace jalrilin
 			OleDbCommand myCommand = new OleDbCommand(mySql, MyConnection);
 			debug("执行语句为："+mySql);
 			MyConnection.Open();
-			OleDbDataReader myReader = myCommand.ExecuteReader(); 
+			OleDbDataReader myReader;
+			try
+			{
+				myReader = myCommand.ExecuteReader(); 
+			}
+			catch
+			{
+				MyConnection.Close();
+				throw;
+			}
 			if (myReader.Read()) 
 			{
 				myCommand.Dispose(); 
@@ -126,7 +147,16 @@ namespace jalrilin
 			scmd.Connection=MyConnection;
 			debug("执行语句为："+scmd.CommandText.ToString());
 			MyConnection.Open();
-			OleDbDataReader myReader = scmd.ExecuteReader(); 
+			OleDbDataReader myReader;
+			try
+			{
+				myReader = scmd.ExecuteReader(); 
+			}
+			catch
+			{
+				MyConnection.Close();
+				throw;
+			}
 			if (myReader.Read()) 
 			{
 				scmd.Dispose(); 
@@ -169,9 +199,15 @@ namespace jalrilin
 			DataSet MyDataSet = new DataSet();
 			debug("执行语句为："+mySql);
 			MyConnection.Open();
-			MyCommand.Fill(MyDataSet,myTable);
-            MyCommand.Dispose();
-			MyConnection.Close(); 
+			try
+			{
+				MyCommand.Fill(MyDataSet,myTable);
+			}
+			finally
+			{
+				MyCommand.Dispose();
+				MyConnection.Close(); 
+			}
 			return MyDataSet;
 
 		}
@@ -188,8 +224,14 @@ namespace jalrilin
 			DataSet MyDataSet = new DataSet();
 			debug("执行语句为："+scmd.CommandText.ToString());
 			MyConnection.Open();
-			MyCommand.Fill(MyDataSet,myTable);
-			MyConnection.Close(); 
+			try
+			{
+				MyCommand.Fill(MyDataSet,myTable);
+			}
+			finally
+			{
+				MyConnection.Close(); 
+			}
 			return MyDataSet;
 
 		}
@@ -243,7 +285,16 @@ namespace jalrilin
 			OleDbCommand myCommand = new OleDbCommand(mySql,MyConnection);
 			debug("执行语句为："+mySql);
 			MyConnection.Open();
-			OleDbDataReader myReader=myCommand.ExecuteReader(CommandBehavior.CloseConnection);
+			OleDbDataReader myReader;
+			try
+			{
+				myReader=myCommand.ExecuteReader(CommandBehavior.CloseConnection);
+			}
+			catch
+			{
+				MyConnection.Close();
+				throw;
+			}
 			myCommand.Dispose();
 			return myReader;
 		}
@@ -358,7 +409,15 @@ namespace jalrilin
 			OleDbCommand command =  BuildQueryCommand(ProcName, parameters);
 			command.Connection=MyConnection;
 			command.CommandType =CommandType.StoredProcedure;
-			returnReader = command.ExecuteReader(CommandBehavior.CloseConnection); 
+			try
+			{
+				returnReader = command.ExecuteReader(CommandBehavior.CloseConnection); 
+			}
+			catch
+			{
+				MyConnection.Close();
+				throw;
+			}
 			return returnReader;
 
 		}
@@ -384,10 +443,16 @@ namespace jalrilin
 			string strConn = "provider=Microsoft.jet.OLEDB.4.0;data Source="+Server.MapPath("mdb/wxy.Mdb")+";"; 
 			OleDbConnection MyConnection = new OleDbConnection(strConn);
 			MyConnection.Open();
-			OleDbDataAdapter MyAdapter =new OleDbDataAdapter(); 
-			MyAdapter.SelectCommand = BuildIntCommand(ProcName, parameters); 
-			MyAdapter.Fill(myDs,tableName); 
-			MyConnection.Close();
+			try
+			{
+				OleDbDataAdapter MyAdapter =new OleDbDataAdapter(); 
+				MyAdapter.SelectCommand = BuildIntCommand(ProcName, parameters); 
+				MyAdapter.Fill(myDs,tableName); 
+			}
+			finally
+			{
+				MyConnection.Close();
+			}
 
 		}
 

@@ -68,12 +68,11 @@ namespace Cymevio.AboutAdmin.AdminBBS
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			TABLE1.Visible=false;
-			TABLE2.Visible=true;
 			int a=recordlist.EditBBS(title.Text.Trim(),content.Text.Trim(),System.Convert.ToInt32(order.Text.Trim()),System.Convert.ToInt32(eid.Text.Trim()));
 			if(a==1)
 			{
-			
+				TABLE1.Visible=false;
+				TABLE2.Visible=true;
 			}
 		}
 	}

@@ -198,13 +198,12 @@ public class BoardAdminTests
 	public void LogShowsModeratorAction()
 	{
 		var name = BoardTests.Unique("m");
-		Sql($"insert into User_Infor(UserCount,UserPassword,UserLevel) values('{name}','x',2);");
+		BoardTests.Register(name);
+		Sql($"update User_Infor set UserLevel=2 where UserCount='{name}';");
 		var board = BoardTests.Board(BoardTests.Unique("版块"), name);
 		Sql($"insert into Main_Type_Admin(MainAdminForumId,MainAdminForumName,MainAdminName) values({board},'b','{name}');");
 		var topic = Sql($"insert into Article_List(ArticleMotif,ArticleContent,ArticleAuthor,ArticleType) values('置顶的帖子','c','{name}',{board}); select last_insert_rowid();");
-		var moderator = new Browser();
-		moderator.Cookies.Add(new Uri(Site.Shared.Url), new Cookie("jusername", name));
-		moderator.Cookies.Add(new Uri(Site.Shared.Url), new Cookie("juserpower", "2"));
+		var moderator = BoardMoreTests.Login(name);
 		moderator.Get($"Cymevio/websource/bbs/article2.aspx?id={board}&aid={topic}");
 		moderator.Post("Button1", ("iftop", "2"), ("reason", "好帖" + name));
 

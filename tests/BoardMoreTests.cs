@@ -9,7 +9,7 @@ public class BoardMoreTests
 {
 	const string B = "Cymevio/websource/bbs/";
 
-	static Browser Login(string name, string pw = "pw123")
+	public static Browser Login(string name, string pw = "pw123")
 	{
 		var b = new Browser();
 		b.Get(B + "login.aspx");

@@ -120,6 +120,17 @@ public class BoardMoreTests
 		m.Post("Button1", ("iflock", "0"), ("reason", "解除"));
 		a.Get(B + "add_article.aspx?id=" + board);
 		Assert.EndsWith("add_article.aspx", a.Page.AbsolutePath);
+
+		// a moderator taken off the board while the tool pages are open is refused when posting them
+		var open = new[] { "article1", "article2", "article4", "article3" }.Select(p => { m.Get(B + $"{p}.aspx?id={board}&aid={topic}"); return (m.Html, m.Page); }).ToList();
+		Site.Shared.Sql($"delete from Main_Type_Admin where MainAdminForumId={board};");
+		foreach (var (html, page) in open)
+		{
+			(m.Html, m.Page) = (html, page);
+			m.Post("Button1", ("smalltype", Site.Shared.Sql("select NewsClassId from News_Class where NewsClassType=46 limit 1;")), ("iftop", "2"), ("iflock", "1"), ("reason", "已不是版主"));
+			Assert.Equal("?errorid=1", m.Page.Query);
+		}
+		Assert.Equal("0|0|0|2", Site.Shared.Sql($"select ArticleState,ArticleStateTop,(select UserLock from User_Infor where UserCount='{author}'),(select count(*) from Site_Log where LogBoardid={board}) from Article_List where ArticleId={topic};"));
 	}
 
 	[Fact]

@@ -48,8 +48,7 @@ namespace Cymevio.ArticleData
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if(!this.Page.IsPostBack)
-			{
+			//回发时同样检查权限
 				if(Request.Cookies["juserpower"]==null)
 					Response.Redirect("login.aspx");
 				else if(Request.Cookies["juserpower"].Value.ToString()!="2")
@@ -75,8 +74,11 @@ namespace Cymevio.ArticleData
                         else
                             returnid.Text = ds.Tables["Article_List"].Rows[0][8].ToString();
 
-						title.Text = ds.Tables["Article_List"].Rows[0][0].ToString();
-						content.Text = ds.Tables["Article_List"].Rows[0][1].ToString();
+						if(!this.Page.IsPostBack)
+						{
+							title.Text = ds.Tables["Article_List"].Rows[0][0].ToString();
+							content.Text = ds.Tables["Article_List"].Rows[0][1].ToString();
+						}
 						author.Text = ds.Tables["Article_List"].Rows[0][2].ToString();
 						author1.Text = ds.Tables["Article_List"].Rows[0][2].ToString();
 						pubtime.Text = Convert.ToDateTime(ds.Tables["Article_List"].Rows[0][5]).ToString("yyyy-MM-dd ");
@@ -92,8 +94,8 @@ namespace Cymevio.ArticleData
 					}
 				}
 
-				DataBindChannel();
-			}
+				if(!this.Page.IsPostBack)
+					DataBindChannel();
 		}
 
 		public void DataBindChannel()

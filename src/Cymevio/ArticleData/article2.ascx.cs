@@ -36,8 +36,7 @@ namespace Cymevio.ArticleData
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//在此处放置用户代码以初始化页面
-			if(!this.Page.IsPostBack)
-			{
+			//回发时同样检查权限
                 if (Request.Cookies["juserpower"]==null)
                 {
                     Response.Redirect("login.aspx");
@@ -73,13 +72,16 @@ namespace Cymevio.ArticleData
                         title.Text               =ds.Tables["Article_List"].Rows[0][0].ToString();
                         author.Text              =ds.Tables["Article_List"].Rows[0][2].ToString();
                         string iftoped           =ds.Tables["Article_List"].Rows[0][9].ToString();
-                        if(iftoped=="0")
+                        if(!this.Page.IsPostBack)
                         {
-                            iftop.Items[0].Selected=true;
-                        }
-                        else
-                        {
-                            iftop.Items[1].Selected=true;
+                            if(iftoped=="0")
+                            {
+                                iftop.Items[0].Selected=true;
+                            }
+                            else
+                            {
+                                iftop.Items[1].Selected=true;
+                            }
                         }
                         ArticleType              =Convert.ToInt32(ds.Tables["Article_List"].Rows[0][6].ToString());
                         //判断ID和ArticleType的值是否一致
@@ -95,7 +97,6 @@ namespace Cymevio.ArticleData
                         }   
                     }
                 }
-			}
 		}
 
 		#region Web 窗体设计器生成的代码

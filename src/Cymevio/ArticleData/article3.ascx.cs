@@ -36,8 +36,7 @@ namespace Cymevio.ArticleData
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//在此处放置用户代码以初始化页面
-			if(!this.Page.IsPostBack)
-			{
+			//回发时同样检查权限
                 if (Request.Cookies["juserpower"]==null)
                 {
                     Response.Redirect("login.aspx");
@@ -89,7 +88,6 @@ namespace Cymevio.ArticleData
                         }   
                     }
                 }
-			}
 		}
 
 		#region Web 窗体设计器生成的代码

@@ -37,8 +37,7 @@ namespace Cymevio.ArticleData
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//在此处放置用户代码以初始化页面
-			if(!this.Page.IsPostBack)
-			{
+			//回发时同样检查权限
                 if (Request.Cookies["juserpower"]==null)
                 {
                     Response.Redirect("login.aspx");
@@ -87,17 +86,19 @@ namespace Cymevio.ArticleData
                         ds1                  = MainTableDetail.UserDet("User_Infor",ds.Tables["Article_List"].Rows[0][2].ToString());
                         //开始查询用作者的用户权限
                         string userpower     =ds1.Tables["User_Infor"].Rows[0][0].ToString();
-                        if(userpower=="0")
+                        if(!this.Page.IsPostBack)
                         {
-                            iflock.Items[0].Selected=true;
-                        }
-                        else
-                        {
-                            iflock.Items[1].Selected=true;
+                            if(userpower=="0")
+                            {
+                                iflock.Items[0].Selected=true;
+                            }
+                            else
+                            {
+                                iflock.Items[1].Selected=true;
+                            }
                         }
                     }
                 }
-			}
 		}
 
 		#region Web 窗体设计器生成的代码

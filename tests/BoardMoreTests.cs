@@ -133,7 +133,7 @@ public class BoardMoreTests
 		s.Post("Button1", ("title", "你好"), ("content", "内容"));
 		Assert.Equal("?errorid=3", s.Page.Query);
 		s.Get(B + "message_send.aspx?name=" + taker);
-		s.Post("Button1", ("title", "你好"), ("content", "[b]粗体[/b]消息"));
+		s.Post("Button1", ("title", "你好<b>&c"), ("content", "[b]粗体[/b]消息"));
 		Assert.Contains("短消息已发送", s.Html);
 		var id = Site.Shared.Sql($"select MessageId from Site_Message where MessageTaker='{taker}' and MessageSender='{sender}';");
 
@@ -141,11 +141,12 @@ public class BoardMoreTests
 		Assert.Contains("[您有<B>1</B>条新的短消息]", t.Html);
 		t.Get(B + "userboard_message.aspx");
 		Assert.Contains("[未读]", t.Html);
-		Assert.Contains($"message_detail.aspx?id={id}'>你好</a>", t.Html);
+		Assert.Contains($"message_detail.aspx?id={id}'>你好&lt;b&gt;&amp;c</a>", t.Html);
 		s.Get(B + "message_detail.aspx?id=" + id);
 		Assert.Equal("?errorid=4", s.Page.Query);
 		t.Get(B + "message_detail.aspx?id=" + id);
 		Assert.Contains("<b>粗体</b>消息", t.Html);
+		Assert.Contains(">你好&lt;b&gt;&amp;c<", t.Html);
 		Assert.Contains(sender, t.Html);
 		t.Get(B + "userboard_message.aspx");
 		Assert.Contains("[已读]", t.Html);
@@ -169,10 +170,13 @@ public class BoardMoreTests
 		Assert.Contains("—您没有发表任何文章—", b.Html);
 		var t = Topic(board, name);
 		Topic(board, name, t);
+		Site.Shared.Sql($"update Article_List set ArticleReplyName='a<b>&c' where ArticleId={t};");
 		Topic(board, BoardTests.Unique("someoneelse"));
 		b.Get(B + "userboard_article.aspx");
 		Assert.Contains($"article_det.aspx?id={board}&aid={t}'>标题0</a>", b.Html);
 		Assert.Contains("记录总数：<b>1</b>", b.Html);
+		Assert.Contains("target='_blank'>a&lt;b&gt;&amp;c</a>", b.Html);
+		Assert.DoesNotContain("a<b>", b.Html);
 	}
 
 	[Fact]

@@ -80,7 +80,7 @@ public class BoardTests
 	public void BoardIndexShowsTopicAndReplyCountsAndModerators()
 	{
 		var title = Unique("板块");
-		var id = Board(title, "modA,modB");
+		var id = Board(title, "modA,modB,a<b>&c");
 		var t = Topic(id, "t1", "someone");
 		Topic(id, "t2", "someone");
 		Topic(id, "r1", "someone", t);
@@ -95,6 +95,7 @@ public class BoardTests
 		Assert.Equal("1", row.Groups[2].Value);
 		Assert.Contains("message_send.aspx?name=modA", row.Groups[3].Value);
 		Assert.Contains("message_send.aspx?name=modB", row.Groups[3].Value);
+		Assert.Contains("message_send.aspx?name=a%3cb%3e%26c\" target=\"_blank\">a&lt;b&gt;&amp;c</a>", row.Groups[3].Value);
 		Assert.Matches($"maintable.aspx\\?id={empty}'>.*?<td>0</td><td>0</td><td>暂无版主</td>", Regex.Replace(b.Html, "\\s+", " "));
 	}
 
@@ -104,8 +105,11 @@ public class BoardTests
 		var id = Board(Unique("列表"));
 		for (int i = 1; i <= 11; i++)
 			Topic(id, "主题" + i + "号", "someone", "0", $"2026-01-{i:00} 10:00:00");
+		Site.Shared.Sql($"update Article_List set ArticleAuthor='a<b>&c',ArticleReplyName='a<b>&c' where ArticleType={id} and ArticleMotif='主题11号';");
 		var b = new Browser();
 		b.Get(B + "maintable.aspx?id=" + id);
+		Assert.Contains("<a href='message_send.aspx?name=a%3cb%3e%26c' target='_blank'>a&lt;b&gt;&amp;c</a>", b.Html);
+		Assert.DoesNotContain("a<b>", b.Html);
 		Assert.Contains("记录总数：<b>11</b> 总页数：<b>2</b>", b.Html);
 		Assert.Contains("主题11号", b.Html);
 		Assert.Contains("主题2号", b.Html);
@@ -122,7 +126,7 @@ public class BoardTests
 	[Fact]
 	public void TopicShowsRepliesPagedAndCountsViews()
 	{
-		var name = Unique("reader");
+		var name = Unique("a<b>&c");
 		Register(name);
 		Site.Shared.Sql($"update User_Infor set UserSign='[b]签名[/b]' where UserCount='{name}';");
 		var id = Board(Unique("阅读"));
@@ -133,6 +137,7 @@ public class BoardTests
 		b.Get(B + $"article_det.aspx?id={id}&aid={t}");
 		Assert.Contains("阅读主题的内容", b.Html);
 		Assert.Contains("<b>签名</b>", b.Html);
+		Assert.DoesNotContain("a<b>", b.Html);
 		Assert.Contains("回复10号的内容", b.Html);
 		Assert.DoesNotContain("回复11号的内容", b.Html);
 		b.Post("AspNetPager1", ("__EVENTARGUMENT", "2"));
@@ -166,6 +171,8 @@ public class BoardTests
 		Assert.Equal("2", Site.Shared.Sql($"select UserPost from User_Infor where UserCount='{name}';"));
 		b.Get(B + "maintable.aspx?id=" + id);
 		Assert.Contains($"article_det.aspx?id={id}&aid={aid}'>新主题&lt;x&gt;</a>", b.Html);
+		b.Get(B + $"article_det.aspx?id={id}&aid={aid}");
+		Assert.Contains("_title\">新主题&lt;x&gt;</span>", b.Html);
 	}
 
 	[Fact]

@@ -29,9 +29,9 @@ namespace Cymevio.AboutWeb
 				foreach(string str1 in strModerator2)
 				{
 					strReturn.Append("<a href=\"message_send.aspx?name=");
-					strReturn.Append(str1);
+					strReturn.Append(Server.UrlEncode(str1));
 					strReturn.Append("\" target=\"_blank\">");
-					strReturn.Append(str1);
+					strReturn.Append(Server.HtmlEncode(str1));
 					strReturn.Append("</a> ");
 				}
 

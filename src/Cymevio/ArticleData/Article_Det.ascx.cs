@@ -65,9 +65,9 @@ namespace Cymevio.ArticleData
 
 			ds = ArticleDetail.ArticleDet("Article_List",aid);
 			
-            title.Text = ArticleUbb.StrDecode(ds.Tables["Article_List"].Rows[0][0].ToString());
+            title.Text = Server.HtmlEncode(ArticleUbb.StrDecode(ds.Tables["Article_List"].Rows[0][0].ToString()));
 			content.Text = ds.Tables["Article_List"].Rows[0][1].ToString();
-			author.Text = ds.Tables["Article_List"].Rows[0][2].ToString();
+			author.Text = Server.HtmlEncode(ds.Tables["Article_List"].Rows[0][2].ToString());
             date.Text = ds.Tables["Article_List"].Rows[0][5].ToString();
             UserSignMain.Text = ArticleUbb.UbbReplace(ds.Tables["Article_List"].Rows[0][10].ToString());
             UserPost.Text = ds.Tables["Article_List"].Rows[0][11].ToString();

@@ -33,9 +33,9 @@ namespace Cymevio.ArticleData
 				foreach (string s in parts)
 				{
 					perReturn.Append("<a href=\"message_send.aspx?name=");
-					perReturn.Append(s);
+					perReturn.Append(Server.UrlEncode(s));
 					perReturn.Append("\" target=\"_blank\">");
-					perReturn.Append(s);
+					perReturn.Append(Server.HtmlEncode(s));
 					perReturn.Append("</a> ");
 				}
 			}

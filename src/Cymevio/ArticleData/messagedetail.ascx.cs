@@ -54,9 +54,9 @@ namespace Cymevio.ArticleData
 				}
 
 
-				title.Text = ds.Tables["Site_Message"].Rows[0][3].ToString();
+				title.Text = Server.HtmlEncode(ds.Tables["Site_Message"].Rows[0][3].ToString());
 				content.Text = ArticleUbb.UbbReplace(ds.Tables["Site_Message"].Rows[0][4].ToString());
-				name.Text = ds.Tables["Site_Message"].Rows[0][1].ToString();
+				name.Text = Server.HtmlEncode(ds.Tables["Site_Message"].Rows[0][1].ToString());
 				sendate.Text = ds.Tables["Site_Message"].Rows[0][6].ToString();// 显示找详细信息
 
 				// 标识为已读

@@ -49,7 +49,7 @@ namespace Cymevio.ArticleData
             }
             else
             {
-                return "<a href='message_send.aspx?name=" + o +"' target='_blank'>" + o +"</a>";
+                return "<a href='message_send.aspx?name=" + Server.UrlEncode(o.ToString()) +"' target='_blank'>" + Server.HtmlEncode(o.ToString()) +"</a>";
             }
         }
 

@@ -12,7 +12,7 @@
 <asp:Label id="Label9" runat="server">回复：</asp:Label>
 <asp:DataGrid id="DataGrid" runat="server" AutoGenerateColumns="false" ShowHeader="false" border="1">
 	<Columns>
-		<asp:TemplateColumn><ItemTemplate><%# Eval("ArticleAuthor") %><br>级别：<%# GetPower(Eval("UserLevel").ToString()) %><br>积分：<%# Eval("UserPost") %><br>注册：<%# Eval("UserRegtime") %></ItemTemplate></asp:TemplateColumn>
+		<asp:TemplateColumn><ItemTemplate><%# Server.HtmlEncode(Eval("ArticleAuthor").ToString()) %><br>级别：<%# GetPower(Eval("UserLevel").ToString()) %><br>积分：<%# Eval("UserPost") %><br>注册：<%# Eval("UserRegtime") %></ItemTemplate></asp:TemplateColumn>
 		<asp:TemplateColumn><ItemTemplate><b><%# Eval("ArticleMotif") %></b> 回复于 <%# Eval("ArticleDate") %>
 			<a href='article_edit.aspx?id=<%# Eval("ArticleType") %>&amp;aid=<%# Eval("ArticleId") %>'>编辑</a>
 			<a href='article3.aspx?id=<%# Eval("ArticleType") %>&amp;aid=<%# Eval("ArticleId") %>'>删除</a><br>

@@ -3,8 +3,8 @@
 <asp:DataGrid id="DataGrid" runat="server" AutoGenerateColumns="false">
 	<Columns>
 		<asp:TemplateColumn HeaderText="状态"><ItemTemplate><%# GetPower(Eval("MessageReadIf").ToString()) %></ItemTemplate></asp:TemplateColumn>
-		<asp:TemplateColumn HeaderText="标题"><ItemTemplate><a href='message_detail.aspx?id=<%# Eval("MessageId") %>'><%# Eval("MessageTitle") %></a></ItemTemplate></asp:TemplateColumn>
-		<asp:TemplateColumn HeaderText="发件人"><ItemTemplate><a href='message_send.aspx?name=<%# Eval("MessageSender") %>'><%# Eval("MessageSender") %></a></ItemTemplate></asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="标题"><ItemTemplate><a href='message_detail.aspx?id=<%# Eval("MessageId") %>'><%# Server.HtmlEncode(Eval("MessageTitle").ToString()) %></a></ItemTemplate></asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="发件人"><ItemTemplate><a href='message_send.aspx?name=<%# Server.UrlEncode(Eval("MessageSender").ToString()) %>'><%# Server.HtmlEncode(Eval("MessageSender").ToString()) %></a></ItemTemplate></asp:TemplateColumn>
 		<asp:BoundColumn DataField="MessageSendTime" HeaderText="时间" />
 		<asp:TemplateColumn HeaderText="操作"><ItemTemplate><a href='message_del.aspx?id=<%# Eval("MessageId") %>'>删除</a></ItemTemplate></asp:TemplateColumn>
 	</Columns>

@@ -150,20 +150,20 @@ namespace Cymevio.ArticleData
 				TABLE1.Visible = false;
 				TABLE2.Visible = true;
 
-				HyperLink2.NavigateUrl = "../websource/bbs/maintable.aspx?id="+Request.QueryString["id"];
+				HyperLink2.NavigateUrl = "../websource/bbs/maintable.aspx?id="+Convert.ToInt32(Request.QueryString["id"]);
 
 				if(parent.Text=="0")
 				{
-					HyperLink1.NavigateUrl = "../websource/bbs/article_det.aspx?id="+Request.QueryString["id"]+"&aid="+Request.QueryString["aid"];
+					HyperLink1.NavigateUrl = "../websource/bbs/article_det.aspx?id="+Convert.ToInt32(Request.QueryString["id"])+"&aid="+Convert.ToInt32(Request.QueryString["aid"]);
 					Response.Write(
-						"<meta http-equiv='refresh' content='3;URL=article_det.aspx?id="+Request.QueryString["id"]+"&aid="+Request.QueryString["aid"]+"'>"
+						"<meta http-equiv='refresh' content='3;URL=article_det.aspx?id="+Convert.ToInt32(Request.QueryString["id"])+"&aid="+Convert.ToInt32(Request.QueryString["aid"])+"'>"
 						);
 				}
 				else
 				{
-					HyperLink1.NavigateUrl = "../websource/bbs/article_det.aspx?id="+Request.QueryString["id"]+"&aid="+parent.Text;
+					HyperLink1.NavigateUrl = "../websource/bbs/article_det.aspx?id="+Convert.ToInt32(Request.QueryString["id"])+"&aid="+parent.Text;
 					Response.Write(
-						"<meta http-equiv='refresh' content='3;URL=article_det.aspx?id="+Request.QueryString["id"]+"&aid="+parent.Text+"'>"
+						"<meta http-equiv='refresh' content='3;URL=article_det.aspx?id="+Convert.ToInt32(Request.QueryString["id"])+"&aid="+parent.Text+"'>"
 						);
 				}
 				

@@ -119,10 +119,10 @@ namespace Cymevio.ArticleData
 				string passid;
 				passid = ds.Tables["Article_List"].Rows[0][0].ToString();
 
-				HyperLink2.NavigateUrl = "../websource/bbs/maintable.aspx?id="+Request.QueryString["id"];
-                Hyperlink4.NavigateUrl = "../websource/bbs/article_det.aspx?id="+Request.QueryString["id"]+"&aid="+passid;
+				HyperLink2.NavigateUrl = "../websource/bbs/maintable.aspx?id="+Convert.ToInt32(Request.QueryString["id"]);
+                Hyperlink4.NavigateUrl = "../websource/bbs/article_det.aspx?id="+Convert.ToInt32(Request.QueryString["id"])+"&aid="+passid;
                 Response.Write(
-					"<meta http-equiv='refresh' content='3;URL=article_det.aspx?id="+Request.QueryString["id"]+"&aid="+passid+"'>"
+					"<meta http-equiv='refresh' content='3;URL=article_det.aspx?id="+Convert.ToInt32(Request.QueryString["id"])+"&aid="+passid+"'>"
 					);
 			}
 			else

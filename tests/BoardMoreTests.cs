@@ -156,6 +156,10 @@ public class BoardMoreTests
 		Assert.Equal("?errorid=4", s.Page.Query);
 		t.Get(B + "message_del.aspx?id=" + id);
 		Assert.Contains("短消息已删除", t.Html);
+		t.Get(B + "message_del.aspx?id=" + id);
+		Assert.Equal("?errorid=4", t.Page.Query);
+		t.Get(B + "message_detail.aspx?id=" + id);
+		Assert.Equal("?errorid=4", t.Page.Query);
 		t.Get(B + "userboard_message.aspx");
 		Assert.Contains("—您的收件箱中没有短消息—", t.Html);
 	}

@@ -144,6 +144,13 @@ public class BoardTests
 		Assert.Contains("回复11号的内容", b.Html);
 		Assert.DoesNotContain("回复10号的内容", b.Html);
 		Assert.Equal("2", Site.Shared.Sql($"select ArticleVisited from Article_List where ArticleId={t};"));
+
+		// a deleted topic: a notice, no error
+		var gone = Topic(id, "已删除", name);
+		Site.Shared.Sql($"delete from Article_List where ArticleId={gone};");
+		b.Get(B + $"article_det.aspx?id={id}&aid={gone}");
+		Assert.Equal("?errorid=5", b.Page.Query);
+		Assert.Contains("操作失败", b.Html);
 	}
 
 	[Fact]
@@ -231,6 +238,9 @@ public class BoardTests
 		m.Get(B + $"article_edit.aspx?id={id}&aid={aid}");
 		m.Post("Button1", ("Add_Article1$title", "版主改的标题"), ("Add_Article1$Content", "版主改的内容"));
 		Assert.Equal("版主改的标题|版主改的内容", Site.Shared.Sql($"select ArticleMotif,ArticleContent from Article_List where ArticleId={aid};"));
+		Site.Shared.Sql($"delete from Article_List where ArticleId={r};");
+		b.Get(B + $"article_edit.aspx?id={id}&aid={r}");
+		Assert.Equal("?errorid=5", b.Page.Query);
 	}
 
 	[Fact]

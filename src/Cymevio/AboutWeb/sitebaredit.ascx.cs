@@ -36,6 +36,8 @@ namespace Cymevio.AboutWeb
 			DataSet mybtm=new DataSet();
 			aid=Convert.ToInt32(Request.QueryString["aid"]);
 			mybtm=mmytt.ArticleDet("Article_List",aid);
+			if(mybtm.Tables["Article_List"].Rows.Count==0)
+				Response.Redirect("error_infor.aspx?errorid=5");
 			MainBoardTitle.Text=mybtm.Tables["Article_List"].Rows[0][0].ToString();
 			MainBoardTitleLink=mybtm.Tables["Article_List"].Rows[0][7].ToString();
 		}

@@ -64,6 +64,8 @@ namespace Cymevio.ArticleData
 			id = Convert.ToInt32(Request.QueryString["id"]);
 
 			ds = ArticleDetail.ArticleDet("Article_List",aid);
+			if(ds.Tables["Article_List"].Rows.Count == 0)
+				Response.Redirect("error_infor.aspx?errorid=5");
 			
             title.Text = Server.HtmlEncode(ArticleUbb.StrDecode(ds.Tables["Article_List"].Rows[0][0].ToString()));
 			content.Text = ds.Tables["Article_List"].Rows[0][1].ToString();

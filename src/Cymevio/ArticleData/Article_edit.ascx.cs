@@ -58,6 +58,8 @@ namespace Cymevio.ArticleData
 
 				passid = Convert.ToInt32(Request.QueryString["aid"]);
 				ds = addarticle.ArticleDet("Article_List",passid);
+				if(ds.Tables["Article_List"].Rows.Count == 0)
+					Response.Redirect("error_infor.aspx?errorid=5");
 				username.Text = ds.Tables["Article_List"].Rows[0][2].ToString();
 				title.Text = ArticleUbb.StrDecode(ds.Tables["Article_List"].Rows[0][0].ToString());
 				Content.Text = ds.Tables["Article_List"].Rows[0][1].ToString();

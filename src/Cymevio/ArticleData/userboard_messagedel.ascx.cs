@@ -35,6 +35,8 @@ namespace Cymevio.ArticleData
 			{
 				DataSet ds = new DataSet();
 				ds = aboutmessage.MessageDet("Site_Message",Convert.ToInt32(Request.QueryString["id"]));
+				if (ds.Tables["Site_Message"].Rows.Count==0)
+					Response.Redirect("error_infor.aspx?errorid=4");
 
 				// 如果是别人的话，转到错误页面	
 				if (ds.Tables["Site_Message"].Rows[0][2].ToString()!=Request.Cookies["jusername"].Value.ToString())

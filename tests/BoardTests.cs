@@ -45,6 +45,12 @@ public class BoardTests
 		again.Post("Button1", ("AddUser1$username", name), ("AddUser1$password", "x1"), ("AddUser1$password1", "x1"), ("AddUser1$useremail", "v@example.com"));
 		Assert.Contains("该用户已经存在", again.Html);
 		Assert.Equal("1", Site.Shared.Sql($"select count(*) from User_Infor where UserCount='{name}';"));
+
+		// the QQ number may be left empty
+		again.Get(B + "reg.aspx");
+		again.Post("Button1", ("AddUser1$username", name + "q"), ("AddUser1$password", "x1"), ("AddUser1$password1", "x1"), ("AddUser1$useremail", "v@example.com"), ("AddUser1$useroicq", ""));
+		Assert.Contains("注册成功", again.Html);
+		Assert.Equal("0", Site.Shared.Sql($"select UserOicq from User_Infor where UserCount='{name}q';"));
 	}
 
 	[Fact]

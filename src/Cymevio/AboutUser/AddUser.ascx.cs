@@ -76,9 +76,11 @@ namespace Cymevio.AboutUser
 			}
 			AboutUser1 p=new AboutUser1();
 			string enpass1,enpass2;
+			int oicq;
+			int.TryParse(useroicq.Text.Trim(),out oicq);
 			enpass1=System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password.Text.Trim(),"MD5");
 			enpass2=enpass1.Substring(8,enpass1.Length-16);
-			rd=p.AddUser(username.Text.Trim(),enpass2,usermale.SelectedValue.Trim(),useremail.Text.Trim(),int.Parse(useroicq.Text.ToString()),userhomepage.Text.Trim(),usersign.Text.Trim(),Request.UserHostAddress.Trim());
+			rd=p.AddUser(username.Text.Trim(),enpass2,usermale.SelectedValue.Trim(),useremail.Text.Trim(),oicq,userhomepage.Text.Trim(),usersign.Text.Trim(),Request.UserHostAddress.Trim());
 
 			if(rd==1)
 			{

@@ -45,6 +45,12 @@ public class BoardTests
 		again.Post("Button1", ("AddUser1$username", name), ("AddUser1$password", "x1"), ("AddUser1$password1", "x1"), ("AddUser1$useremail", "v@example.com"));
 		Assert.Contains("该用户已经存在", again.Html);
 		Assert.Equal("1", Site.Shared.Sql($"select count(*) from User_Infor where UserCount='{name}';"));
+
+		// the QQ number may be left empty
+		again.Get(B + "reg.aspx");
+		again.Post("Button1", ("AddUser1$username", name + "q"), ("AddUser1$password", "x1"), ("AddUser1$password1", "x1"), ("AddUser1$useremail", "v@example.com"), ("AddUser1$useroicq", ""));
+		Assert.Contains("注册成功", again.Html);
+		Assert.Equal("0", Site.Shared.Sql($"select UserOicq from User_Infor where UserCount='{name}q';"));
 	}
 
 	[Fact]
@@ -80,7 +86,7 @@ public class BoardTests
 	public void BoardIndexShowsTopicAndReplyCountsAndModerators()
 	{
 		var title = Unique("板块");
-		var id = Board(title, "modA,modB");
+		var id = Board(title, "modA,modB,a<b>&c");
 		var t = Topic(id, "t1", "someone");
 		Topic(id, "t2", "someone");
 		Topic(id, "r1", "someone", t);
@@ -95,6 +101,7 @@ public class BoardTests
 		Assert.Equal("1", row.Groups[2].Value);
 		Assert.Contains("message_send.aspx?name=modA", row.Groups[3].Value);
 		Assert.Contains("message_send.aspx?name=modB", row.Groups[3].Value);
+		Assert.Contains("message_send.aspx?name=a%3cb%3e%26c\" target=\"_blank\">a&lt;b&gt;&amp;c</a>", row.Groups[3].Value);
 		Assert.Matches($"maintable.aspx\\?id={empty}'>.*?<td>0</td><td>0</td><td>暂无版主</td>", Regex.Replace(b.Html, "\\s+", " "));
 	}
 
@@ -104,8 +111,11 @@ public class BoardTests
 		var id = Board(Unique("列表"));
 		for (int i = 1; i <= 11; i++)
 			Topic(id, "主题" + i + "号", "someone", "0", $"2026-01-{i:00} 10:00:00");
+		Site.Shared.Sql($"update Article_List set ArticleAuthor='a<b>&c',ArticleReplyName='a<b>&c' where ArticleType={id} and ArticleMotif='主题11号';");
 		var b = new Browser();
 		b.Get(B + "maintable.aspx?id=" + id);
+		Assert.Contains("<a href='message_send.aspx?name=a%3cb%3e%26c' target='_blank'>a&lt;b&gt;&amp;c</a>", b.Html);
+		Assert.DoesNotContain("a<b>", b.Html);
 		Assert.Contains("记录总数：<b>11</b> 总页数：<b>2</b>", b.Html);
 		Assert.Contains("主题11号", b.Html);
 		Assert.Contains("主题2号", b.Html);
@@ -122,7 +132,7 @@ public class BoardTests
 	[Fact]
 	public void TopicShowsRepliesPagedAndCountsViews()
 	{
-		var name = Unique("reader");
+		var name = Unique("a<b>&c");
 		Register(name);
 		Site.Shared.Sql($"update User_Infor set UserSign='[b]签名[/b]' where UserCount='{name}';");
 		var id = Board(Unique("阅读"));
@@ -133,12 +143,20 @@ public class BoardTests
 		b.Get(B + $"article_det.aspx?id={id}&aid={t}");
 		Assert.Contains("阅读主题的内容", b.Html);
 		Assert.Contains("<b>签名</b>", b.Html);
+		Assert.DoesNotContain("a<b>", b.Html);
 		Assert.Contains("回复10号的内容", b.Html);
 		Assert.DoesNotContain("回复11号的内容", b.Html);
 		b.Post("AspNetPager1", ("__EVENTARGUMENT", "2"));
 		Assert.Contains("回复11号的内容", b.Html);
 		Assert.DoesNotContain("回复10号的内容", b.Html);
 		Assert.Equal("2", Site.Shared.Sql($"select ArticleVisited from Article_List where ArticleId={t};"));
+
+		// a deleted topic: a notice, no error
+		var gone = Topic(id, "已删除", name);
+		Site.Shared.Sql($"delete from Article_List where ArticleId={gone};");
+		b.Get(B + $"article_det.aspx?id={id}&aid={gone}");
+		Assert.Equal("?errorid=5", b.Page.Query);
+		Assert.Contains("操作失败", b.Html);
 	}
 
 	[Fact]
@@ -166,6 +184,8 @@ public class BoardTests
 		Assert.Equal("2", Site.Shared.Sql($"select UserPost from User_Infor where UserCount='{name}';"));
 		b.Get(B + "maintable.aspx?id=" + id);
 		Assert.Contains($"article_det.aspx?id={id}&aid={aid}'>新主题&lt;x&gt;</a>", b.Html);
+		b.Get(B + $"article_det.aspx?id={id}&aid={aid}");
+		Assert.Contains("_title\">新主题&lt;x&gt;</span>", b.Html);
 	}
 
 	[Fact]
@@ -224,6 +244,9 @@ public class BoardTests
 		m.Get(B + $"article_edit.aspx?id={id}&aid={aid}");
 		m.Post("Button1", ("Add_Article1$title", "版主改的标题"), ("Add_Article1$Content", "版主改的内容"));
 		Assert.Equal("版主改的标题|版主改的内容", Site.Shared.Sql($"select ArticleMotif,ArticleContent from Article_List where ArticleId={aid};"));
+		Site.Shared.Sql($"delete from Article_List where ArticleId={r};");
+		b.Get(B + $"article_edit.aspx?id={id}&aid={r}");
+		Assert.Equal("?errorid=5", b.Page.Query);
 	}
 
 	[Fact]

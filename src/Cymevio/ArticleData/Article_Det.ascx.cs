@@ -64,10 +64,12 @@ namespace Cymevio.ArticleData
 			id = Convert.ToInt32(Request.QueryString["id"]);
 
 			ds = ArticleDetail.ArticleDet("Article_List",aid);
+			if(ds.Tables["Article_List"].Rows.Count == 0)
+				Response.Redirect("error_infor.aspx?errorid=5");
 			
-            title.Text = ArticleUbb.StrDecode(ds.Tables["Article_List"].Rows[0][0].ToString());
+            title.Text = Server.HtmlEncode(ArticleUbb.StrDecode(ds.Tables["Article_List"].Rows[0][0].ToString()));
 			content.Text = ds.Tables["Article_List"].Rows[0][1].ToString();
-			author.Text = ds.Tables["Article_List"].Rows[0][2].ToString();
+			author.Text = Server.HtmlEncode(ds.Tables["Article_List"].Rows[0][2].ToString());
             date.Text = ds.Tables["Article_List"].Rows[0][5].ToString();
             UserSignMain.Text = ArticleUbb.UbbReplace(ds.Tables["Article_List"].Rows[0][10].ToString());
             UserPost.Text = ds.Tables["Article_List"].Rows[0][11].ToString();

@@ -46,6 +46,8 @@ namespace Cymevio.ArticleData
 				DataSet ds = new DataSet();
 				// 判断是不是自己的短信息
 				ds = aboutmessage.MessageDet("Site_Message",Convert.ToInt32(Request.QueryString["id"]));
+				if (ds.Tables["Site_Message"].Rows.Count==0)
+					Response.Redirect("error_infor.aspx?errorid=4");
 
 				// 如果是别人的话，转到错误页面	
 				if (ds.Tables["Site_Message"].Rows[0][2].ToString()!=Request.Cookies["jusername"].Value.ToString())
@@ -54,9 +56,9 @@ namespace Cymevio.ArticleData
 				}
 
 
-				title.Text = ds.Tables["Site_Message"].Rows[0][3].ToString();
+				title.Text = Server.HtmlEncode(ds.Tables["Site_Message"].Rows[0][3].ToString());
 				content.Text = ArticleUbb.UbbReplace(ds.Tables["Site_Message"].Rows[0][4].ToString());
-				name.Text = ds.Tables["Site_Message"].Rows[0][1].ToString();
+				name.Text = Server.HtmlEncode(ds.Tables["Site_Message"].Rows[0][1].ToString());
 				sendate.Text = ds.Tables["Site_Message"].Rows[0][6].ToString();// 显示找详细信息
 
 				// 标识为已读

@@ -258,6 +258,28 @@ public class AdminTests
 	}
 
 	[Fact]
+	public void AdminPagesPostedBackWithoutSessionChangeNothing()
+	{
+		// An admin's page posted back from a browser whose session is gone (no cookie) lands on the error page.
+		Sql("insert into words (name,words,data) values ('无会话','留言',datetime('now','+1 year')); insert into wzuser (name,psw,address) values ('无会话','p','x');");
+		var b = Login();
+		foreach (var (url, button, field, where) in new[] { ("admin_news.aspx?action=newnews", "Button5", "tjname", "news where news_name"),
+			("admin_jc.aspx?action=newjclb", "Button4", "tx1", "jclb where jclb_name"), ("admin_pic.aspx?action=newpiclb", "Button4", "tx1", "piclb where piclb_name"),
+			("admin_site.aspx?action=newsite", "Button1", "TextBox3", "site where site_name"), ("admin_vote.aspx?action=newvote", "Button3", "tjtpname", "votetopic where vt_name"),
+			("gg.aspx", "Button1", "TextBox1", "gg where gg_content"), ("admin_admin.aspx?action=newadmin", "Button1", "TextBox1", "admin where admin_name"),
+			("admin_liuyan.aspx", null, null, "words where name"), ("admin_user.aspx", null, null, "wzuser where name") })
+		{
+			b.Get("admin/" + url);
+			var stale = new Browser { Html = b.Html, Page = b.Page };
+			var count = Sql("select count(*) from " + where + "='无会话';");
+			if (button == null) stale.Post(Link(stale, "无会话", "删除"));
+			else stale.Post(button, ("TextBox2", "pw"), ("TextBox3", "pw"), ("tjtpstart", "2026-01-01"), ("tjtpend", "2030-01-01"), ("tjtpcount", "0"), ("File2|", Array.Empty<byte>()), (field, "无会话"));
+			Assert.Contains("admin/error.aspx", stale.Page.ToString());
+			Assert.Equal(count, Sql("select count(*) from " + where + "='无会话';"));
+		}
+	}
+
+	[Fact]
 	public void AdminAccountAddEditDelete()
 	{
 		var b = Login();

@@ -42,14 +42,14 @@ namespace jalrilin.admin
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if(!IsPostBack)
+			if(Session["denglu"]==null||Session["denglu"].ToString()!="zhengque")
 			{
-				if(Session["denglu"]==null||Session["denglu"].ToString()!="zhengque")
-				{
 					
 				string str1 ="您不是管理员";
 				Response.Redirect("error.aspx?xinxi='"+str1+"'");
-				}
+			}
+			if(!IsPostBack)
+			{
 				string action=Request.QueryString["action"];
 				if(action=="newadmin")
 				{

@@ -54,13 +54,13 @@ namespace jalrilin.admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			
+			if(Session["denglu"]==null ||Session["denglu"].ToString()!="zhengque")
+			{
+				string er="您不是管理员";
+				Response.Redirect("error.aspx?xinxi='"+er+"'");
+			}
 			if (!Page.IsPostBack)
 			{
-				if(Session["denglu"]==null ||Session["denglu"].ToString()!="zhengque")
-				{
-					string er="您不是管理员";
-					Response.Redirect("error.aspx?xinxi='"+er+"'");
-				}
 				OleDbConnection excon= GreatConn();
 				excon.Open();
 				databind();

@@ -37,13 +37,13 @@ namespace jalrilin.admin
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if (Session["denglu"] == null || Session["denglu"].ToString() != "zhengque")
+			{
+				string xinxi1 = "您不是管理员"; 
+				Response.Redirect("error.aspx?xinxi='" + xinxi1 + "'");
+			}
 			if(!IsPostBack)
 			{
-				if (Session["denglu"] == null || Session["denglu"].ToString() != "zhengque")
-				{
-					string xinxi1 = "您不是管理员"; 
-					Response.Redirect("error.aspx?xinxi='" + xinxi1 + "'");
-				}
 				this.databind();
 				string type=Request.QueryString["action"];
 				if (type == "news")

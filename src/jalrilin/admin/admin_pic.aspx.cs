@@ -40,15 +40,15 @@ namespace jalrilin.admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			//验证是否为合法用户
+			if(Session["denglu"]==null || Session["denglu"].ToString()!="zhengque")
+			{
+				string xinxi="您不是管理员";
+					Response.Redirect("error.aspx?xinxi='"+xinxi+"'");
+			}
 			if (!IsPostBack)
 			{
 	
-				//验证是否为合法用户
-				if(Session["denglu"]==null || Session["denglu"].ToString()!="zhengque")
-				{
-					string xinxi="您不是管理员";
-						Response.Redirect("error.aspx?xinxi='"+xinxi+"'");
-				}
 				//初始化
 				string action;
 				action=Request.QueryString["action"];

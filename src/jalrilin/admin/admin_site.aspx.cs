@@ -28,18 +28,18 @@ namespace jalrilin.admin
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			//csdn上面该控制页面权限的方式不安全，如果玩家在ie中输入admin页面的
+			//地址直接进入，那么将不会受到该检查授权的任何控制。应该在每个admin页面
+			//先检查授权。
+			//验证管理员身份
+			if(Session["denglu"]==null||Session["denglu"].ToString()!="zhengque")
+			{
+				String strbz="您不是管理员";
+				Response.Redirect("error.aspx?xinxi='"+strbz+"'");
+			}
+			//验证管理员身份
 			if(!IsPostBack)
 			{
-				//csdn上面该控制页面权限的方式不安全，如果玩家在ie中输入admin页面的
-				//地址直接进入，那么将不会受到该检查授权的任何控制。应该在每个admin页面
-				//先检查授权。
-				//验证管理员身份
-				if(Session["denglu"]==null||Session["denglu"].ToString()!="zhengque")
-				{
-					String strbz="您不是管理员";
-					Response.Redirect("error.aspx?xinxi='"+strbz+"'");
-				}
-				//验证管理员身份
 			
 				string side=Request.QueryString["action"];
 				databind();

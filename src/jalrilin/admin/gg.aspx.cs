@@ -23,6 +23,11 @@ namespace jalrilin.admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			if(Session["denglu"]==null||Session["denglu"].ToString()!="zhengque")
+			{
+				string xinxi="您不是管理员";
+				Response.Redirect("error.aspx?xinxi='"+xinxi+"'");
+			}
 			if (!IsPostBack)
 				databind();
 		}

@@ -54,6 +54,8 @@ public class AdminTests
 		Assert.Contains("您不是管理员", System.Net.WebUtility.UrlDecode(b.Page.ToString()));
 		b.Get("admin/admin_user.aspx");
 		Assert.Contains("admin/error.aspx", b.Page.ToString());
+		b.Get("admin/error.aspx?xinxi=" + Uri.EscapeDataString("a<b>&c"));
+		Assert.Contains("a&lt;b&gt;&amp;c", b.Html);
 
 		// The menu (after login and in the admin frame) links every admin view, the file manager and the board pages.
 		Login(b);

@@ -20,7 +20,7 @@ namespace jalrilin.admin
 			// 在此处放置用户代码以初始化页面
 			string bzxx;
 			bzxx=Request.QueryString["xinxi"].ToString();
-			Label1.Text=bzxx;
+			Label1.Text=Server.HtmlEncode(bzxx);
 		}
 
 		#region Web 窗体设计器生成的代码

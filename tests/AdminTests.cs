@@ -245,6 +245,12 @@ public class AdminTests
 		b.Post(Link(b, "友链乙", "删除"));
 		Assert.Equal("0", Sql("select count(*) from site where site_name='友链乙';"));
 		Assert.False(File.Exists(Up("adminlogo2.gif")));
+
+		// a file that is no picture is not taken as a logo
+		b.Get("admin/admin_site.aspx?action=newsite");
+		b.Post("Button1", ("TextBox3", "友链丙"), ("TextBox4", "http://c.example/"), ("File2|adminlogo.txt", Encoding.UTF8.GetBytes("logo")));
+		Assert.False(File.Exists(Up("adminlogo.txt")));
+		Assert.Equal("0", Sql("select count(*) from site where site_name='友链丙';"));
 	}
 
 	[Fact]

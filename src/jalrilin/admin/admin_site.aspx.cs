@@ -191,6 +191,13 @@ namespace jalrilin.admin
 				HttpPostedFile uploadFile=((HtmlInputFile)e.Item.FindControl("File1")).PostedFile;
 				//获取文件名称
 				fileName=Path.GetFileName(uploadFile.FileName);
+				//只保存图片(同图片管理)
+				string ext=Path.GetExtension(fileName).ToLower();
+				if(ext!=".jpg"&&ext!=".gif"&&ext!=".png")
+				{
+					odconn.Close();
+					Response.Redirect("error.aspx?xinxi='只能上传jpg、gif、png图片'");
+				}
 				//保存文件到指定位置(相对于当前页面的位置)
 				filePath="..\\up\\"+fileName;
 				uploadFile.SaveAs(Server.MapPath(filePath));
@@ -229,6 +236,13 @@ namespace jalrilin.admin
 			{
 				//获取文件名称
 				fileName=Path.GetFileName(File2.PostedFile.FileName);
+				//只保存图片(同图片管理)
+				string ext=Path.GetExtension(fileName).ToLower();
+				if(ext!=".jpg"&&ext!=".gif"&&ext!=".png")
+				{
+					odconn.Close();
+					Response.Redirect("error.aspx?xinxi='只能上传jpg、gif、png图片'");
+				}
 				//保存文件到指定位置(相对于当前页面的位置)
 				filePath="..\\up\\"+fileName;
 				File2.PostedFile.SaveAs(Server.MapPath(filePath));

@@ -179,6 +179,12 @@ public class AdminTests
 		b.Post(Link(b, "上传图改", "删除"));
 		Assert.Equal("0", Sql("select count(*) from pic where pic_name like '上传图%';"));
 		Assert.False(File.Exists(Up("adminpic2.gif")) || File.Exists(Up("adminpic2_thumb.gif")));
+
+		// one added with no file can be deleted too
+		b.Get("admin/admin_pic.aspx?action=newpic");
+		b.Post("tianjia", ("picname", "无图"), ("File1|", Array.Empty<byte>()));
+		b.Post(Link(b, "无图", "删除"));
+		Assert.Equal("0", Sql("select count(*) from pic where pic_name='无图';"));
 	}
 
 	[Fact]

@@ -220,7 +220,7 @@ namespace jalrilin.admin
 			cmdsel.Parameters["@id"].Value=this.DataGrid1.DataKeys[e.Item.ItemIndex];
 			string picpath=Convert.ToString(cmdsel.ExecuteScalar());
 			string picpath2=Server.MapPath("..\\"+picpath);
-			string picpath1=Server.MapPath("..\\"+picpath.Substring(0,picpath.Length-4)+"_thumb.gif");
+			string picpath1=Server.MapPath("..\\"+Path.ChangeExtension(picpath,null)+"_thumb.gif");
 			//删除与图像对应的略缩图
 			if(File.Exists(picpath2))
 				File.Delete(picpath2);

@@ -169,6 +169,7 @@ namespace jalrilin.admin
 				for (int k=0;k<Panel3.Controls.Count;k++)
 					Panel3.Controls[k].Visible = true;
 				}
+				excon.Close();
 			}
 		}
 

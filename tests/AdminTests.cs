@@ -269,6 +269,16 @@ public class AdminTests
 		Assert.Equal("1", Sql("select count(*) from gg where gg_content='管理广告';"));
 		b.Post(Link(b, "管理广告", "删除"));
 		Assert.Equal("0", Sql("select count(*) from gg where gg_content='管理广告';"));
+
+		// Deleting the only ad on the last page (ten a page) shows the page before it.
+		var n = int.Parse(Sql("select count(*) from gg;"));
+		Sql(string.Concat(Enumerable.Range(0, 11 - n % 10).Select(i => "insert into gg (gg_content,gg_date) values ('翻页广告',datetime('now'));")));
+		b.Get("admin/gg.aspx");
+		for (Match next; (next = Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\">&gt;<")).Success;)
+			b.Post(next.Groups[1].Value);
+		b.Post(Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\">删除<").Groups[1].Value);
+		Assert.Equal(10, Regex.Matches(b.Html, ">删除<").Count);
+		Sql("delete from gg where gg_content='翻页广告';");
 	}
 
 	[Fact]

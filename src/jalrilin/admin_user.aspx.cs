@@ -102,6 +102,9 @@ namespace jalrilin
 			odcmd.Dispose();
 			//关闭数据库
 			odconn.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 		}
 

@@ -259,6 +259,9 @@ namespace jalrilin.admin
 			excomm.ExecuteNonQuery();
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 			
 		}
@@ -271,6 +274,7 @@ namespace jalrilin.admin
 			string sqlstr="delete from jc where jc_id=@id";
 			OleDbCommand excomm = new OleDbCommand(sqlstr,excon);
 			excomm.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
+			int n=0;
 			foreach(DataGridItem dgi in DataGrid1.Items)
 			{
 				CheckBox cb=(CheckBox)dgi.FindControl("CheckBox1");
@@ -279,10 +283,14 @@ namespace jalrilin.admin
 				{
 					excomm.Parameters["@id"].Value = DataGrid1.DataKeys[dgi.ItemIndex];
 					excomm.ExecuteNonQuery();
+					n++;
 				}
 			}
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页的全部行:回到前一页
+			if(DataGrid1.Items.Count==n&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 		}
 
@@ -400,6 +408,9 @@ namespace jalrilin.admin
 			excomm.ExecuteNonQuery();
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(jclbdatagrid.Items.Count==1&&jclbdatagrid.CurrentPageIndex>0)
+				jclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 
@@ -448,6 +459,7 @@ namespace jalrilin.admin
 			string sqlstr="delete from jclb where jclb_id=@id";
 			OleDbCommand excomm = new OleDbCommand(sqlstr,excon);
 			excomm.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
+			int n=0;
 			foreach(DataGridItem dgi in jclbdatagrid.Items)
 			{
 				CheckBox cb=(CheckBox)dgi.FindControl("ch1");
@@ -456,10 +468,14 @@ namespace jalrilin.admin
 				{
 					excomm.Parameters["@id"].Value = jclbdatagrid.DataKeys[dgi.ItemIndex];
 					excomm.ExecuteNonQuery();
+					n++;
 				}
 			}
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页的全部行:回到前一页
+			if(jclbdatagrid.Items.Count==n&&jclbdatagrid.CurrentPageIndex>0)
+				jclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 
@@ -482,6 +498,9 @@ namespace jalrilin.admin
 			excomm.ExecuteNonQuery();
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(jclbdatagrid.Items.Count==1&&jclbdatagrid.CurrentPageIndex>0)
+				jclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 

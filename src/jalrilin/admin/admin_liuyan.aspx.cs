@@ -91,6 +91,9 @@ namespace jalrilin.admin
 			excomm.ExecuteNonQuery();
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 		}
 

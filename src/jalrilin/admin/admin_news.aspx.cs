@@ -168,6 +168,9 @@ namespace jalrilin.admin
 			myCommand.ExecuteNonQuery();
 			myCommand.Dispose();
 			Conn.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(this.DataGrid1.Items.Count==1&&this.DataGrid1.CurrentPageIndex>0)
+				this.DataGrid1.CurrentPageIndex--;
 			this.databind();
 		}
 
@@ -179,6 +182,7 @@ namespace jalrilin.admin
 			OleDbCommand myCommand = new OleDbCommand(cmdtxt,Conn);
 			myCommand.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
 			
+			int n=0;
 			foreach(DataGridItem di in DataGrid1.Items)
 			{
 				CheckBox check=(CheckBox)di.FindControl("CheckBox1");
@@ -186,10 +190,14 @@ namespace jalrilin.admin
 				{
 					myCommand.Parameters["@id"].Value=this.DataGrid1.DataKeys[di.ItemIndex];
 					myCommand.ExecuteNonQuery();
+					n++;
 				}
 			}
 			myCommand.Dispose();
 			Conn.Close();
+			//删除了末页的全部行:回到前一页
+			if(this.DataGrid1.Items.Count==n&&this.DataGrid1.CurrentPageIndex>0)
+				this.DataGrid1.CurrentPageIndex--;
 			this.databind();
 			
 		}

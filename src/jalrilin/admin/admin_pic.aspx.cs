@@ -237,6 +237,9 @@ namespace jalrilin.admin
 			cmd.Dispose();
 		
 			conn.Close();	
+			//删除了末页仅有的一行:回到前一页
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 		}
 
@@ -492,6 +495,7 @@ namespace jalrilin.admin
 			cmd.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer ,4));			
 			
 			CheckBox ctr;
+			int n=0;
 			foreach (DataGridItem i in piclbdatagrid.Items)
 			{
 				ctr=(CheckBox)i.FindControl("ch1");
@@ -499,10 +503,14 @@ namespace jalrilin.admin
 				{
 					cmd.Parameters["@id"].Value=this.piclbdatagrid.DataKeys[i.ItemIndex];
 					cmd.ExecuteNonQuery();
+					n++;
 				}
 			}
 			cmd.Dispose();
 			conn.Close();	
+			//删除了末页的全部行:回到前一页
+			if(piclbdatagrid.Items.Count==n&&piclbdatagrid.CurrentPageIndex>0)
+				piclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 
@@ -526,6 +534,9 @@ namespace jalrilin.admin
 			cmd.ExecuteNonQuery();
 			cmd.Dispose();
 			conn.Close();	
+			//删除了末页仅有的一行:回到前一页
+			if(piclbdatagrid.Items.Count==1&&piclbdatagrid.CurrentPageIndex>0)
+				piclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 

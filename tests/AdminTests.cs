@@ -54,6 +54,8 @@ public class AdminTests
 		Assert.Contains("您不是管理员", System.Net.WebUtility.UrlDecode(b.Page.ToString()));
 		b.Get("admin/admin_user.aspx");
 		Assert.Contains("admin/error.aspx", b.Page.ToString());
+		b.Get("admin/error.aspx?xinxi=" + Uri.EscapeDataString("a<b>&c"));
+		Assert.Contains("a&lt;b&gt;&amp;c", b.Html);
 
 		// The menu (after login and in the admin frame) links every admin view, the file manager and the board pages.
 		Login(b);
@@ -177,6 +179,12 @@ public class AdminTests
 		b.Post(Link(b, "上传图改", "删除"));
 		Assert.Equal("0", Sql("select count(*) from pic where pic_name like '上传图%';"));
 		Assert.False(File.Exists(Up("adminpic2.gif")) || File.Exists(Up("adminpic2_thumb.gif")));
+
+		// one added with no file can be deleted too
+		b.Get("admin/admin_pic.aspx?action=newpic");
+		b.Post("tianjia", ("picname", "无图"), ("File1|", Array.Empty<byte>()));
+		b.Post(Link(b, "无图", "删除"));
+		Assert.Equal("0", Sql("select count(*) from pic where pic_name='无图';"));
 	}
 
 	[Fact]
@@ -243,6 +251,12 @@ public class AdminTests
 		b.Post(Link(b, "友链乙", "删除"));
 		Assert.Equal("0", Sql("select count(*) from site where site_name='友链乙';"));
 		Assert.False(File.Exists(Up("adminlogo2.gif")));
+
+		// a file that is no picture is not taken as a logo
+		b.Get("admin/admin_site.aspx?action=newsite");
+		b.Post("Button1", ("TextBox3", "友链丙"), ("TextBox4", "http://c.example/"), ("File2|adminlogo.txt", Encoding.UTF8.GetBytes("logo")));
+		Assert.False(File.Exists(Up("adminlogo.txt")));
+		Assert.Equal("0", Sql("select count(*) from site where site_name='友链丙';"));
 	}
 
 	[Fact]
@@ -255,6 +269,38 @@ public class AdminTests
 		Assert.Equal("1", Sql("select count(*) from gg where gg_content='管理广告';"));
 		b.Post(Link(b, "管理广告", "删除"));
 		Assert.Equal("0", Sql("select count(*) from gg where gg_content='管理广告';"));
+
+		// Deleting the only ad on the last page (ten a page) shows the page before it.
+		var n = int.Parse(Sql("select count(*) from gg;"));
+		Sql(string.Concat(Enumerable.Range(0, 11 - n % 10).Select(i => "insert into gg (gg_content,gg_date) values ('翻页广告',datetime('now'));")));
+		b.Get("admin/gg.aspx");
+		for (Match next; (next = Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\">&gt;<")).Success;)
+			b.Post(next.Groups[1].Value);
+		b.Post(Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\">删除<").Groups[1].Value);
+		Assert.Equal(10, Regex.Matches(b.Html, ">删除<").Count);
+		Sql("delete from gg where gg_content='翻页广告';");
+	}
+
+	[Fact]
+	public void AdminPagesPostedBackWithoutSessionChangeNothing()
+	{
+		// An admin's page posted back from a browser whose session is gone (no cookie) lands on the error page.
+		Sql("insert into words (name,words,data) values ('无会话','留言',datetime('now','+1 year')); insert into wzuser (name,psw,address) values ('无会话','p','x');");
+		var b = Login();
+		foreach (var (url, button, field, where) in new[] { ("admin_news.aspx?action=newnews", "Button5", "tjname", "news where news_name"),
+			("admin_jc.aspx?action=newjclb", "Button4", "tx1", "jclb where jclb_name"), ("admin_pic.aspx?action=newpiclb", "Button4", "tx1", "piclb where piclb_name"),
+			("admin_site.aspx?action=newsite", "Button1", "TextBox3", "site where site_name"), ("admin_vote.aspx?action=newvote", "Button3", "tjtpname", "votetopic where vt_name"),
+			("gg.aspx", "Button1", "TextBox1", "gg where gg_content"), ("admin_admin.aspx?action=newadmin", "Button1", "TextBox1", "admin where admin_name"),
+			("admin_liuyan.aspx", null, null, "words where name"), ("admin_user.aspx", null, null, "wzuser where name") })
+		{
+			b.Get("admin/" + url);
+			var stale = new Browser { Html = b.Html, Page = b.Page };
+			var count = Sql("select count(*) from " + where + "='无会话';");
+			if (button == null) stale.Post(Link(stale, "无会话", "删除"));
+			else stale.Post(button, ("TextBox2", "pw"), ("TextBox3", "pw"), ("tjtpstart", "2026-01-01"), ("tjtpend", "2030-01-01"), ("tjtpcount", "0"), ("File2|", Array.Empty<byte>()), (field, "无会话"));
+			Assert.Contains("admin/error.aspx", stale.Page.ToString());
+			Assert.Equal(count, Sql("select count(*) from " + where + "='无会话';"));
+		}
 	}
 
 	[Fact]

@@ -54,13 +54,13 @@ namespace jalrilin.admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			
+			if(Session["denglu"]==null ||Session["denglu"].ToString()!="zhengque")
+			{
+				string er="您不是管理员";
+				Response.Redirect("error.aspx?xinxi='"+er+"'");
+			}
 			if (!Page.IsPostBack)
 			{
-				if(Session["denglu"]==null ||Session["denglu"].ToString()!="zhengque")
-				{
-					string er="您不是管理员";
-					Response.Redirect("error.aspx?xinxi='"+er+"'");
-				}
 				OleDbConnection excon= GreatConn();
 				excon.Open();
 				databind();
@@ -169,6 +169,7 @@ namespace jalrilin.admin
 				for (int k=0;k<Panel3.Controls.Count;k++)
 					Panel3.Controls[k].Visible = true;
 				}
+				excon.Close();
 			}
 		}
 
@@ -258,6 +259,9 @@ namespace jalrilin.admin
 			excomm.ExecuteNonQuery();
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 			
 		}
@@ -270,6 +274,7 @@ namespace jalrilin.admin
 			string sqlstr="delete from jc where jc_id=@id";
 			OleDbCommand excomm = new OleDbCommand(sqlstr,excon);
 			excomm.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
+			int n=0;
 			foreach(DataGridItem dgi in DataGrid1.Items)
 			{
 				CheckBox cb=(CheckBox)dgi.FindControl("CheckBox1");
@@ -278,10 +283,14 @@ namespace jalrilin.admin
 				{
 					excomm.Parameters["@id"].Value = DataGrid1.DataKeys[dgi.ItemIndex];
 					excomm.ExecuteNonQuery();
+					n++;
 				}
 			}
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页的全部行:回到前一页
+			if(DataGrid1.Items.Count==n&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 		}
 
@@ -399,6 +408,9 @@ namespace jalrilin.admin
 			excomm.ExecuteNonQuery();
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(jclbdatagrid.Items.Count==1&&jclbdatagrid.CurrentPageIndex>0)
+				jclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 
@@ -447,6 +459,7 @@ namespace jalrilin.admin
 			string sqlstr="delete from jclb where jclb_id=@id";
 			OleDbCommand excomm = new OleDbCommand(sqlstr,excon);
 			excomm.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
+			int n=0;
 			foreach(DataGridItem dgi in jclbdatagrid.Items)
 			{
 				CheckBox cb=(CheckBox)dgi.FindControl("ch1");
@@ -455,10 +468,14 @@ namespace jalrilin.admin
 				{
 					excomm.Parameters["@id"].Value = jclbdatagrid.DataKeys[dgi.ItemIndex];
 					excomm.ExecuteNonQuery();
+					n++;
 				}
 			}
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页的全部行:回到前一页
+			if(jclbdatagrid.Items.Count==n&&jclbdatagrid.CurrentPageIndex>0)
+				jclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 
@@ -481,6 +498,9 @@ namespace jalrilin.admin
 			excomm.ExecuteNonQuery();
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(jclbdatagrid.Items.Count==1&&jclbdatagrid.CurrentPageIndex>0)
+				jclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 

@@ -20,13 +20,13 @@ namespace jalrilin.admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			
+			if(Session["denglu"]==null ||Session["denglu"].ToString()!="zhengque")
+			{
+				string er="您不是管理员";
+				Response.Redirect("error.aspx?xinxi='"+er+"'");
+			}
 			if (!Page.IsPostBack)
 			{
-				if(Session["denglu"]==null ||Session["denglu"].ToString()!="zhengque")
-				{
-					string er="您不是管理员";
-					Response.Redirect("error.aspx?xinxi='"+er+"'");
-				}
 				databind();	
 			}
 		}
@@ -91,6 +91,9 @@ namespace jalrilin.admin
 			excomm.ExecuteNonQuery();
 			excomm.Dispose();
 			excon.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 		}
 

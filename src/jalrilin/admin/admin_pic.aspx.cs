@@ -40,15 +40,15 @@ namespace jalrilin.admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			//验证是否为合法用户
+			if(Session["denglu"]==null || Session["denglu"].ToString()!="zhengque")
+			{
+				string xinxi="您不是管理员";
+					Response.Redirect("error.aspx?xinxi='"+xinxi+"'");
+			}
 			if (!IsPostBack)
 			{
 	
-				//验证是否为合法用户
-				if(Session["denglu"]==null || Session["denglu"].ToString()!="zhengque")
-				{
-					string xinxi="您不是管理员";
-						Response.Redirect("error.aspx?xinxi='"+xinxi+"'");
-				}
 				//初始化
 				string action;
 				action=Request.QueryString["action"];
@@ -220,7 +220,7 @@ namespace jalrilin.admin
 			cmdsel.Parameters["@id"].Value=this.DataGrid1.DataKeys[e.Item.ItemIndex];
 			string picpath=Convert.ToString(cmdsel.ExecuteScalar());
 			string picpath2=Server.MapPath("..\\"+picpath);
-			string picpath1=Server.MapPath("..\\"+picpath.Substring(0,picpath.Length-4)+"_thumb.gif");
+			string picpath1=Server.MapPath("..\\"+Path.ChangeExtension(picpath,null)+"_thumb.gif");
 			//删除与图像对应的略缩图
 			if(File.Exists(picpath2))
 				File.Delete(picpath2);
@@ -237,6 +237,9 @@ namespace jalrilin.admin
 			cmd.Dispose();
 		
 			conn.Close();	
+			//删除了末页仅有的一行:回到前一页
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 		}
 
@@ -492,6 +495,7 @@ namespace jalrilin.admin
 			cmd.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer ,4));			
 			
 			CheckBox ctr;
+			int n=0;
 			foreach (DataGridItem i in piclbdatagrid.Items)
 			{
 				ctr=(CheckBox)i.FindControl("ch1");
@@ -499,10 +503,14 @@ namespace jalrilin.admin
 				{
 					cmd.Parameters["@id"].Value=this.piclbdatagrid.DataKeys[i.ItemIndex];
 					cmd.ExecuteNonQuery();
+					n++;
 				}
 			}
 			cmd.Dispose();
 			conn.Close();	
+			//删除了末页的全部行:回到前一页
+			if(piclbdatagrid.Items.Count==n&&piclbdatagrid.CurrentPageIndex>0)
+				piclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 
@@ -526,6 +534,9 @@ namespace jalrilin.admin
 			cmd.ExecuteNonQuery();
 			cmd.Dispose();
 			conn.Close();	
+			//删除了末页仅有的一行:回到前一页
+			if(piclbdatagrid.Items.Count==1&&piclbdatagrid.CurrentPageIndex>0)
+				piclbdatagrid.CurrentPageIndex--;
 			databind();
 		}
 

@@ -28,18 +28,18 @@ namespace jalrilin.admin
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			//csdn上面该控制页面权限的方式不安全，如果玩家在ie中输入admin页面的
+			//地址直接进入，那么将不会受到该检查授权的任何控制。应该在每个admin页面
+			//先检查授权。
+			//验证管理员身份
+			if(Session["denglu"]==null||Session["denglu"].ToString()!="zhengque")
+			{
+				String strbz="您不是管理员";
+				Response.Redirect("error.aspx?xinxi='"+strbz+"'");
+			}
+			//验证管理员身份
 			if(!IsPostBack)
 			{
-				//csdn上面该控制页面权限的方式不安全，如果玩家在ie中输入admin页面的
-				//地址直接进入，那么将不会受到该检查授权的任何控制。应该在每个admin页面
-				//先检查授权。
-				//验证管理员身份
-				if(Session["denglu"]==null||Session["denglu"].ToString()!="zhengque")
-				{
-					String strbz="您不是管理员";
-					Response.Redirect("error.aspx?xinxi='"+strbz+"'");
-				}
-				//验证管理员身份
 			
 				string side=Request.QueryString["action"];
 				databind();
@@ -157,6 +157,9 @@ namespace jalrilin.admin
 			odcmd.Dispose();
 			//关闭数据库
 			odconn.Close();
+			//删除了末页仅有的一行:回到前一页
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			databind();
 
 		}
@@ -191,6 +194,13 @@ namespace jalrilin.admin
 				HttpPostedFile uploadFile=((HtmlInputFile)e.Item.FindControl("File1")).PostedFile;
 				//获取文件名称
 				fileName=Path.GetFileName(uploadFile.FileName);
+				//只保存图片(同图片管理)
+				string ext=Path.GetExtension(fileName).ToLower();
+				if(ext!=".jpg"&&ext!=".gif"&&ext!=".png")
+				{
+					odconn.Close();
+					Response.Redirect("error.aspx?xinxi='只能上传jpg、gif、png图片'");
+				}
 				//保存文件到指定位置(相对于当前页面的位置)
 				filePath="..\\up\\"+fileName;
 				uploadFile.SaveAs(Server.MapPath(filePath));
@@ -229,6 +239,13 @@ namespace jalrilin.admin
 			{
 				//获取文件名称
 				fileName=Path.GetFileName(File2.PostedFile.FileName);
+				//只保存图片(同图片管理)
+				string ext=Path.GetExtension(fileName).ToLower();
+				if(ext!=".jpg"&&ext!=".gif"&&ext!=".png")
+				{
+					odconn.Close();
+					Response.Redirect("error.aspx?xinxi='只能上传jpg、gif、png图片'");
+				}
 				//保存文件到指定位置(相对于当前页面的位置)
 				filePath="..\\up\\"+fileName;
 				File2.PostedFile.SaveAs(Server.MapPath(filePath));

@@ -98,6 +98,8 @@ public class FileManagerTests
 	{
 		Write("sm/part.txt", "0123456789ABCDEFGHIJ");
 		var b = Open();
+		// the recycler not made yet
+		Directory.Delete(Recycler(""), true);
 		Go(b, "split", @"admin\sm\part.txt*9");
 		Assert.Single(Directory.GetFiles(Own("sm")));
 		Go(b, "open", @"admin\sm");
@@ -159,6 +161,7 @@ public class FileManagerTests
 	{
 		Write("dl/one.txt", "first");
 		Write("dl/two.txt", "second");
+		Write("dl/three.txt", "third");
 		var b = Open();
 		Go(b, "download", @"admin\dl\one.txt");
 		Assert.Equal("first", b.Html);
@@ -169,8 +172,10 @@ public class FileManagerTests
 
 		b.Get("admin/managefiles.aspx");
 		Go(b, "download", @"admin\dl\one.txt*admin\dl\two.txt");
-		Assert.EndsWith("/admin/DownLoad.zip", b.Page.ToString());
-		using var zip = ZipFile.OpenRead(Path.Combine(Site.Shared.Web, "admin", "DownLoad.zip"));
+		Assert.Matches(@"/admin/DownLoad\w+\.zip$", b.Page.ToString());
+		// another session's download after it leaves this session's archive as it was
+		Go(Open(), "download", @"admin\dl\two.txt*admin\dl\three.txt");
+		using var zip = ZipFile.OpenRead(Path.Combine(Site.Shared.Web, "admin", Path.GetFileName(b.Page.LocalPath)));
 		Assert.Equal(new[] { "one.txt", "two.txt" }, zip.Entries.Select(e => e.FullName).Order());
 	}
 }

@@ -70,19 +70,19 @@ namespace WebApplication17
 					if ( CheckName(zip_dir) ) {
 						string zip_name=zip_dir.Replace(".zip","");
 						NameExisted(1, con+zip_name+".zip", out zip_name);
-						StreamWriter streamWriter=File.CreateText(top_dir+"list.dat");
+						StreamWriter streamWriter=File.CreateText(top_dir+"list"+Session.SessionID+".dat");
 						streamWriter.Write("");
 						streamWriter.Close();
 						for (int i=0; i<zip_names.Length-1; i++) {
 							if ( !IsUnder(zip_names[i], con) )
 								continue;
-							StreamWriter sw=new StreamWriter(top_dir+"list.dat", true, System.Text.Encoding.Default);
+							StreamWriter sw=new StreamWriter(top_dir+"list"+Session.SessionID+".dat", true, System.Text.Encoding.Default);
 							sw.WriteLine(top_dir+zip_names[i]);
 							sw.Close();
 						}
 						Process p=new Process();
 						p.StartInfo.FileName=top_dir+"Winrar.exe";
-						p.StartInfo.Arguments=" a  -ep1 -inul -y \""+zip_name+"\" @"+top_dir+"list.dat";
+						p.StartInfo.Arguments=" a  -ep1 -inul -y \""+zip_name+"\" @"+top_dir+"list"+Session.SessionID+".dat";
 						p.Start();
 						do {
 						}while(p.HasExited==false);
@@ -137,21 +137,21 @@ namespace WebApplication17
 						if ( File.Exists(top_dir+down_names[0]))
 							Response.Redirect(ResolveUrl(down_names[0]), false);
 					} else if (n!=0) {						
-							StreamWriter tmpsw=File.CreateText(top_dir + "list.dat");
+							StreamWriter tmpsw=File.CreateText(top_dir+"list"+Session.SessionID+".dat");
 							tmpsw.Write("");
 							tmpsw.Close();
 							for (int down_i =0; down_i<down_names.Length; down_i++)
 								if ( down_names[down_i] !="" ) {
-									StreamWriter sw=new StreamWriter(top_dir+"list.dat", true, System.Text.Encoding.Default);
+									StreamWriter sw=new StreamWriter(top_dir+"list"+Session.SessionID+".dat", true, System.Text.Encoding.Default);
 									sw.WriteLine(top_dir+down_names[down_i]);
 									sw.Close();
 								}
-							if ( File.Exists(top_dir+"\\DownLoad.zip") )
-								File.Delete(top_dir+"\\DownLoad.zip");
-							string download_file="DownLoad.zip";
+							if ( File.Exists(top_dir+"\\DownLoad"+Session.SessionID+".zip") )
+								File.Delete(top_dir+"\\DownLoad"+Session.SessionID+".zip");
+							string download_file="DownLoad"+Session.SessionID+".zip";
 							Process p=new Process();
 							p.StartInfo.FileName=top_dir+"Winrar.exe";
-							p.StartInfo.Arguments=" a  -ep1 -inul -y "+top_dir+download_file+" @"+top_dir+"list.dat";
+							p.StartInfo.Arguments=" a  -ep1 -inul -y "+top_dir+download_file+" @"+top_dir+"list"+Session.SessionID+".dat";
 							p.Start();
 							do {
 							}while(p.HasExited==false);
@@ -258,6 +258,8 @@ namespace WebApplication17
 						if ( merge_name != "" && (!IsUnder(merge_name, con) || Directory.Exists(top_dir+merge_name)) ) allfile=false;
 					if ( merge_names.Length==1 ) allfile=false;
 					if ( allfile ) {
+						if ( !Directory.Exists(top_dir+"\\Recycler"))
+							Directory.CreateDirectory(top_dir+"\\Recycler");
 						string merge_name_="";
 						NameExisted(0, top_dir+merge_names[0], out merge_name_);
 						File.Copy(top_dir+merge_names[0], merge_name_, true);

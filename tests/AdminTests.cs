@@ -109,6 +109,12 @@ public class AdminTests
 		Assert.Contains("../news/" + file, b.Html);
 		var oldest = Sql("select html_name from news order by news_id limit 1;");
 		Assert.DoesNotContain("上一篇: <a href=\"" + oldest + "\"", gb.GetString(File.ReadAllBytes(Path.Combine(Site.Shared.Web, "news", oldest))));
+		// one page made on a later day than its neighbours' pages links their stored names
+		Sql("update news set html_name='2001101_'||news_id||'.htm' where news_id in (" + ids[0] + "," + ids[2] + ");");
+		b.Get("admin/makefile2.aspx?id=" + ids[1]);
+		page = gb.GetString(File.ReadAllBytes(Path.Combine(Site.Shared.Web, "news", Sql("select html_name from news where news_id=" + ids[1] + ";"))));
+		Assert.Contains("上一篇: <a href=\"2001101_" + ids[0] + ".htm\">静态甲</a>", page);
+		Assert.Contains("下一篇: <a href=\"2001101_" + ids[2] + ".htm\">静态丙</a>", page);
 
 		// Delete the checked ones, then one by its link.
 		b.Get("admin/admin_news.aspx?action=news");

@@ -23,6 +23,8 @@ namespace makehtmlfile
 		public string prevtitle;
 		public string nextid;
 		public string nexttitle;
+		public string prevhtml;
+		public string nexthtml;
 
 			
 		public string newstitle;
@@ -57,8 +59,8 @@ namespace makehtmlfile
 		{
 
 			int theid=int.Parse(inputid);
-			string sql1="select top 1 news_id,news_name,news_date from news where news_id<"+theid+" order by news_id desc";
-			string sql2="select top 1 news_id,news_name,news_date from news where  news_id>"+theid+" order by news_id asc";
+			string sql1="select top 1 news_id,news_name,news_date,html_name from news where news_id<"+theid+" order by news_id desc";
+			string sql2="select top 1 news_id,news_name,news_date,html_name from news where  news_id>"+theid+" order by news_id asc";
 
 			OleDbDataReader objDataReader=null;
 			OleDbConnection conn=GreatConn();
@@ -69,6 +71,7 @@ namespace makehtmlfile
 			{
 				previd=(objDataReader["news_id"].ToString());
 				prevtitle=(objDataReader["news_name"].ToString());
+				prevhtml=(objDataReader["html_name"].ToString());
 			}
 			objDataReader.Close();
 
@@ -78,6 +81,7 @@ namespace makehtmlfile
 			{
 				nextid=(objDataReader["news_id"].ToString());
 				nexttitle=(objDataReader["news_name"].ToString());
+				nexthtml=(objDataReader["html_name"].ToString());
 			}
 			conn.Close();
 
@@ -130,8 +134,8 @@ namespace makehtmlfile
 			string strFileName=MakeFileName(nid)+".htm";
 			strfp=Server.MapPath("..\\news\\"+strFileName);
 
-			string prevurl=MakeFileName(previd)+".htm";		
-			string nexturl=MakeFileName(nextid)+".htm";
+			string prevurl=prevhtml;		
+			string nexturl=nexthtml;
 
 
 			Encoding enc=Encoding.GetEncoding("gb2312");

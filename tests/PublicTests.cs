@@ -17,7 +17,7 @@ public class PublicTests
 		request.Headers.TryAddWithoutValidation("User-Agent", ua);
 		request.Headers.Referrer = new Uri(referer);
 		if (forwardedFor != null) request.Headers.Add("Via", "1.1 proxy");
-		if (forwardedFor != null) request.Headers.Add("X-Forwarded-For", forwardedFor);
+		if (forwardedFor is not null and not "") request.Headers.Add("X-Forwarded-For", forwardedFor);
 		return http.SendAsync(request).Result.Content.ReadAsStringAsync().Result;
 	}
 
@@ -58,6 +58,14 @@ public class PublicTests
 		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "2001:db8::1");
 		Assert.Equal(before + 4, Count(total));
 		Assert.Equal("2001:db8::1||Internet Explorer 6.0|Windows XP|其他位置|http://example.com/", Sql(LastVisitor));
+		// A proxy's list names the visitor first; a proxy may send no forwarded address, or "unknown".
+		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "10.0.0.1, 10.0.0.2");
+		Assert.StartsWith("10.0.0.1||", Sql(LastVisitor));
+		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "");
+		Assert.StartsWith("127.0.0.1|本机|", Sql(LastVisitor));
+		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "unknown");
+		Assert.StartsWith("unknown||", Sql(LastVisitor));
+		Assert.Equal(before + 7, Count(total));
 	}
 
 	[Fact]

@@ -41,8 +41,8 @@ namespace Cymevio.AboutAdminData
                 Response.Cookies["havecount"].Value = "yes";
 
                 #region IP
-                if (Request.ServerVariables["HTTP_VIA"] != null) VisitedIP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
-                else if (Request.ServerVariables["HTTP_VIA"] != null) VisitedIP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
+                if (Request.ServerVariables["HTTP_VIA"] != null) VisitedIP = (Request.ServerVariables["HTTP_X_FORWARDED_FOR"] ?? Request.ServerVariables["REMOTE_ADDR"]).Split(',')[0].Trim();
+                else if (Request.ServerVariables["HTTP_VIA"] != null) VisitedIP = (Request.ServerVariables["HTTP_X_FORWARDED_FOR"] ?? Request.ServerVariables["REMOTE_ADDR"]).Split(',')[0].Trim();
                 else VisitedIP = Request.ServerVariables["REMOTE_ADDR"].ToString();
                 #endregion
 
@@ -70,7 +70,7 @@ namespace Cymevio.AboutAdminData
                         countR.Append(".");
                     }
                 }
-                string IP = (VisitedIP.IndexOf(':') >= 0 ? "000.000.000.000" : countR.ToString().Substring(0, 15)).Trim();
+                string IP = (VisitedIP.IndexOf(':') >= 0 || countR.Length < 15 ? "000.000.000.000" : countR.ToString().Substring(0, 15)).Trim();
                 string IP1 = IP.Substring(0, 3);
                 string IP2 = IP.Substring(4, 3);
                 string IP3 = IP.Substring(8, 3);
@@ -85,6 +85,8 @@ namespace Cymevio.AboutAdminData
                 OleDbConnection myConnection = GreatConn();
                 myConnection.Open();
 
+                try
+                {
                 string mySql = "select count(day_date) from count_day where day_date=" + Countday + "";
                 OleDbCommand myCommand = new OleDbCommand(mySql, myConnection);
                 int count = Convert.ToInt32(myCommand.ExecuteScalar());
@@ -317,7 +319,11 @@ namespace Cymevio.AboutAdminData
                 myCommand.ExecuteNonQuery();
                 #endregion
                 myCommand.Dispose();
-                myConnection.Close();
+                }
+                finally
+                {
+                    myConnection.Close();
+                }
             }
         }
         public class User

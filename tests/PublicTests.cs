@@ -106,6 +106,9 @@ public class PublicTests
 		Assert.Contains("href=\"showpic.aspx?id=" + (first + 12) + "\"><img src=\"up/s13_thumb.gif\"", b.Html);
 		b.Post("DropDownList1", ("DropDownList1", "山水"));
 		Assert.Matches("lblRecNum\">13<.*lblCurPageNO\">1<.*lblPageNum\">2<", b.Html);
+		// The recommended strip still holds only recommended pictures.
+		Assert.Contains("href=\"showpic.aspx?id=" + (first + 12) + "\"><img", b.Html);
+		Assert.DoesNotContain("href=\"showpic.aspx?id=" + (first + 11) + "\"><img", b.Html);
 		Assert.Contains(">山水2</a>", b.Html);
 		Assert.DoesNotContain(">山水1</a>", b.Html);
 		b.Post("btnNext");

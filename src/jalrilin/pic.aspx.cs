@@ -252,7 +252,7 @@ namespace jalrilin
 			pageNum=Convert.ToInt32(ViewState["PageNum"]);
 			if(piclb!="全部图片")
 			{
-				cmd=new OleDbCommand("select top 5 pic_id,pic_name,pic_path from pic order by pic_id desc",conn);
+				cmd=new OleDbCommand("select top 4 pic_id,pic_name,pic_path from pic where pic_tj=1 order by pic_id desc",conn);
 				OleDbDataReader Read1 = cmd.ExecuteReader();
 				int count=0;
 				TableRow Tr=new TableRow();

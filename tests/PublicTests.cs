@@ -218,5 +218,9 @@ public class PublicTests
 		b.Get("showjc.aspx");
 		Assert.Contains("errorzy.aspx", b.Page.ToString());
 		Assert.Contains("错误的ＩＤ号", b.Html);
+		// A poll number with no poll.
+		b.Get("xstoupiao.aspx?vt_id=0");
+		Assert.Contains("errorzy.aspx", b.Page.ToString());
+		Assert.Contains("错误的ＩＤ号", b.Html);
 	}
 }

@@ -23,7 +23,14 @@ namespace jalrilin {
 			OleDbCommand tc1Cmd1=new OleDbCommand("select vt_count from votetopic where vt_id=?",tc1GreatConn);
 			tc1Cmd1.Parameters.AddWithValue("?", tstrvt_ID);
 			// vt_count is the total behind both the bar scale and the closing total row.
-			int tintCount=Convert.ToInt32(tc1Cmd1.ExecuteScalar().ToString());
+			object tVtCount=tc1Cmd1.ExecuteScalar();
+			if(tVtCount==null)
+			{
+			tc1GreatConn.Close();
+			string Error="错误的ＩＤ号";
+			Response.Redirect("errorzy.aspx?xinxi='"+Error+"'");
+			}
+			int tintCount=Convert.ToInt32(tVtCount.ToString());
 			if(tintCount==0)
 			Response.Write("本项目还没有投票");
 			tc1Cmd1.Dispose();

@@ -28,13 +28,14 @@ namespace jalrilin {
 			// throws here.
 			cmd.Parameters.AddWithValue("@pic_id", Convert.ToInt32(picID));
 			OleDbDataReader dr = cmd.ExecuteReader();
-			dr.Read();
-			this.HyperLink1.Text = Convert.ToString(dr["pic_name"]);
-			string path = Convert.ToString(dr["pic_path"]);
-			// Drops a four-character extension, so "img/a.jpg" becomes "img/a_thumb.gif".
-			this.HyperLink2.ImageUrl = path.Substring(0, path.Length - 4)+"_thumb.gif";
-			this.HyperLink1.NavigateUrl = "showpic.aspx?id=" + picID;
-			this.HyperLink2.NavigateUrl = "showpic.aspx?id="+ picID;
+			if (dr.Read()) {
+				this.HyperLink1.Text = Convert.ToString(dr["pic_name"]);
+				string path = Convert.ToString(dr["pic_path"]);
+				// Drops a four-character extension, so "img/a.jpg" becomes "img/a_thumb.gif".
+				this.HyperLink2.ImageUrl = path.Substring(0, path.Length - 4)+"_thumb.gif";
+				this.HyperLink1.NavigateUrl = "showpic.aspx?id=" + picID;
+				this.HyperLink2.NavigateUrl = "showpic.aspx?id="+ picID;
+			}
 			dr.Close();
 			cmd.Dispose();
 			conn.Close();

@@ -133,6 +133,7 @@ namespace jalrilin
 						if((Session["denglu"]==null)||(Session["denglu"].ToString()!="zhengque"))
 						{
 							string xinxi="对不起，你还没有登录";
+							myConn.Close();
 							Response.Redirect("errorzy.aspx?xinxi='"+xinxi+"'");										
 						}
 						Panel1.Visible=false;

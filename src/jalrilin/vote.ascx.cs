@@ -45,6 +45,8 @@ namespace jalrilin
 			//连接数据库
 			System.Data.OleDb.OleDbConnection myconn1=GreatConn();
 			myconn1.Open();
+			try
+			{
 			//按id找出当前投票
 			string mysql1="select top 1 * from votetopic where vt_id=?";
 				System.Data.OleDb.OleDbCommand mycom1=new System.Data.OleDb.OleDbCommand(mysql1,myconn1);
@@ -88,7 +90,11 @@ namespace jalrilin
 		RadioButtonList1.DataBind();
 		myreader.Close();
 		mycom.Dispose();
-		myconn1.Close();
+			}
+			finally
+			{
+				myconn1.Close();
+			}
 
 			}
 			

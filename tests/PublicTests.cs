@@ -17,7 +17,7 @@ public class PublicTests
 		request.Headers.TryAddWithoutValidation("User-Agent", ua);
 		request.Headers.Referrer = new Uri(referer);
 		if (forwardedFor != null) request.Headers.Add("Via", "1.1 proxy");
-		if (forwardedFor != null) request.Headers.Add("X-Forwarded-For", forwardedFor);
+		if (forwardedFor is not null and not "") request.Headers.Add("X-Forwarded-For", forwardedFor);
 		return http.SendAsync(request).Result.Content.ReadAsStringAsync().Result;
 	}
 
@@ -58,6 +58,14 @@ public class PublicTests
 		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "2001:db8::1");
 		Assert.Equal(before + 4, Count(total));
 		Assert.Equal("2001:db8::1||Internet Explorer 6.0|Windows XP|其他位置|http://example.com/", Sql(LastVisitor));
+		// A proxy's list names the visitor first; a proxy may send no forwarded address, or "unknown".
+		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "10.0.0.1, 10.0.0.2");
+		Assert.StartsWith("10.0.0.1||", Sql(LastVisitor));
+		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "");
+		Assert.StartsWith("127.0.0.1|本机|", Sql(LastVisitor));
+		Visit("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", "http://example.com/", "unknown");
+		Assert.StartsWith("unknown||", Sql(LastVisitor));
+		Assert.Equal(before + 7, Count(total));
 	}
 
 	[Fact]
@@ -98,6 +106,9 @@ public class PublicTests
 		Assert.Contains("href=\"showpic.aspx?id=" + (first + 12) + "\"><img src=\"up/s13_thumb.gif\"", b.Html);
 		b.Post("DropDownList1", ("DropDownList1", "山水"));
 		Assert.Matches("lblRecNum\">13<.*lblCurPageNO\">1<.*lblPageNum\">2<", b.Html);
+		// The recommended strip still holds only recommended pictures.
+		Assert.Contains("href=\"showpic.aspx?id=" + (first + 12) + "\"><img", b.Html);
+		Assert.DoesNotContain("href=\"showpic.aspx?id=" + (first + 11) + "\"><img", b.Html);
 		Assert.Contains(">山水2</a>", b.Html);
 		Assert.DoesNotContain(">山水1</a>", b.Html);
 		b.Post("btnNext");
@@ -205,6 +216,10 @@ public class PublicTests
 	{
 		var b = new Browser();
 		b.Get("showjc.aspx");
+		Assert.Contains("errorzy.aspx", b.Page.ToString());
+		Assert.Contains("错误的ＩＤ号", b.Html);
+		// A poll number with no poll.
+		b.Get("xstoupiao.aspx?vt_id=0");
 		Assert.Contains("errorzy.aspx", b.Page.ToString());
 		Assert.Contains("错误的ＩＤ号", b.Html);
 	}

@@ -197,9 +197,6 @@ namespace jalrilin.admin
 			odcmd.Dispose();
 			//关闭数据库
 			odconn.Close();
-			//删除了末页仅有的一行:回到前一页
-			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
-				DataGrid1.CurrentPageIndex--;
 			databind();
 			Response.Redirect("admin_vote.aspx?action=voteitem");
 		}
@@ -217,9 +214,6 @@ namespace jalrilin.admin
 			odcmd.Dispose();
 			//关闭数据库
 			odconn.Close();
-			//删除了末页仅有的一行:回到前一页
-			if(DataGrid2.Items.Count==1&&DataGrid2.CurrentPageIndex>0)
-				DataGrid2.CurrentPageIndex--;
 			databind();
 			Response.Redirect("admin_vote.aspx?action=vote");
 		}

@@ -35,6 +35,12 @@ namespace Cymevio.AboutAdmin.Admin
 			
 
 
+		  //删除只在本页的确认按钮回发时执行,回发须带回本会话的删除凭据
+		  if(Session["delkey"]==null)
+			Session["delkey"]=Guid.NewGuid().ToString();
+		  if(!IsPostBack)
+			ViewState["delkey"]=Session["delkey"];
+
 		  //查询记录总数
 		  DelResultCount=recordel.DelAdminCount("Admin_Infor");
 		  //返回查询的记录集
@@ -45,7 +51,7 @@ namespace Cymevio.AboutAdmin.Admin
 		  {
 			Label6.Text="删除失败!不能删除最后一个高级管理员!";
 		  }
-          else if(IsPostBack)
+          else if(IsPostBack && Session["delkey"].Equals(ViewState["delkey"]))
 		  {
            DelResult=recordel.DelAdmin(Convert.ToInt32(Request.QueryString["id"]));
            if(DelResult==1)
@@ -66,7 +72,6 @@ namespace Cymevio.AboutAdmin.Admin
 			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
 			//
 			InitializeComponent();
-			ViewStateUserKey=Session.SessionID;
 			base.OnInit(e);
 		}
 		

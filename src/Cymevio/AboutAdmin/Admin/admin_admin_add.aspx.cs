@@ -54,8 +54,7 @@ namespace Cymevio.AboutAdmin.Admin
 
 			if(!IsPostBack)
 			{
-				DataSet recset=new DataSet();
-                recset=channeltype.AdminChannelList("Admin_Channel");	
+				DataSet recset=channeltype.AdminChannelList("Admin_Channel");	
 				managelist.DataSource=recset.Tables["Admin_Channel"].DefaultView;
 				managelist.DataTextField=recset.Tables["Admin_Channel"].Columns["ChannelTitle"].ToString();
 				managelist.DataValueField=recset.Tables["Admin_Channel"].Columns["ChannelCode"].ToString();

@@ -44,8 +44,7 @@ namespace Cymevio.AboutAdmin.Admin
 		  //查询记录总数
 		  DelResultCount=recordel.DelAdminCount("Admin_Infor");
 		  //返回查询的记录集
-		  DataSet ds=new DataSet();
-		  ds=recordel.DelAdminDetail(Convert.ToInt32(Request.QueryString["id"]),"Admin_Infor");
+		  DataSet ds=recordel.DelAdminDetail(Convert.ToInt32(Request.QueryString["id"]),"Admin_Infor");
 
 		  if(DelResultCount==1 && ds.Tables["Admin_Infor"].Rows.Count>0 && ds.Tables["Admin_Infor"].Rows[0][0].ToString()=="2")
 		  {

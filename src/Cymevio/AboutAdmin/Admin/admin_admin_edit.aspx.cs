@@ -56,7 +56,7 @@ namespace Cymevio.AboutAdmin.Admin
 			if(!IsPostBack)
 			{
 				//声明管理员列表
-				DataSet recset=new DataSet();
+				DataSet recset;
 				//返回管理员所有资料
                 recset=recoredit.AdminEdit(Convert.ToInt32(Request.QueryString["id"]),"Admin_Infor");
                 eid.Text=recset.Tables["Admin_Infor"].Rows[0][0].ToString();
@@ -76,8 +76,7 @@ namespace Cymevio.AboutAdmin.Admin
 
 			
 				//返回栏目列表
-				DataSet recset2=new DataSet();
-				recset2=recoredit.AdminChannelList("Admin_Channel");	
+				DataSet recset2=recoredit.AdminChannelList("Admin_Channel");	
 				managelist.DataSource=recset2.Tables["Admin_Channel"].DefaultView;
 				managelist.DataTextField=recset2.Tables["Admin_Channel"].Columns["ChannelTitle"].ToString();
 				managelist.DataValueField=recset2.Tables["Admin_Channel"].Columns["ChannelCode"].ToString();

@@ -17,8 +17,7 @@ namespace Cymevio.AboutAdmin.Admin
 		public ZenreNia.AboutAdminD recoredit=new ZenreNia.AboutAdminD();
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			System.Data.DataSet ds=new DataSet();
-			ds=recoredit.AdminChannelList("Admin_Channel");
+			System.Data.DataSet ds=recoredit.AdminChannelList("Admin_Channel");
 			managelist.DataSource=ds.Tables["Admin_Channel"].DefaultView;
 			managelist.DataTextField=ds.Tables["Admin_Channel"].Columns["ChannelTitle"].ToString();
 			managelist.DataValueField=ds.Tables["Admin_Channel"].Columns["ChannelCode"].ToString();

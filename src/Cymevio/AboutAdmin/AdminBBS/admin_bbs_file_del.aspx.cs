@@ -56,8 +56,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 		{
 			HyperLink2.Visible=true;
 			Button1.Visible=false;
-			System.Data.DataSet ds=new DataSet();
-			ds=recordlist.UpfileDet(System.Convert.ToInt32(Request.QueryString["id"]),"Site_Upfile");
+			System.Data.DataSet ds=recordlist.UpfileDet(System.Convert.ToInt32(Request.QueryString["id"]),"Site_Upfile");
 			System.IO.File.Delete(Server.MapPath("../../websource/bbs/UploadFile/"+ds.Tables["Site_Upfile"].Rows[0][3].ToString()));
 			
 			int a=recordlist.DelFileDet(System.Convert.ToInt32(Request.QueryString["id"]));

@@ -45,8 +45,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 			{
 				ZenreNia.AboutCheck dbackcheck=new ZenreNia.AboutCheck("D10",Session["admincheck"].ToString(),Session["adminj"].ToString(),Session["adminchannel"].ToString(),Session["adminpower"].ToString(),Session.SessionID.ToString());			
 			}
-			System.Data.DataSet ds=new DataSet();
-			ds=recordlist.UpfileDet(System.Convert.ToInt32(Request.QueryString["id"]),"Site_Upfile");
+			System.Data.DataSet ds=recordlist.UpfileDet(System.Convert.ToInt32(Request.QueryString["id"]),"Site_Upfile");
 			ftype.Text=getfiletype(ds.Tables["Site_Upfile"].Rows[0][4].ToString());
 			fsize.Text=ds.Tables["Site_Upfile"].Rows[0][5].ToString()+"<B>B</B>";
 			fdate.Text=ds.Tables["Site_Upfile"].Rows[0][6].ToString();

@@ -37,8 +37,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 				strBconfig = "您不是管理员";
 				Response.Redirect("error.aspx?xinxi='"+strBconfig+"'");
 			}
-			System.Data.DataSet ds=new DataSet();
-			ds=recordlist.BBSList("Main_Type");	
+			System.Data.DataSet ds=recordlist.BBSList("Main_Type");	
 			DataGridAdmin.DataSource=ds.Tables["Main_Type"];
 			DataGridAdmin.DataBind();
 		}

@@ -35,8 +35,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 
 			if (!IsPostBack)
 			{
-				System.Data.DataSet ds=new DataSet();
-				ds=recordlist.BBSListE(System.Convert.ToInt32(Request.QueryString["id"]),"Main_Type");
+				System.Data.DataSet ds=recordlist.BBSListE(System.Convert.ToInt32(Request.QueryString["id"]),"Main_Type");
 				eid.Text=ds.Tables["Main_Type"].Rows[0][0].ToString();
 				title.Text=ds.Tables["Main_Type"].Rows[0][1].ToString();
 				content.Text=ds.Tables["Main_Type"].Rows[0][2].ToString();

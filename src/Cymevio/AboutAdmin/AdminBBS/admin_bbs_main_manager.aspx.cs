@@ -38,13 +38,11 @@ namespace Cymevio.AboutAdmin.AdminBBS
 
 			if (!IsPostBack)
 			{
-				System.Data.DataSet ds=new DataSet();
-				ds=recordlist.BBSManagerList("Main_Type_Admin",System.Convert.ToInt32(Request.QueryString["id"]));	
+				System.Data.DataSet ds=recordlist.BBSManagerList("Main_Type_Admin",System.Convert.ToInt32(Request.QueryString["id"]));	
 				DataGridAdmin.DataSource=ds.Tables["Main_Type_Admin"];
 				DataGridAdmin.DataBind();
 
-				System.Data.DataSet ds2=new DataSet();
-				ds2=recordlist.BBSListE(System.Convert.ToInt32(Request.QueryString["id"]),"Main_Type");
+				System.Data.DataSet ds2=recordlist.BBSListE(System.Convert.ToInt32(Request.QueryString["id"]),"Main_Type");
 				eid.Text=ds2.Tables["Main_Type"].Rows[0][0].ToString();
 				title.Text=ds2.Tables["Main_Type"].Rows[0][1].ToString();
 			}
@@ -94,8 +92,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 					if(a==1)
 					{			
 						int c=recordlist.AddBBSManagerCount(System.Convert.ToInt32(eid.Text.Trim()));
-						System.Data.DataSet ds=new DataSet();
-						ds=recordlist.BBSManagerList("Main_Type_Admin",System.Convert.ToInt32(Request.QueryString["id"]));	
+						System.Data.DataSet ds=recordlist.BBSManagerList("Main_Type_Admin",System.Convert.ToInt32(Request.QueryString["id"]));	
 
 						for(int i=0;i<c;i++)
 						{

@@ -31,8 +31,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 				int c=recordlist.AddBBSManagerCount(System.Convert.ToInt32(Request.QueryString["type"]));
 				if(c>0)
 				{
-					System.Data.DataSet ds=new DataSet();
-					ds=recordlist.BBSManagerList("Main_Type_Admin",System.Convert.ToInt32(Request.QueryString["type"]));	
+					System.Data.DataSet ds=recordlist.BBSManagerList("Main_Type_Admin",System.Convert.ToInt32(Request.QueryString["type"]));	
 					for(int i=0;i<c;i++)
 					{
 						mainagerlist+=ds.Tables["Main_Type_Admin"].Rows[i][2].ToString()+",";

@@ -46,7 +46,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 		#region 绑定数据源
 		public void DataBindChannel()
 		{	
-			System.Data.DataSet ds=new DataSet();
+			System.Data.DataSet ds;
 			int chengleB=AspNetPager1.PageSize*(AspNetPager1.CurrentPageIndex-1);
 			int chengleE=AspNetPager1.PageSize;		
 			ds=recordlist.UserList("User_Infor",chengleB,chengleE);

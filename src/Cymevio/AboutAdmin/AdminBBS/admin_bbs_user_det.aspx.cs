@@ -70,8 +70,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
            
 			HyperLink1.NavigateUrl="admin_bbs_user.aspx?page="+Request.QueryString["page"];
 
-			DataSet dsupfilehash=new DataSet();
-			dsupfilehash = recordlist.UserListDet(Convert.ToInt32(Request.QueryString["id"]),"User_Infor");
+			DataSet dsupfilehash=recordlist.UserListDet(Convert.ToInt32(Request.QueryString["id"]),"User_Infor");
 			userid.Text=dsupfilehash.Tables["User_Infor"].Rows[0][0].ToString();
 			username.Text=Server.HtmlEncode(dsupfilehash.Tables["User_Infor"].Rows[0][1].ToString());
 			male.Text=Server.HtmlEncode(dsupfilehash.Tables["User_Infor"].Rows[0][3].ToString());

@@ -24,8 +24,7 @@ namespace Cymevio.AboutAdmin.AdminBBS
 				Response.Redirect("error.aspx?xinxi='"+@strname+"'"); 
 			}
 
-			DataSet dsupfilehash=new DataSet();
-			dsupfilehash = recordlist.UserListSearch(Request.QueryString["name"],"User_Infor");
+			DataSet dsupfilehash=recordlist.UserListSearch(Request.QueryString["name"],"User_Infor");
 			if (dsupfilehash.Tables["User_Infor"].Rows.Count==0)
 			{
 				Response.Redirect("error.aspx?xinxi='没有找到该用户'");

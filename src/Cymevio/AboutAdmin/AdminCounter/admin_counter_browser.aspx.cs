@@ -75,7 +75,6 @@ namespace Cymevio.AboutAdmin.AdminCounter
 			pcount1=counterabout.SelectCountBOL("Count_Browser");
 			if (pcount1!=0)
 			{
-				dsadmin = new System.Data.DataSet();
 				dsadmin = counterabout.CountBOLList("Count_Browser");
 
 				//浏览器图形统计

@@ -75,7 +75,6 @@ namespace Cymevio.AboutAdmin.AdminCounter
 			pcount1=counterabout.SelectCountBOL("Count_Site");
 			if (pcount1!=0)
 			{
-				dsadmin = new System.Data.DataSet();
 				dsadmin = counterabout.CountBOLList("Count_Site");
 
 				//来源网站图形统计

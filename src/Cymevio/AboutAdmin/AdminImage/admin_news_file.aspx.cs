@@ -58,8 +58,7 @@ namespace Cymevio.AboutAdmin.AdminImage
 		}
 
 
-		DataSet dsimage = new DataSet();			
-		dsimage=recordup.NewsListF(Convert.ToInt32(Request.QueryString["id"]),tablename,tablefield);
+		DataSet dsimage = recordup.NewsListF(Convert.ToInt32(Request.QueryString["id"]),tablename,tablefield);
 		imageid = Convert.ToInt32(dsimage.Tables[tablename].Rows[0][0].ToString());
 		filename = dsimage.Tables[tablename].Rows[0][1].ToString();
 		HyperLink2.NavigateUrl="admin_news_fileup.aspx?id="+imageid+"&aboutype="+aboutype;

@@ -52,7 +52,6 @@ namespace count.AboutAdmin.AdminCounter
 			// With no rows nothing is bound, and MaxCount and SumCount stay 0.
 			if(pcount1 !=0)
 			{
-				dsadmin =new DataSet();
 				dsadmin =counterabout.CountBOLList("Count_Browser");
 				MaxCount =counterabout.SelectMaxCountBOL("Count_Browser");
 				dsadmin1 =counterabout.SelectSumCountBOL("Count_Browser");

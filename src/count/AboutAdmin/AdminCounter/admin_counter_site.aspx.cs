@@ -49,7 +49,6 @@ namespace count.AboutAdmin.AdminCounter
 
 			if(pcount1 !=0)
 			{
-				dsadmin =new DataSet();
 				dsadmin =counterabout.CountBOLList("Count_Site");
 				MaxCount =counterabout.SelectMaxCountBOL("Count_Site");
 				dsadmin1 =counterabout.SelectSumCountBOL("Count_Site");

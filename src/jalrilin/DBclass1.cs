@@ -89,7 +89,7 @@ namespace jalrilin
 			
 			debug("现在执行的是DBClass中的ExecuteSql(OleDbCommand)方法，返回类型为：int ");
 			scmd.Connection=MyConnection;
-			debug("执行语句为："+scmd.CommandText.ToString());
+			debug("执行语句为："+scmd.CommandText);
 			MyConnection.Open(); 
 			try
 			{
@@ -145,7 +145,7 @@ namespace jalrilin
 			OleDbConnection MyConnection = new OleDbConnection(strConn);
 			debug("现在执行的是DBClass中的ExecScalar(OleDbCommand)方法，返回类型为：int ");
 			scmd.Connection=MyConnection;
-			debug("执行语句为："+scmd.CommandText.ToString());
+			debug("执行语句为："+scmd.CommandText);
 			MyConnection.Open();
 			OleDbDataReader myReader;
 			try
@@ -222,7 +222,7 @@ namespace jalrilin
             OleDbDataAdapter MyCommand = new OleDbDataAdapter();
 			MyCommand.SelectCommand=scmd;
 			DataSet MyDataSet = new DataSet();
-			debug("执行语句为："+scmd.CommandText.ToString());
+			debug("执行语句为："+scmd.CommandText);
 			MyConnection.Open();
 			try
 			{

@@ -72,7 +72,7 @@ namespace Cymevio.AboutUser
 			int UserExits=login.UsernameCount(username.Text.Trim().Replace("'","''"),pass2);
 			if(UserExits==1)
 			{
-				int CookieDateSelected=Convert.ToInt32(CookieDate.SelectedValue.ToString());
+				int CookieDateSelected=Convert.ToInt32(CookieDate.SelectedValue);
 				if(CookieDateSelected!=0)
 				{
 					DataSet Det;

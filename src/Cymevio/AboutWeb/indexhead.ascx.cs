@@ -86,7 +86,7 @@ namespace Cymevio.AboutWeb
 			int UserExits=login.UsernameCount(username.Text.Trim().Replace("'","''"),pass2);
 			if(UserExits==1)
 			{
-				int CookieDateSelected=Convert.ToInt32(CookieDate.SelectedValue.ToString());
+				int CookieDateSelected=Convert.ToInt32(CookieDate.SelectedValue);
 				if(CookieDateSelected!=0)
 				{
 					DataSet Det;

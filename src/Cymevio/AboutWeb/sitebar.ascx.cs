@@ -19,7 +19,7 @@ namespace Cymevio.AboutWeb
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此處放置用戶控制項的初始化程式碼
-			if(Request.QueryString["id"]!=null && Request.QueryString["id"].ToString()!="")
+			if(Request.QueryString["id"]!=null && Request.QueryString["id"]!="")
 			{
 				
 				DataSet myst=new DataSet();

@@ -133,7 +133,7 @@ namespace Cymevio.ArticleData
 		 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{		
-			if(smalltype.SelectedValue.ToString()=="0" || reason.Text.Trim().Length<2)
+			if(smalltype.SelectedValue=="0" || reason.Text.Trim().Length<2)
 			{
 				Response.Write("<script>alert('请检查以下操作是否进行：存档栏目需要选择，操作理由不能为空。');history.back();</script>");
 				Response.End();

@@ -61,7 +61,7 @@ namespace Cymevio.ArticleData
                         announceid.Text          =Request.QueryString["aid"].ToString(); 
                         borderid.Text            =Request.QueryString["id"].ToString(); 
                         
-                        if((bool)(ds.Tables["Article_List"].Rows[0][8].ToString()=="0"))
+                        if(ds.Tables["Article_List"].Rows[0][8].ToString()=="0")
                         {
                             returnid.Text        =ds.Tables["Article_List"].Rows[0][7].ToString();
                             LabelB.Text="[你删除的是文章的主题，该文章对应的回复也将删除！]";

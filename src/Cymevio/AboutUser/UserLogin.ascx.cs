@@ -76,7 +76,6 @@ namespace Cymevio.AboutUser
 				if(CookieDateSelected!=0)
 				{
 					DataSet Det;
-					Det=new DataSet();
 					Det=login.UsernameDet(username.Text.Trim(),"User_Infor");							
 					Response.Cookies["jusername"].Value=Det.Tables["User_Infor"].Rows[0][1].ToString();
 					Response.Cookies["jusername"].Expires=System.DateTime.Now.AddDays(CookieDateSelected);
@@ -86,7 +85,6 @@ namespace Cymevio.AboutUser
 				else
 				{
 					DataSet Det;					
-					Det=new DataSet();
 					Det=login.UsernameDet(username.Text.Trim(),"User_Infor");					
 					Response.Cookies["jusername"].Value=Det.Tables["User_Infor"].Rows[0][1].ToString();
 					Response.Cookies["juserpower"].Value=Det.Tables["User_Infor"].Rows[0][2].ToString();

@@ -90,7 +90,6 @@ namespace Cymevio.AboutWeb
 				if(CookieDateSelected!=0)
 				{
 					DataSet Det;
-					Det=new DataSet();
 					Det=login.UsernameDet(username.Text.Trim(),"User_Infor");
 							
 					Response.Cookies["jusername"].Value=Det.Tables["User_Infor"].Rows[0][1].ToString();
@@ -101,7 +100,6 @@ namespace Cymevio.AboutWeb
 				else
 				{
 					DataSet Det;					
-					Det=new DataSet();
 					Det=login.UsernameDet(username.Text.Trim(),"User_Infor");
 
 					Response.Cookies["jusername"].Value=Det.Tables["User_Infor"].Rows[0][1].ToString();

@@ -22,7 +22,7 @@ namespace Cymevio.AboutWeb
 			if(Request.QueryString["id"]!=null && Request.QueryString["id"]!="")
 			{
 				
-				DataSet myst=new DataSet();
+				DataSet myst;
 				MainTable mymt=new MainTable();
 				id=Convert.ToInt32(Request.QueryString["id"]);
 

@@ -20,7 +20,7 @@ namespace Cymevio.AboutWeb
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			DataSet myst=new DataSet();
+			DataSet myst;
 			MainTable mymt=new MainTable();
 			id=Convert.ToInt32(Request.QueryString["id"]);
 

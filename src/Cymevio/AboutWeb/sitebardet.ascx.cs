@@ -20,7 +20,7 @@ namespace Cymevio.AboutWeb
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			DataSet myst=new DataSet();
+			DataSet myst;
 			MainTable mymt=new MainTable();
 			id=Convert.ToInt32(Request.QueryString["id"]);
 
@@ -29,7 +29,7 @@ namespace Cymevio.AboutWeb
 			MainBoardText.Text=myst.Tables["Main_Type"].Rows[0][1].ToString();
 
 			MainTable mmytt=new MainTable();
-			DataSet mybtm=new DataSet();
+			DataSet mybtm;
 			aid=Convert.ToInt32(Request.QueryString["aid"]);
 			mybtm=mmytt.ArticleDet("Article_List",aid);
 			if(mybtm.Tables["Article_List"].Rows.Count==0)

@@ -24,7 +24,7 @@ namespace Cymevio.AboutWeb
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			DataSet dsMainBoardDetla = new DataSet();
+			DataSet dsMainBoardDetla;
 			MainTable mtableDetla = new MainTable();
 
 			id = Convert.ToInt32(Request.QueryString["id"]);
@@ -34,7 +34,7 @@ namespace Cymevio.AboutWeb
 
             //获得标题
             MainTable mtableTitle = new MainTable();
-            DataSet dsTitle = new DataSet();
+            DataSet dsTitle;
             aid=Convert.ToInt32(Request.QueryString["aid"]);
 			dsTitle = mtableTitle.ArticleDet("Article_List",aid);
             MainBoardTitle.Text = dsTitle.Tables["Article_List"].Rows[0][0].ToString();

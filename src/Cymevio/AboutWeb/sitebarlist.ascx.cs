@@ -23,8 +23,7 @@ namespace Cymevio.AboutWeb
 			System.Text.StringBuilder strReturn = new System.Text.StringBuilder();
 			if(strModerators!="")
 			{
-				string strModerator =  strModerators ;
-				string[] strModerator2 = strModerator.Split(',');
+				string[] strModerator2 = strModerators.Split(',');
 				
 				foreach(string str1 in strModerator2)
 				{
@@ -46,7 +45,7 @@ namespace Cymevio.AboutWeb
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			DataSet dsMainBoardDetla = new DataSet();
+			DataSet dsMainBoardDetla;
 			MainTable mtableDetla = new MainTable();
 
 			id = Convert.ToInt32(Request.QueryString["id"]);

@@ -19,7 +19,7 @@ namespace Cymevio.AboutWeb
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			DataSet dsMainBoardDetla = new DataSet();
+			DataSet dsMainBoardDetla;
 			MainTable mtableDetla = new MainTable();
 
 			id = Convert.ToInt32(Request.QueryString["id"]);

@@ -52,8 +52,7 @@ namespace Cymevio.ArticleData
 			{
 				title.Attributes["onkeydown"]="if (event.keyCode==13){document.all.Add_Article1_Button1.click();return false;}";
 
-				MainTable mtable = new MainTable();
-				DataSet ds=new DataSet();
+				DataSet ds;
 				int passid;
 
 				passid = Convert.ToInt32(Request.QueryString["aid"]);
@@ -88,11 +87,9 @@ namespace Cymevio.ArticleData
 				}
 			}
 
-			DataSet dsusera=new DataSet();
-			dsusera=addarticle.UserLock("User_Infor",Request.Cookies["jusername"].Value.ToString());
+			DataSet dsusera=addarticle.UserLock("User_Infor",Request.Cookies["jusername"].Value.ToString());
             userpost = Convert.ToInt32(dsusera.Tables["User_Infor"].Rows[0][2]);
-            DataSet ds1 = new DataSet();
-            ds1 = addarticle.AddFileBCount(Request.Cookies["jusername"].Value.ToString(), "Site_Upfile");
+            DataSet ds1 = addarticle.AddFileBCount(Request.Cookies["jusername"].Value.ToString(), "Site_Upfile");
             if (ds1.Tables["Site_Upfile"].Rows[0][0].ToString() != "")
                 countbnowb = Convert.ToInt32(ds1.Tables["Site_Upfile"].Rows[0][0]);
             else

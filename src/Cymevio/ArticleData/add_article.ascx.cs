@@ -49,8 +49,7 @@ namespace Cymevio.ArticleData
 			else
 				Response.Redirect("login.aspx");
 			
-			DataSet ds = new DataSet();
-			ds=addarticle.UserLock("User_Infor",Request.Cookies["jusername"].Value.ToString());
+			DataSet ds = addarticle.UserLock("User_Infor",Request.Cookies["jusername"].Value.ToString());
             userpost = Convert.ToInt32(ds.Tables["User_Infor"].Rows[0][2]);
 			uploadlimit = userpost*5*1024;
 			DataSet dsB = addarticle.AddFileBCount(Request.Cookies["jusername"].Value.ToString(),"Site_Upfile");
@@ -113,8 +112,7 @@ namespace Cymevio.ArticleData
 
 				int2=addarticle.UserPostAdd(Request.Cookies["jusername"].Value.ToString());
 
-				DataSet ds=new DataSet();
-				ds=addarticle.ArticleDetRedirect("Article_List");
+				DataSet ds=addarticle.ArticleDetRedirect("Article_List");
 
 				string passid;
 				passid = ds.Tables["Article_List"].Rows[0][0].ToString();

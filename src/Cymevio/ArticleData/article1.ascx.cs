@@ -100,8 +100,7 @@ namespace Cymevio.ArticleData
 
 		public void DataBindChannel()
 		{
-			DataSet ds=new DataSet();
-			ds=MainTableDetail.NewsClassListS("News_Class",46);
+			DataSet ds=MainTableDetail.NewsClassListS("News_Class",46);
             smalltype.DataTextField =ds.Tables["News_Class"].Columns["NewsClassTitle"].ToString();
 			smalltype.DataValueField =ds.Tables["News_Class"].Columns["NewsClassId"].ToString();
 			smalltype.DataSource=ds.Tables["News_Class"].DefaultView;

@@ -60,8 +60,7 @@ namespace Cymevio.ArticleData
 
 
 			// 判断权限
-			DataSet dsu = new DataSet();
-			dsu = addarticle.UserLock("User_Infor",Request.Cookies["jusername"].Value.ToString());
+			DataSet dsu = addarticle.UserLock("User_Infor",Request.Cookies["jusername"].Value.ToString());
 
 			userpost = Convert.ToInt32(dsu.Tables["User_Infor"].Rows[0][2]); // 0 无效 ，正数是:论坛允许发帖子
 

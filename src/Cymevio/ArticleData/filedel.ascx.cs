@@ -27,8 +27,7 @@ namespace Cymevio.ArticleData
 			}
 			else
 			{
-				DataSet dspointer       = new DataSet();
-				dspointer               = mainboard.UpfileDet(Convert.ToInt32(Request.QueryString["id"]),"Site_Upfile");
+				DataSet dspointer       = mainboard.UpfileDet(Convert.ToInt32(Request.QueryString["id"]),"Site_Upfile");
 				if(dspointer.Tables["Site_Upfile"].Rows[0][2].ToString() != Request.Cookies["jusername"].Value.ToString())
 				{
 					Response.Redirect("error_infor.aspx?errorid=4");

@@ -50,8 +50,7 @@ namespace Cymevio.ArticleData
 			}
 			else
 			{
-				DataSet dspointer       = new DataSet();
-				dspointer               = mainboard.UpfileDet(Convert.ToInt32(Request.QueryString["id"]),"Site_Upfile");
+				DataSet dspointer       = mainboard.UpfileDet(Convert.ToInt32(Request.QueryString["id"]),"Site_Upfile");
 				
 				ftype.Text              =getfiletype(dspointer.Tables["Site_Upfile"].Rows[0][4].ToString());
 				fsize.Text              =dspointer.Tables["Site_Upfile"].Rows[0][5]+"<B>B</B>";

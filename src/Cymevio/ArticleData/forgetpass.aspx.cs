@@ -102,9 +102,8 @@ namespace Cymevio.ArticleData
 
 				int m = passget1.EditUserLastGet(username.Text.Trim(),passwordHashed);
 
-				DataSet ds = new DataSet();
 				// 取出默认用邮箱
-				ds = passget1.UserDet(username.Text.Trim(),"user_Infor");
+				DataSet ds = passget1.UserDet(username.Text.Trim(),"user_Infor");
 
 				string strto = ds.Tables["User_Infor"].Rows[0][0].ToString();
 

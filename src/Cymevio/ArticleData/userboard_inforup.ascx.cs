@@ -48,8 +48,7 @@ namespace Cymevio.ArticleData
 
 			if (!Page.IsPostBack)
 			{
-				DataSet ds = new DataSet();
-				ds = mainboard.UserDetUpdate(Request.Cookies["jusername"].Value.ToString(),"User_Infor");
+				DataSet ds = mainboard.UserDetUpdate(Request.Cookies["jusername"].Value.ToString(),"User_Infor");
 				username.Text = ds.Tables["User_Infor"].Rows[0][1].ToString();
 				useremail.Text = ds.Tables["User_Infor"].Rows[0][4].ToString();
 				useroicq.Text = ds.Tables["User_Infor"].Rows[0][5].ToString();

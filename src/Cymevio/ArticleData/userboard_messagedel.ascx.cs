@@ -33,8 +33,7 @@ namespace Cymevio.ArticleData
 			}
 			else if (Request.Cookies["jusername"] != null)
 			{
-				DataSet ds = new DataSet();
-				ds = aboutmessage.MessageDet("Site_Message",Convert.ToInt32(Request.QueryString["id"]));
+				DataSet ds = aboutmessage.MessageDet("Site_Message",Convert.ToInt32(Request.QueryString["id"]));
 				if (ds.Tables["Site_Message"].Rows.Count==0)
 					Response.Redirect("error_infor.aspx?errorid=4");
 

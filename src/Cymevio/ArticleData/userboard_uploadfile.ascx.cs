@@ -31,8 +31,7 @@ namespace Cymevio.ArticleData
 		
 		protected string getfilename(string strfilename)
 		{
-			string names=strfilename;
-			string[] NamesA=names.Split('/');
+			string[] NamesA=strfilename.Split('/');
 			return NamesA[1];
 		}
 		protected string getfiletype(string strfiletype)

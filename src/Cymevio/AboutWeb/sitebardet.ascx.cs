@@ -28,13 +28,13 @@ namespace Cymevio.AboutWeb
 			MainBoardDetLink=myst.Tables["Main_Type"].Rows[0][0].ToString();
 			MainBoardText.Text=myst.Tables["Main_Type"].Rows[0][1].ToString();
 
-			MainTable mmytt=new MainTable();
-			DataSet mybtm;
+			MainTable mtableTitle=new MainTable();
+			DataSet dsTitle;
 			aid=Convert.ToInt32(Request.QueryString["aid"]);
-			mybtm=mmytt.ArticleDet("Article_List",aid);
-			if(mybtm.Tables["Article_List"].Rows.Count==0)
+			dsTitle=mtableTitle.ArticleDet("Article_List",aid);
+			if(dsTitle.Tables["Article_List"].Rows.Count==0)
 				Response.Redirect("error_infor.aspx?errorid=5");
-			MainBoardTitle.Text=mybtm.Tables["Article_List"].Rows[0][0].ToString();
+			MainBoardTitle.Text=dsTitle.Tables["Article_List"].Rows[0][0].ToString();
 		}
 
 		#region Web 窗体设计器生成的代码

@@ -86,11 +86,10 @@ namespace Cymevio.AboutWeb
 			int UserExits=login.UsernameCount(username.Text.Trim().Replace("'","''"),pass2);
 			if(UserExits==1)
 			{
-				int CookieDateSelected=Convert.ToInt32(CookieDate.SelectedValue.ToString());
+				int CookieDateSelected=Convert.ToInt32(CookieDate.SelectedValue);
 				if(CookieDateSelected!=0)
 				{
 					DataSet Det;
-					Det=new DataSet();
 					Det=login.UsernameDet(username.Text.Trim(),"User_Infor");
 							
 					Response.Cookies["jusername"].Value=Det.Tables["User_Infor"].Rows[0][1].ToString();
@@ -101,7 +100,6 @@ namespace Cymevio.AboutWeb
 				else
 				{
 					DataSet Det;					
-					Det=new DataSet();
 					Det=login.UsernameDet(username.Text.Trim(),"User_Infor");
 
 					Response.Cookies["jusername"].Value=Det.Tables["User_Infor"].Rows[0][1].ToString();

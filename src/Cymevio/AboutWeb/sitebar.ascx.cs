@@ -19,10 +19,10 @@ namespace Cymevio.AboutWeb
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此處放置用戶控制項的初始化程式碼
-			if(Request.QueryString["id"]!=null && Request.QueryString["id"].ToString()!="")
+			if(Request.QueryString["id"]!=null && Request.QueryString["id"]!="")
 			{
 				
-				DataSet myst=new DataSet();
+				DataSet myst;
 				MainTable mymt=new MainTable();
 				id=Convert.ToInt32(Request.QueryString["id"]);
 

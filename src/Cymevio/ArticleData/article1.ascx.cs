@@ -100,8 +100,7 @@ namespace Cymevio.ArticleData
 
 		public void DataBindChannel()
 		{
-			DataSet ds=new DataSet();
-			ds=MainTableDetail.NewsClassListS("News_Class",46);
+			DataSet ds=MainTableDetail.NewsClassListS("News_Class",46);
             smalltype.DataTextField =ds.Tables["News_Class"].Columns["NewsClassTitle"].ToString();
 			smalltype.DataValueField =ds.Tables["News_Class"].Columns["NewsClassId"].ToString();
 			smalltype.DataSource=ds.Tables["News_Class"].DefaultView;
@@ -133,7 +132,7 @@ namespace Cymevio.ArticleData
 		 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{		
-			if(smalltype.SelectedValue.ToString()=="0" || reason.Text.Trim().Length<2)
+			if(smalltype.SelectedValue=="0" || reason.Text.Trim().Length<2)
 			{
 				Response.Write("<script>alert('请检查以下操作是否进行：存档栏目需要选择，操作理由不能为空。');history.back();</script>");
 				Response.End();

@@ -47,7 +47,7 @@ namespace makehtmlfile
 		{
 
 			if ( Request.Params["id"]!=null)					
-				newsid=Request.Params["id"].ToString();	
+				newsid=Request.Params["id"];	
 			
 			ReadDataBase(newsid);
 			MakeHtmlFile(newsid);

@@ -106,7 +106,7 @@ namespace jalrilin.admin
 			if(Page.IsValid)
 			{
 			  Session["denglu"]="zhengque";
-			  Session["name"]=name.Text.ToString();
+			  Session["name"]=name.Text;
               Panel1.Visible=false;
 			  Panel2.Visible=true;
 			}
@@ -134,7 +134,7 @@ namespace jalrilin.admin
 		private void CustomValidator4_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
 		{
 			string s=args.Value;
-            string ss=suijishu.Text.ToString();
+            string ss=suijishu.Text;
 			if(s==ss)
 				args.IsValid=true;
 			else

@@ -62,7 +62,7 @@ namespace jalrilin.admin
 				if(action=="editadmin")
 				{
 					Hidden1.Value=Request.QueryString["id"].ToString();
-					string kk=Hidden1.Value.ToString();
+					string kk=Hidden1.Value;
 					if(kk.Trim()==""||kk==null)
 					{
 						string str3 ="错误的ＩＤ号";
@@ -139,7 +139,7 @@ namespace jalrilin.admin
 		{
 			if(Page.IsValid)
 			{
-				string username=TextBox1.Text.ToString();
+				string username=TextBox1.Text;
 				string key=FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text.Trim(),"MD5");
 				OleDbConnection conn=GreatConn();
 				conn.Open();
@@ -223,10 +223,10 @@ namespace jalrilin.admin
 		{
 			if(Page.IsValid)
 			{
-				string username=TextBox8.Text.ToString();
+				string username=TextBox8.Text;
 				string key=FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox7.Text.Trim(),"MD5");
 				OleDbConnection conn=GreatConn();
-				string kk=Hidden1.Value.ToString();
+				string kk=Hidden1.Value;
 				conn.Open();
 				OleDbCommand cmd=new OleDbCommand("Update admin set admin_name = @name,admin_password=@password where admin_id=@id",conn);
 				cmd.Parameters.Add(new OleDbParameter("@name",username));

@@ -303,11 +303,11 @@ namespace jalrilin.admin
 			else
 				sfftj="0";
 			
-			string jc_name=this.jc_name.Text.ToString();
-			string jc_zz=this.jc_zz.Text.ToString();
-			string jc_lb=jclb.SelectedItem.Text.ToString();
-			string jc_content=this.jc_content.Text.ToString();
-			string jc_count=this.jc_count.Text.ToString();
+			string jc_name=this.jc_name.Text;
+			string jc_zz=this.jc_zz.Text;
+			string jc_lb=jclb.SelectedItem.Text;
+			string jc_content=this.jc_content.Text;
+			string jc_count=this.jc_count.Text;
 			DateTime date1=System.DateTime.Now;
 			string str="insert into jc (jc_name,jc_zz,jc_lb,jc_count,jc_content,jc_date,jc_tj) values (@name,@zz,@lb,@count,@content,@date,@tj)";
 			OleDbConnection excon=GreatConn();
@@ -331,12 +331,12 @@ namespace jalrilin.admin
 		{
 			OleDbConnection excon= GreatConn();
 			excon.Open();
-			string idstr=xiugaiID.Value.ToString();
-			string xg_lb=xgjclb.SelectedItem.Text.ToString();
-			string xg_name=this.xg_name.Text.ToString();
-			string xg_zz=this.xg_zz.Text.ToString();
-			string xg_count=this.xg_count.Text.ToString();
-			string xg_content=this.xg_content.Text.ToString();
+			string idstr=xiugaiID.Value;
+			string xg_lb=xgjclb.SelectedItem.Text;
+			string xg_name=this.xg_name.Text;
+			string xg_zz=this.xg_zz.Text;
+			string xg_count=this.xg_count.Text;
+			string xg_content=this.xg_content.Text;
 			DateTime date11=System.DateTime.Now;
 			
 			string sqlstr1="Update jc set jc_name = @name,jc_zz=@zz,jc_lb=@lb,jc_count=@count,jc_content=@content,jc_date=@date where jc_id=@id";
@@ -427,7 +427,7 @@ namespace jalrilin.admin
 
 		private void Button4_Click(object sender, System.EventArgs e)
 		{
-			string name=tx1.Text.ToString();
+			string name=tx1.Text;
 			OleDbConnection excon=GreatConn();
 			excon.Open();
 			

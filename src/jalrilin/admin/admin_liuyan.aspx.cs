@@ -127,7 +127,7 @@ namespace jalrilin.admin
 			string id= DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
 			string name=((TextBox)(e.Item.FindControl("TextBox2"))).Text;
 			string word=((TextBox)(e.Item.FindControl("TextBox1"))).Text;
-			string reply=((TextBox)(e.Item.FindControl("TextBox3"))).Text.ToString();
+			string reply=((TextBox)(e.Item.FindControl("TextBox3"))).Text;
 			OleDbCommand excomm = new OleDbCommand("update words set name=@name,words=@words,reply=@reply where id=@id",excon);
 			excomm.Parameters.Add(new OleDbParameter("@name",word));
 			excomm.Parameters.Add(new OleDbParameter("@words",name));

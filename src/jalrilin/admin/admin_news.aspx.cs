@@ -204,9 +204,9 @@ namespace jalrilin.admin
 
 		private void Button5_Click(object sender, System.EventArgs e)
 		{
-			string tjname1 = tjname.Text.ToString();
-			string tjzz1 = tjzz.Text.ToString();
-			string tjnr1 = tjnr.Text.ToString();
+			string tjname1 = tjname.Text;
+			string tjzz1 = tjzz.Text;
+			string tjnr1 = tjnr.Text;
 			DateTime nowd=DateTime.Now;
 			string cmdtxt="insert into news (news_name,news_rr,news_content,news_date) values (@name,@rr,@content,@date)";
 			OleDbConnection Conn = this.GreatConn();
@@ -227,10 +227,10 @@ namespace jalrilin.admin
 		{
 			OleDbConnection Conn = this.GreatConn();
 			Conn.Open();
-			string id1 =this.xiugaiID.Value.ToString();
-			string xgname1 = xgname.Text.ToString();
-			string xgzz1 = xgzz.Text.ToString();
-			string xgnr1 = xgnr.Text.ToString();
+			string id1 =this.xiugaiID.Value;
+			string xgname1 = xgname.Text;
+			string xgzz1 = xgzz.Text;
+			string xgnr1 = xgnr.Text;
 			DateTime nowd=DateTime.Now;
 			string cmdtxt="Update news set news_name = @name,news_rr=@rr,news_content=@content,news_date=@date where news_id=@id";
 			OleDbCommand myCommand = new OleDbCommand(cmdtxt,Conn);

@@ -285,7 +285,7 @@ namespace jalrilin.admin
 				string strFilename=Path.GetFileName(theFile.FileName);
 				string strFilename2=Path.GetFileNameWithoutExtension(theFile.FileName);
 				//获得上传文件的扩展名
-				string strExtname=Path.GetExtension(theFile.FileName).ToString().ToLower();
+				string strExtname=Path.GetExtension(theFile.FileName).ToLower();
 							
 				//生成大小图像
 				picNormal=System.Drawing.Image.FromStream(theFile.InputStream);
@@ -328,7 +328,7 @@ namespace jalrilin.admin
 		}
 			TextBox ctr=(TextBox)e.Item.FindControl("TextBox1");
 			string picname=ctr.Text;
-			string piclb=((DropDownList)e.Item.FindControl("DropDownList1")).SelectedItem.Text.ToString();
+			string piclb=((DropDownList)e.Item.FindControl("DropDownList1")).SelectedItem.Text;
 			string id=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
 			string strSQL="update  pic set pic_name=@pic_name,pic_lb=@pic_lb,pic_path=@pic_path,spic_path=@spic_path where pic_id=@id";
 			
@@ -375,7 +375,7 @@ namespace jalrilin.admin
 					string strFilename=Path.GetFileName(theFile.FileName);
 					string strFilename2=Path.GetFileNameWithoutExtension(theFile.FileName);
 					//获得上传文件的扩展名
-					string strExtname=Path.GetExtension(theFile.FileName).ToString().ToLower();
+					string strExtname=Path.GetExtension(theFile.FileName).ToLower();
 					//生成大小图像
 					picNormal=System.Drawing.Image.FromStream(theFile.InputStream);
 					picSmall=picNormal.GetThumbnailImage(ThumbWidth,ThumbWidth*picNormal.Height/picNormal.Width,null,new IntPtr(0));
@@ -430,8 +430,8 @@ namespace jalrilin.admin
 				pictj="1";
 			else
 				pictj="0";
-			string picname=this.picname.Text.ToString();//获取图像名称
-			string piclb=this.piclb.SelectedItem.Text.ToString();//所类
+			string picname=this.picname.Text;//获取图像名称
+			string piclb=this.piclb.SelectedItem.Text;//所类
 			//创建OleDb对象
 			OleDbConnection conn=GreatConn();
 			conn.Open();
@@ -466,7 +466,7 @@ namespace jalrilin.admin
 		private void Button4_Click(object sender, System.EventArgs e)
 		{
 			//获取输入文本框的值
-			string classname=tx1.Text.ToString();
+			string classname=tx1.Text;
 			//创建GreatConn对象
 			OleDbConnection conn=GreatConn();
 			conn.Open();

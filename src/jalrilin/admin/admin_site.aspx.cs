@@ -188,7 +188,7 @@ namespace jalrilin.admin
 			string fileName="";//文件名称
 			
 			//提交表单中是否有文件上传控件
-			if(Request.Files[0]!=null&&Request.Files[0].FileName.ToString()!="")
+			if(Request.Files[0]!=null&&Request.Files[0].FileName!="")
 			{
 				//文件对象
 				HttpPostedFile uploadFile=((HtmlInputFile)e.Item.FindControl("File1")).PostedFile;
@@ -230,12 +230,12 @@ namespace jalrilin.admin
 		{
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
-			string name=TextBox3.Text.ToString();
-			string web=TextBox4.Text.ToString();
+			string name=TextBox3.Text;
+			string web=TextBox4.Text;
 			string filePath="";//文件路径
 			string fileName="";//文件名称
 			//提交表单中是否有文件上传控件
-			if(Request.Files[0]!=null&&Request.Files[0].FileName.ToString()!="")
+			if(Request.Files[0]!=null&&Request.Files[0].FileName!="")
 			{
 				//获取文件名称
 				fileName=Path.GetFileName(File2.PostedFile.FileName);

@@ -248,10 +248,10 @@ namespace jalrilin.admin
 
 		private void Button3_Click(object sender, System.EventArgs e)
 		{
-			string name=tjtpname.Text.ToString();
-			string start=tjtpstart.Text.ToString();
-			string end=tjtpend.Text.ToString();
-			string count=tjtpcount.Text.ToString();
+			string name=tjtpname.Text;
+			string start=tjtpstart.Text;
+			string end=tjtpend.Text;
+			string count=tjtpcount.Text;
 			
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
@@ -273,10 +273,10 @@ namespace jalrilin.admin
 
 		private void tjvt_Click(object sender, System.EventArgs e)
 		{
-			string name=tjitem_name.Text.ToString();
-			string vt=tjvt_id.SelectedValue.ToString();
+			string name=tjitem_name.Text;
+			string vt=tjvt_id.SelectedValue;
 			
-			string count=tjtpitem_count.Text.ToString();
+			string count=tjtpitem_count.Text;
 			
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
@@ -324,7 +324,7 @@ namespace jalrilin.admin
 		private void DataGrid1_UpdateCommand(object source, DataGridCommandEventArgs e)
 		{
 			String k=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
-			string psw=((TextBox)e.Item.FindControl("TextBox4")).Text.ToString();
+			string psw=((TextBox)e.Item.FindControl("TextBox4")).Text;
 			string address=Convert.ToString(((TextBox)e.Item.FindControl("TextBox5")).Text);
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
@@ -351,9 +351,9 @@ namespace jalrilin.admin
 		{
 			String k=DataGrid2.DataKeys[e.Item.ItemIndex].ToString();
 			string name=((TextBox)e.Item.FindControl("TextBox3")).Text;
-			string start=((TextBox)e.Item.FindControl("TextBox1")).Text.ToString();
-			string end=((TextBox)e.Item.FindControl("TextBox2")).Text.ToString();
-			string count=((TextBox)e.Item.FindControl("TextBox6")).Text.ToString();
+			string start=((TextBox)e.Item.FindControl("TextBox1")).Text;
+			string end=((TextBox)e.Item.FindControl("TextBox2")).Text;
+			string count=((TextBox)e.Item.FindControl("TextBox6")).Text;
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
 			

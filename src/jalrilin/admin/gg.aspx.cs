@@ -81,7 +81,7 @@ namespace jalrilin.admin
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			System.DateTime mydatetime=System.DateTime.Now;			
-			string str =TextBox1.Text.ToString();
+			string str =TextBox1.Text;
 			OleDbConnection conn=GreatConn();
 			conn.Open();
 			OleDbCommand mycommand=new OleDbCommand("insert into gg (gg_content,gg_date) values (@content,@date)",conn);

@@ -34,7 +34,6 @@ namespace jalrilin.admin
 		{
 			if (!this.Page.IsPostBack)
 			{
-				string username=Convert.ToString(name.Text);
 				string suiji=RndNum(4);
 				suijishu.Text=suiji;
 			}

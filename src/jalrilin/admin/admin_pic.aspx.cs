@@ -569,7 +569,7 @@ namespace jalrilin.admin
 			cmd.Parameters.Add(new OleDbParameter("@piclb_name",OleDbType.VarChar,50));	
 			cmd.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer ,4));	
 			cmd.Parameters["@id"].Value=this.piclbdatagrid.DataKeys[e.Item.ItemIndex].ToString();
-			cmd.Parameters["@piclb_name"].Value=((TextBox)((TableRow)e.Item).Cells[1].Controls[0]).Text;
+			cmd.Parameters["@piclb_name"].Value=((TextBox)e.Item.Cells[1].Controls[0]).Text;
 			cmd.ExecuteNonQuery();
 			piclbdatagrid.EditItemIndex=-1;
 

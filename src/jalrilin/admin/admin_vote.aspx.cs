@@ -324,8 +324,8 @@ namespace jalrilin.admin
 		private void DataGrid1_UpdateCommand(object source, DataGridCommandEventArgs e)
 		{
 			String k=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
-			string psw=((TextBox)e.Item.FindControl("TextBox4")).Text;
-			string address=Convert.ToString(((TextBox)e.Item.FindControl("TextBox5")).Text);
+			string name=((TextBox)e.Item.FindControl("TextBox4")).Text;
+			string count=((TextBox)e.Item.FindControl("TextBox5")).Text;
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
 			OleDbCommand odcmd1=new OleDbCommand("select vt_id from voteitem where item_id=@id",odconn);
@@ -334,8 +334,8 @@ namespace jalrilin.admin
 		
 			OleDbCommand odcmd=new OleDbCommand("update voteitem set vt_id=@vtid,item_name=@name,item_count=@count where item_id=@id",odconn);
 			odcmd.Parameters.AddWithValue("@vtid",vtid);
-			odcmd.Parameters.AddWithValue("@name",psw);
-			odcmd.Parameters.AddWithValue("@count",address);
+			odcmd.Parameters.AddWithValue("@name",name);
+			odcmd.Parameters.AddWithValue("@count",count);
 			odcmd.Parameters.AddWithValue("@id",k);
 			odcmd.ExecuteNonQuery();
 			odcmd.Dispose();

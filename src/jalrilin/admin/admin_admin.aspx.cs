@@ -62,8 +62,8 @@ namespace jalrilin.admin
 				if(action=="editadmin")
 				{
 					Hidden1.Value=Request.QueryString["id"].ToString();
-					string kk=Hidden1.Value;
-					if(kk.Trim()==""||kk==null)
+					string id=Hidden1.Value;
+					if(id.Trim()==""||id==null)
 					{
 						string str3 ="错误的ＩＤ号";
 						Response.Redirect("error.aspx?xinxi='"+str3+"'");
@@ -72,7 +72,7 @@ namespace jalrilin.admin
 					conn.Open();
 					OleDbCommand cmd=new OleDbCommand("select admin_name,admin_password from admin where admin_id=@id",conn);
 					cmd.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
-					cmd.Parameters["@id"].Value = kk;
+					cmd.Parameters["@id"].Value = id;
 					OleDbDataReader myc=cmd.ExecuteReader();
 					myc.Read();
 					TextBox8.Text=Convert.ToString((myc["admin_name"]));
@@ -226,13 +226,13 @@ namespace jalrilin.admin
 				string username=TextBox8.Text;
 				string key=FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox7.Text.Trim(),"MD5");
 				OleDbConnection conn=GreatConn();
-				string kk=Hidden1.Value;
+				string id=Hidden1.Value;
 				conn.Open();
 				OleDbCommand cmd=new OleDbCommand("Update admin set admin_name = @name,admin_password=@password where admin_id=@id",conn);
 				cmd.Parameters.Add(new OleDbParameter("@name",username));
 				cmd.Parameters.Add(new OleDbParameter("@password",key));
 				cmd.Parameters.Add(new OleDbParameter("@id",OleDbType.Integer,4));
-				cmd.Parameters["@id"].Value = kk;
+				cmd.Parameters["@id"].Value = id;
 				cmd.ExecuteNonQuery();
 				cmd.Dispose();
 				conn.Close();

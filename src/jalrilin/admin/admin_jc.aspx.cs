@@ -64,9 +64,9 @@ namespace jalrilin.admin
 				OleDbConnection excon= GreatConn();
 				excon.Open();
 				databind();
-				string aa=Request.QueryString["action"];
+				string action=Request.QueryString["action"];
 				
-				if (aa=="jclb")
+				if (action=="jclb")
 				{
 					Button2.Attributes.Add("onclick", "return confirm('确定删除所选项吗？');");
 					Panel4.Visible = true;
@@ -77,7 +77,7 @@ namespace jalrilin.admin
 					Panel1.Visible = false;
 					Panel5.Visible = false;
 				}
-				if (aa=="newjclb")
+				if (action=="newjclb")
 				{
 					Panel1.Visible = false;
 					Panel5.Visible = true;
@@ -88,7 +88,7 @@ namespace jalrilin.admin
 					Panel2.Visible =false;
 				}
 					
-				if (aa=="jc")
+				if (action=="jc")
 				{
 					Button1.Attributes.Add("onclick", "return confirm('确定删除所选项吗？');");
 				    Panel2.Visible =false;
@@ -97,7 +97,7 @@ namespace jalrilin.admin
 				for (int k=0;k<Panel1.Controls.Count;k++)
 					Panel1.Controls[k].Visible = true;
 				}
-				if (aa=="newjc")
+				if (action=="newjc")
 				{
 					OleDbCommand excommd = new OleDbCommand("select * from jclb",excon);
 					OleDbDataReader dr = excommd.ExecuteReader();
@@ -114,7 +114,7 @@ namespace jalrilin.admin
 				for (int k=0;k<Panel2.Controls.Count;k++)
 					Panel2.Controls[k].Visible = true;
 				}
-				if (aa=="editjc")
+				if (action=="editjc")
 				{
 					OleDbCommand excommd = new OleDbCommand("select * from jclb",excon);
 					OleDbDataReader dr = excommd.ExecuteReader();

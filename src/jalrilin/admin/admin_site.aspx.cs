@@ -138,11 +138,11 @@ namespace jalrilin.admin
 			odcmd1.Parameters["@id"].Value=DataGrid1.DataKeys[e.Item.ItemIndex];
 			//绝对地址，真实物理路径
 			string strPath=Convert.ToString(odcmd1.ExecuteScalar());
-			string aa=Server.MapPath("..\\"+strPath);
+			string realPath=Server.MapPath("..\\"+strPath);
 
 
-			if(File.Exists(aa))//判断要删除的文件是否存在
-				File.Delete(aa);
+			if(File.Exists(realPath))//判断要删除的文件是否存在
+				File.Delete(realPath);
 			odcmd1.Dispose();
 
 			//---------------------------------------------删除图片

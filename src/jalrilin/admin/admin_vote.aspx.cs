@@ -323,20 +323,20 @@ namespace jalrilin.admin
 
 		private void DataGrid1_UpdateCommand(object source, DataGridCommandEventArgs e)
 		{
-			String k=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
+			String id=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
 			string name=((TextBox)e.Item.FindControl("TextBox4")).Text;
 			string count=((TextBox)e.Item.FindControl("TextBox5")).Text;
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
 			OleDbCommand odcmd1=new OleDbCommand("select vt_id from voteitem where item_id=@id",odconn);
-			odcmd1.Parameters.AddWithValue("@id",k);
+			odcmd1.Parameters.AddWithValue("@id",id);
 			string vtid=Convert.ToString(odcmd1.ExecuteScalar());
 		
 			OleDbCommand odcmd=new OleDbCommand("update voteitem set vt_id=@vtid,item_name=@name,item_count=@count where item_id=@id",odconn);
 			odcmd.Parameters.AddWithValue("@vtid",vtid);
 			odcmd.Parameters.AddWithValue("@name",name);
 			odcmd.Parameters.AddWithValue("@count",count);
-			odcmd.Parameters.AddWithValue("@id",k);
+			odcmd.Parameters.AddWithValue("@id",id);
 			odcmd.ExecuteNonQuery();
 			odcmd.Dispose();
 	
@@ -349,7 +349,7 @@ namespace jalrilin.admin
 
 		private void DataGrid2_UpdateCommand(object source, DataGridCommandEventArgs e)
 		{
-			String k=DataGrid2.DataKeys[e.Item.ItemIndex].ToString();
+			String id=DataGrid2.DataKeys[e.Item.ItemIndex].ToString();
 			string name=((TextBox)e.Item.FindControl("TextBox3")).Text;
 			string start=((TextBox)e.Item.FindControl("TextBox1")).Text;
 			string end=((TextBox)e.Item.FindControl("TextBox2")).Text;
@@ -363,7 +363,7 @@ namespace jalrilin.admin
 			odcmd.Parameters.AddWithValue("@start",start);
 			odcmd.Parameters.AddWithValue("@end",end);
 			odcmd.Parameters.AddWithValue("@count",count);
-			odcmd.Parameters.AddWithValue("@id",k);
+			odcmd.Parameters.AddWithValue("@id",id);
 			odcmd.ExecuteNonQuery();
 			odcmd.Dispose();
 	

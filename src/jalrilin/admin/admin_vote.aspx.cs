@@ -248,10 +248,10 @@ namespace jalrilin.admin
 
 		private void Button3_Click(object sender, System.EventArgs e)
 		{
-			string name=tjtpname.Text.ToString();
-			string start=tjtpstart.Text.ToString();
-			string end=tjtpend.Text.ToString();
-			string count=tjtpcount.Text.ToString();
+			string name=tjtpname.Text;
+			string start=tjtpstart.Text;
+			string end=tjtpend.Text;
+			string count=tjtpcount.Text;
 			
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
@@ -273,10 +273,10 @@ namespace jalrilin.admin
 
 		private void tjvt_Click(object sender, System.EventArgs e)
 		{
-			string name=tjitem_name.Text.ToString();
-			string vt=tjvt_id.SelectedValue.ToString();
+			string name=tjitem_name.Text;
+			string vt=tjvt_id.SelectedValue;
 			
-			string count=tjtpitem_count.Text.ToString();
+			string count=tjtpitem_count.Text;
 			
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
@@ -323,20 +323,20 @@ namespace jalrilin.admin
 
 		private void DataGrid1_UpdateCommand(object source, DataGridCommandEventArgs e)
 		{
-			String k=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
-			string psw=((TextBox)e.Item.FindControl("TextBox4")).Text.ToString();
-			string address=Convert.ToString(((TextBox)e.Item.FindControl("TextBox5")).Text);
+			String id=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
+			string name=((TextBox)e.Item.FindControl("TextBox4")).Text;
+			string count=((TextBox)e.Item.FindControl("TextBox5")).Text;
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
 			OleDbCommand odcmd1=new OleDbCommand("select vt_id from voteitem where item_id=@id",odconn);
-			odcmd1.Parameters.AddWithValue("@id",k);
+			odcmd1.Parameters.AddWithValue("@id",id);
 			string vtid=Convert.ToString(odcmd1.ExecuteScalar());
 		
 			OleDbCommand odcmd=new OleDbCommand("update voteitem set vt_id=@vtid,item_name=@name,item_count=@count where item_id=@id",odconn);
 			odcmd.Parameters.AddWithValue("@vtid",vtid);
-			odcmd.Parameters.AddWithValue("@name",psw);
-			odcmd.Parameters.AddWithValue("@count",address);
-			odcmd.Parameters.AddWithValue("@id",k);
+			odcmd.Parameters.AddWithValue("@name",name);
+			odcmd.Parameters.AddWithValue("@count",count);
+			odcmd.Parameters.AddWithValue("@id",id);
 			odcmd.ExecuteNonQuery();
 			odcmd.Dispose();
 	
@@ -349,11 +349,11 @@ namespace jalrilin.admin
 
 		private void DataGrid2_UpdateCommand(object source, DataGridCommandEventArgs e)
 		{
-			String k=DataGrid2.DataKeys[e.Item.ItemIndex].ToString();
+			String id=DataGrid2.DataKeys[e.Item.ItemIndex].ToString();
 			string name=((TextBox)e.Item.FindControl("TextBox3")).Text;
-			string start=((TextBox)e.Item.FindControl("TextBox1")).Text.ToString();
-			string end=((TextBox)e.Item.FindControl("TextBox2")).Text.ToString();
-			string count=((TextBox)e.Item.FindControl("TextBox6")).Text.ToString();
+			string start=((TextBox)e.Item.FindControl("TextBox1")).Text;
+			string end=((TextBox)e.Item.FindControl("TextBox2")).Text;
+			string count=((TextBox)e.Item.FindControl("TextBox6")).Text;
 			OleDbConnection odconn=GreatConn();
 			odconn.Open();
 			
@@ -363,7 +363,7 @@ namespace jalrilin.admin
 			odcmd.Parameters.AddWithValue("@start",start);
 			odcmd.Parameters.AddWithValue("@end",end);
 			odcmd.Parameters.AddWithValue("@count",count);
-			odcmd.Parameters.AddWithValue("@id",k);
+			odcmd.Parameters.AddWithValue("@id",id);
 			odcmd.ExecuteNonQuery();
 			odcmd.Dispose();
 	

@@ -126,7 +126,7 @@ namespace jalrilin
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			string content=TextBox1.Text.ToString();
+			string content=TextBox1.Text;
 			DataGrid1.CurrentPageIndex=0;
 			// For input abc the pattern is %abc%; for empty input it is %%, which matches every
 			// non-null value.
@@ -175,7 +175,7 @@ namespace jalrilin
 		{
 			// The category is matched by its display text, so jc_lb is compared with the name, not
 			// jclb_id.
-			string lb=DropDownList1.SelectedItem.Text.ToString();
+			string lb=DropDownList1.SelectedItem.Text;
 			DataGrid1.CurrentPageIndex=0;
 			if(lb!="全部内容")
 			{

@@ -126,7 +126,7 @@ namespace jalrilin
 
 				if ((Request.QueryString["action"]!=null)&&Request.QueryString["action"]!="")
 				{
-					string action=Request.QueryString["action"].ToString();
+					string action=Request.QueryString["action"];
 
 					if(action=="newliuyan")
 					{
@@ -165,7 +165,7 @@ namespace jalrilin
 		private void tjly_Click(object sender, System.EventArgs e)       //添加一条留言
 		{
 			int userSex= 0;
-			string userName=tjname.Text.ToString();
+			string userName=tjname.Text;
 			if(nan.Checked) userSex=1;     //1 为男
 			if(nv.Checked) userSex=2;
 			string userEmail=tjemail.Text;

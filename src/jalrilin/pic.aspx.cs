@@ -197,7 +197,7 @@ namespace jalrilin
 		private void DropDownList1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			/*-------取出记录总数和记录每行的最大值--------*/
-			string piclb=DropDownList1.SelectedItem.Text.ToString();
+			string piclb=DropDownList1.SelectedItem.Text;
 			// Stored so that later paging postbacks filter by the same category.
 			ViewState["piclb"]=piclb;
 			OleDbConnection conn=GreatConn();
@@ -305,7 +305,7 @@ namespace jalrilin
 			// Stored as a string; Page_Load converts it back on the next postback.
 			ViewState["CurPageNO"]=curPageNO.ToString();
 			// Refreshed from the list so databind filters by what is selected now.
-			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text.ToString();
+			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text;
 			databind();
 			this.btnFirst.Enabled=false;
 			this.btnPreview.Enabled=false;
@@ -316,7 +316,7 @@ namespace jalrilin
 		{
 			curPageNO=curPageNO-1;
 			ViewState["CurPageNO"]=curPageNO.ToString();
-			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text.ToString();
+			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text;
 			databind();
 			if(curPageNO==1)
 			{
@@ -330,7 +330,7 @@ namespace jalrilin
 		{
 			curPageNO=curPageNO+1;
 			ViewState["CurPageNO"]=curPageNO.ToString();
-			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text.ToString();
+			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text;
 			databind();
 			this.btnFirst.Enabled=true;
 			this.btnPreview.Enabled=true;
@@ -345,7 +345,7 @@ namespace jalrilin
 		{
 			curPageNO=pageNum;
 			ViewState["CurPageNO"]=curPageNO.ToString();
-			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text.ToString();
+			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text;
 			databind();
 			this.btnFirst.Enabled=true;
 			this.btnPreview.Enabled=true;

@@ -82,7 +82,7 @@ namespace jalrilin
 			//按投票id找出投票项
 		System.Data.OleDb.OleDbCommand mycom=new System.Data.OleDb.OleDbCommand("select item_id,item_name from voteitem where vt_id=?",myconn1);
 		mycom.Parameters.Add(new System.Data.OleDb.OleDbParameter("@vt_id",System.Data.OleDb.OleDbType.Integer));
-		mycom.Parameters["@vt_id"].Value=Hidden1.Value.ToString();
+		mycom.Parameters["@vt_id"].Value=Hidden1.Value;
 		System.Data.OleDb.OleDbDataReader myreader=mycom.ExecuteReader();
 		RadioButtonList1.DataSource=myreader;
 		RadioButtonList1.DataTextField="item_name";
@@ -127,7 +127,7 @@ namespace jalrilin
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			
-			string vt_item=RadioButtonList1.SelectedValue.ToString();
+			string vt_item=RadioButtonList1.SelectedValue;
 			string error;
 			if(vt_item.Trim()=="" || vt_item==null)
 			{
@@ -142,7 +142,7 @@ namespace jalrilin
 			mycom.Connection=myconn;
 			mycom.CommandText="update voteitem set item_count=item_count+1 where item_id=?";
 			mycom.Parameters.Add(new System.Data.OleDb.OleDbParameter("@item_id",System.Data.OleDb.OleDbType.Integer));
-			mycom.Parameters["@item_id"].Value=RadioButtonList1.SelectedValue.ToString();
+			mycom.Parameters["@item_id"].Value=RadioButtonList1.SelectedValue;
 			mycom.ExecuteNonQuery();
 			mycom.Dispose();
 			

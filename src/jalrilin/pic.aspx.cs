@@ -42,12 +42,12 @@ namespace jalrilin
 				// A page holds 4 rows of RepeatColumns pictures. For example, 3 columns give 12
 				// per page, and 25 records give 25 % 12 = 1, so there are 3 pages.
 				pageRecNum=4;
-				int columns=Convert.ToInt32(this.DataList1.RepeatColumns);
+				int columns=this.DataList1.RepeatColumns;
 				pageRecNum=pageRecNum*columns;
-				if(Convert.ToInt32(recNum%pageRecNum)==0)
-					pageNum=Convert.ToInt32(recNum/pageRecNum);
+				if(recNum%pageRecNum==0)
+					pageNum=recNum/pageRecNum;
 				else
-					pageNum=Convert.ToInt32(recNum/pageRecNum)+1;
+					pageNum=recNum/pageRecNum+1;
 				// With no records pageNum is 0, which also disables Next and Last.
 				if(pageNum<=1)
 				{
@@ -210,12 +210,12 @@ namespace jalrilin
 				cmd.Parameters.AddWithValue("?",piclb);
 			recNum=Convert.ToInt32(cmd.ExecuteScalar());
 			pageRecNum=4;
-			int columns=Convert.ToInt32(this.DataList1.RepeatColumns);
+			int columns=this.DataList1.RepeatColumns;
 			pageRecNum=pageRecNum*columns;
-			if(Convert.ToInt32(recNum%pageRecNum)==0)
-				pageNum=Convert.ToInt32(recNum/pageRecNum);
+			if(recNum%pageRecNum==0)
+				pageNum=recNum/pageRecNum;
 			else
-				pageNum=Convert.ToInt32(recNum/pageRecNum)+1;
+				pageNum=recNum/pageRecNum+1;
 			if(pageNum<=1)
 			{
 				this.btnNext.Enabled=false;

@@ -81,7 +81,7 @@ namespace Cymevio.AboutAdminData
                 #region 统计IP登陆次数
                 // The day key is an eight-digit number in the yyyyMMdd format, compared as a
                 // number in the query below.
-                int Countday = Convert.ToInt32(Convert.ToDateTime(DateTime.Now).ToString("yyyyMMdd"));
+                int Countday = Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd"));
                 OleDbConnection myConnection = GreatConn();
                 myConnection.Open();
 
@@ -202,10 +202,10 @@ namespace Cymevio.AboutAdminData
                 #endregion
 
                 #region //统计年月
-                Cyear = Convert.ToInt32(Convert.ToDateTime(DateTime.Now).ToString("yyyy"));
-                Cmonth = Convert.ToInt32(Convert.ToDateTime(DateTime.Now).ToString("MM"));
-                Cday = Convert.ToInt32(Convert.ToDateTime(DateTime.Now).ToString("dd"));
-                CountMonth = Convert.ToInt32(Convert.ToDateTime(DateTime.Now).ToString("yyyyMM"));
+                Cyear = Convert.ToInt32(DateTime.Now.ToString("yyyy"));
+                Cmonth = Convert.ToInt32(DateTime.Now.ToString("MM"));
+                Cday = Convert.ToInt32(DateTime.Now.ToString("dd"));
+                CountMonth = Convert.ToInt32(DateTime.Now.ToString("yyyyMM"));
                 mySql = "Select Count(CountYear) from Count_Year where CountYear=" + Cyear + "";
                 myCommand = new OleDbCommand(mySql, myConnection);
                 AddResult = Convert.ToInt32(myCommand.ExecuteScalar());

@@ -67,8 +67,7 @@ namespace jalrilin
 			}
 			catch(OleDbException d)
 			{
-				string error="";
-				error=d.Message;
+				string error=d.Message;
 				Response.Redirect("errorzy.aspx?xinxi='"+error+"'");
 			}
 			finally

@@ -336,8 +336,7 @@ namespace Cymevio.AboutAdminData
             /// </summary>
             public static string Agent(int intNum)
             {
-                string strPara = null;
-                strPara = (HttpContext.Current.Request.UserAgent + ";;").Split(';')[intNum].Trim().Replace("(", "").Replace(")", "");
+                string strPara = (HttpContext.Current.Request.UserAgent + ";;").Split(';')[intNum].Trim().Replace("(", "").Replace(")", "");
                 switch (intNum)
                 {
                     case 1:
@@ -383,10 +382,9 @@ namespace Cymevio.AboutAdminData
             }
             public static string Browser(string strPara)
             {
-                string strBrowser = null;
                 // Only the MSIE token is renamed, so "MSIE 6.0" becomes "Internet Explorer 6.0";
                 // any other text passes through unchanged.
-                strBrowser = strPara.Replace("MSIE", "Internet Explorer");
+                string strBrowser = strPara.Replace("MSIE", "Internet Explorer");
                 return strBrowser;
             }
         }

@@ -42,12 +42,12 @@ namespace jalrilin
 				// A page holds 4 rows of RepeatColumns pictures. For example, 3 columns give 12
 				// per page, and 25 records give 25 % 12 = 1, so there are 3 pages.
 				pageRecNum=4;
-				int columns=Convert.ToInt32(this.DataList1.RepeatColumns);
+				int columns=this.DataList1.RepeatColumns;
 				pageRecNum=pageRecNum*columns;
-				if(Convert.ToInt32(recNum%pageRecNum)==0)
-					pageNum=Convert.ToInt32(recNum/pageRecNum);
+				if(recNum%pageRecNum==0)
+					pageNum=recNum/pageRecNum;
 				else
-					pageNum=Convert.ToInt32(recNum/pageRecNum)+1;
+					pageNum=recNum/pageRecNum+1;
 				// With no records pageNum is 0, which also disables Next and Last.
 				if(pageNum<=1)
 				{
@@ -197,7 +197,7 @@ namespace jalrilin
 		private void DropDownList1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			/*-------取出记录总数和记录每行的最大值--------*/
-			string piclb=DropDownList1.SelectedItem.Text.ToString();
+			string piclb=DropDownList1.SelectedItem.Text;
 			// Stored so that later paging postbacks filter by the same category.
 			ViewState["piclb"]=piclb;
 			OleDbConnection conn=GreatConn();
@@ -210,12 +210,12 @@ namespace jalrilin
 				cmd.Parameters.AddWithValue("?",piclb);
 			recNum=Convert.ToInt32(cmd.ExecuteScalar());
 			pageRecNum=4;
-			int columns=Convert.ToInt32(this.DataList1.RepeatColumns);
+			int columns=this.DataList1.RepeatColumns;
 			pageRecNum=pageRecNum*columns;
-			if(Convert.ToInt32(recNum%pageRecNum)==0)
-				pageNum=Convert.ToInt32(recNum/pageRecNum);
+			if(recNum%pageRecNum==0)
+				pageNum=recNum/pageRecNum;
 			else
-				pageNum=Convert.ToInt32(recNum/pageRecNum)+1;
+				pageNum=recNum/pageRecNum+1;
 			if(pageNum<=1)
 			{
 				this.btnNext.Enabled=false;
@@ -305,7 +305,7 @@ namespace jalrilin
 			// Stored as a string; Page_Load converts it back on the next postback.
 			ViewState["CurPageNO"]=curPageNO.ToString();
 			// Refreshed from the list so databind filters by what is selected now.
-			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text.ToString();
+			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text;
 			databind();
 			this.btnFirst.Enabled=false;
 			this.btnPreview.Enabled=false;
@@ -316,7 +316,7 @@ namespace jalrilin
 		{
 			curPageNO=curPageNO-1;
 			ViewState["CurPageNO"]=curPageNO.ToString();
-			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text.ToString();
+			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text;
 			databind();
 			if(curPageNO==1)
 			{
@@ -330,7 +330,7 @@ namespace jalrilin
 		{
 			curPageNO=curPageNO+1;
 			ViewState["CurPageNO"]=curPageNO.ToString();
-			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text.ToString();
+			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text;
 			databind();
 			this.btnFirst.Enabled=true;
 			this.btnPreview.Enabled=true;
@@ -345,7 +345,7 @@ namespace jalrilin
 		{
 			curPageNO=pageNum;
 			ViewState["CurPageNO"]=curPageNO.ToString();
-			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text.ToString();
+			ViewState["piclb"]=this.DropDownList1.SelectedItem.Text;
 			databind();
 			this.btnFirst.Enabled=true;
 			this.btnPreview.Enabled=true;
